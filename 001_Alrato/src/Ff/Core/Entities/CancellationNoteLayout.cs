@@ -1,0 +1,12 @@
+namespace Alrato.Ff.Core.Entities
+{
+	/// <summary>
+	/// Layout type used to print cancellation notes.
+	/// </summary>
+	public abstract class CancellationNoteLayout : SalesDocumentLayout
+	{
+		protected CancellationNoteLayout()
+		{
+		}
+	}
+}

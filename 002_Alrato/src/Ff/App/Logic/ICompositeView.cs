@@ -1,0 +1,13 @@
+using Alrato.Ff.Core;
+
+namespace Alrato.Ff.App.Logic
+{
+	/// <summary>
+	/// Host view that swaps child presenters per workspace.
+	/// </summary>
+	public interface ICompositeView
+	{
+		void RemoveActivePresenter();
+		void ActiveWorkspaceChanged(Workspace workspace);
+	}
+}

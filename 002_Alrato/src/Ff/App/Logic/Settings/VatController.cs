@@ -1,0 +1,29 @@
+using Alrato.Ff.Core.Entities;
+
+using DataObjects.NET.Session;
+using DataObjects.NET;
+using Alrato.Ff.Core.Views.Settings;
+
+
+namespace Alrato.Ff.App.Logic.Settings
+{
+    /// <summary>
+    /// Controller for the VAT settings screen; it only exposes the typed view.
+    /// </summary>
+    public class VatController : ControlControllerBase
+    {
+        public VatController(IVatView view)
+            : base(view)
+        {
+        }
+
+        #region View
+
+        public IVatView View
+        {
+            get { return (IVatView)base.View; }
+        }
+
+        #endregion
+    }
+}

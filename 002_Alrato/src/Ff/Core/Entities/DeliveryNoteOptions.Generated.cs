@@ -1,0 +1,36 @@
+namespace Alrato.Ff.Core.Entities {
+    using System.Resources;
+    using System.Runtime.CompilerServices;
+    using Alrato.Ff.Core;
+    using Alrato.Data;
+    using DataObjects.NET;
+    using DataObjects.NET.Attributes;
+    using DataObjects.NET.Indexing;
+    using Alrato.Data.Remoting;
+    using Alrato.Ff.Core.Services;
+    using Alrato.Data.Providers;
+    using Alrato.Ff.Core.Entities;
+    using Alrato.Data.Entities;
+    using Alrato.Data.Queryables;
+    using Alrato.Data.Linq.Queryables;
+    
+    /// <summary>Doc comment for <see cref="DeliveryNoteOptions"/></summary>
+    public abstract class DeliveryNoteOptions : DocumentOptionsBase {
+
+        #region Constructors
+        // Generator:SpecialMembers
+        #endregion
+
+
+        #region Methods
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual T Resolve<T>(GetTypeMemberValueHandler<T, DeliveryNoteOptions> propertyHandler) {
+            // Reads the property through FallbackHelper, which falls back past these options when
+            // the value is not set here.
+            return FallbackHelper.Get(this, propertyHandler);
+        }
+        #endregion		
+    }
+
+}
