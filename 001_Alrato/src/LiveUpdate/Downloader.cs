@@ -96,7 +96,7 @@ namespace Alrato.LiveUpdate
 			Job result = null;
 			// Returns the job for this exact release, and cancels stale download jobs for the same
 			// product along the way.
-			foreach (Job job in manager.GetListofJobs(JobType.DownLoad))
+			foreach (Job job in manager.GetListofJobs(JobType.CurrentUser))
 				{
 				if (job.DisplayName.StartsWith(package.ProductRelease.Product.ToString()))
 					{
@@ -112,7 +112,7 @@ namespace Alrato.LiveUpdate
 
 						// A same-named job whose file or URL differs, or which is in error, is
 						// cancelled so a fresh one can be created.
-						if (result == null || result.State == JobState.Error)
+						if (result == null || result.State == JobState.Errors)
 							{
 							job.Cancel();
 							result = null;
