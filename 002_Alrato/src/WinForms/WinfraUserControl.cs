@@ -7,6 +7,7 @@ using DataObjects.NET.Security;
 using Alrato.Data;
 using Alrato.Data.Services;
 using Alrato.Data.Exceptions;
+using DataObject = DataObjects.NET.DataObject;
 
 #pragma warning disable CS1591
 namespace Alrato.WinForms
@@ -563,7 +564,7 @@ namespace Alrato.WinForms
                 // DisableSaveOnNoAccess vil gjøre at det lagres dirty="false" hvis brukeren ikke har endringstilgang
                 if (DisableSaveOnNoAccess && EditingObject is DataObject)
                 {
-                    if (!((DataObject)EditingObject).IsAllowed(Permissions.ChangePermission.Value))
+                    if (!((DataObject)EditingObject).IsAllowed(DataObjects.NET.Security.Permissions.ChangePermission.Value))
                     {
                         _dirty = false;
                         return;

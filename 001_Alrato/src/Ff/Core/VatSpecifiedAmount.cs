@@ -1,6 +1,5 @@
 using System;
 using Alrato.Common;
-using Alrato.Common.Extensions;
 using Alrato.Ff.Core.Entities;
 
 namespace Alrato.Ff.Core

@@ -305,7 +305,7 @@ namespace Alrato.Data.Entities
 				// parent cannot itself fail on access rights; without an owner the session's query
 				// container is used.
 				using (CreateSecurityDisabler())
-					return Owner == null ? base.Session.GetSecurityService().QueryContainer : (DataObject)Owner;
+					return Owner == null ? ServiceShortcuts.GetSecurityService(base.Session).QueryContainer : (DataObject)Owner;
 			}
 		}
 		#endregion

@@ -1,7 +1,6 @@
 namespace Alrato.Data.Entities {
     using System.Runtime.CompilerServices;
     using DataObjects.NET;
-    using Alrato.Data.Entities.Extension;
     using DataObjects.NET.Attributes;
     using DataObjects.NET.Security;
     

@@ -5,6 +5,7 @@ using DataObjects.NET;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using DataObjects.NET.Security.Permissions;
+using Alrato.Data.Services;
 
 namespace Alrato.Data.Permissions
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DataObjects.NET;
 using DataObjects.NET.Attributes;
 using DataObjects.NET.Serialization;
-using DataObjects.NET.Versionizing;
+using DataObject = DataObjects.NET.DataObject;
 using Alrato.Data.Entities;
 using Alrato.Data.Exceptions;
 
@@ -118,7 +118,7 @@ namespace Alrato.Data.Services
                 {
                     skipTypes = new List<Type>();
                     skipTypes.Add(typeof(QueryNavigator));
-                    skipTypes.Add(typeof(Query));
+                    skipTypes.Add(typeof(Alrato.Data.Entities.Query));
                     skipTypes.Add(typeof(TransactionInfo));
                 }
                 return skipTypes;

@@ -7,6 +7,11 @@ using DataObjects.NET.ObjectModel;
 using System.Text.RegularExpressions;
 using Alrato.Data.Entities;
 using DataObjects.NET.Security;
+using QueryCondition = Alrato.Data.Entities.QueryCondition;
+using IQueryConditionOwner = Alrato.Data.Entities.IQueryConditionOwner;
+using QueryFieldCondition = Alrato.Data.Entities.QueryFieldCondition;
+using QueryOQLCondition = Alrato.Data.Entities.QueryOQLCondition;
+using QueryConditionGroup = Alrato.Data.Entities.QueryConditionGroup;
 
 namespace Alrato.Data.Services
 {
@@ -187,7 +192,7 @@ namespace Alrato.Data.Services
 						break;
 					}
 					query.DoCancelCheck();
-					if (dataObject.IsAllowed(Permissions.ReadPermission.Value))
+					if (dataObject.IsAllowed(DataObjects.NET.Security.Permissions.ReadPermission.Value))
 					{
 						bool isValid = true;
                         if (singleCondition == null)
@@ -339,7 +344,7 @@ namespace Alrato.Data.Services
 		/// <returns><b>true</b> if the object validates with the query's filters, else <b>false</b></returns>
 		public static bool Validate(IQuery query, DataObject o)
 		{
-			if ((o.Type != query.ObjectType && !o.Type.IsDescendantOf(query.ObjectType)) || !o.IsAllowed(Permissions.ReadPermission.Value)) return false;
+			if ((o.Type != query.ObjectType && !o.Type.IsDescendantOf(query.ObjectType)) || !o.IsAllowed(DataObjects.NET.Security.Permissions.ReadPermission.Value)) return false;
 			foreach (IQueryCondition condition in query.Conditions)
 			{
 				if (!condition.Disabled && !condition.Validates(o))

@@ -102,7 +102,7 @@ namespace Alrato.Data.Services {
             securityContainers.Remove(name);
           }
 
-          Query query = this.Session.CreateQuery("Select SecurityContainer Where {Name} = @name");
+          DataObjects.NET.Query query = this.Session.CreateQuery("Select SecurityContainer Where {Name} = @name");
           query.Parameters.Add(new QueryParameter("@name", name));
           QueryResult result = query.Execute();
 

@@ -7,19 +7,15 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DataObjects.NET;
-using DataObjects.NET.Interaction;
 using DataObjects.NET.Security;
-using Fs.Core.Util;
 using Alrato.Data.Entities;
-using Alrato.Ff.Core.Commands;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Core.Asps;
 
 namespace Alrato.Ff.Core
 {
-	public abstract class DataConnectionBase
+	public abstract partial class DataConnectionBase
 	{
 		#region Fields and properties
 
@@ -755,8 +751,8 @@ namespace Alrato.Ff.Core
 
 			// Removing a deny before allowing makes sure an earlier deny cannot override the
 			// grant.
-			root.Permissions.RemoveDenied( administratorUser, Permissions.AdministrationPermission.Value );
-			root.Permissions.Allow( administratorUser, Permissions.AdministrationPermission.Value );
+			root.Permissions.RemoveDenied( administratorUser, DataObjects.NET.Security.Permissions.AdministrationPermission.Value );
+			root.Permissions.Allow( administratorUser, DataObjects.NET.Security.Permissions.AdministrationPermission.Value );
 			if( !administratorUser.Roles.Contains( administratorsRole ) )
 				administratorUser.Roles.Add( administratorsRole );
 			if( !administratorUser.Roles.Contains( usersRole ) )

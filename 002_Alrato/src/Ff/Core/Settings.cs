@@ -9,7 +9,7 @@ namespace Alrato.Ff.Core
   /// </summary>
   public static class Settings
   {
-    public const CommonService.FsProduct CurrentProduct = CommonService.FsProduct.GalsarixFaktura_Dutch;
+    public const Alrato.Common.CommonService.FsProduct CurrentProduct = Alrato.Common.CommonService.FsProduct.GalsarixFaktura_Dutch;
 
     /// <summary>
     /// Reads a resource string in the culture the Strings resources are set to.

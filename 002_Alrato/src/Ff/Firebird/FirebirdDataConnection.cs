@@ -13,7 +13,6 @@ namespace Alrato.Ff.Firebird
     using System.Threading;
     using System.Xml;
     using Alrato.Common.CommonService;
-    using Alrato.Ff.Api.Helper;
     using Alrato.Ff.Core;
     using Alrato.Ff.Core.Exceptions;
     using Alrato.Ff.Core.Services;

@@ -364,7 +364,7 @@ namespace Alrato.Ff.Reports {
             // "Templates\\NEW6\\Headers\\Template.xml" becomes
             // "Alrato.Ff.Reports.Templates.NEW6.Headers.Template.xml". Returns null when neither
             // a file nor a resource exists.
-            string[] parts = path.Split(Path.DirectorySeparatorChar);
+            string[] parts = path.Split(Path.DirectorySeparatorChar, '\\');
             for (int i = 0; i < (parts.Length - 1); i++)
             {
                 parts[i] = parts[i].Replace(" ", "_").Replace("-", "_");

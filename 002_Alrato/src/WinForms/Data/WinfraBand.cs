@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Alrato.WinForms.Data;
-using Alrato.Reflection;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using Alrato.Text;
 
 namespace Alrato.WinForms.Data
 {
@@ -57,6 +55,10 @@ namespace Alrato.WinForms.Data
         private WinfraDataSource dataSource;
         private string parentField = null;
         private bool allFields = false;
+        private bool allowAdd = true;
+        private bool allowDelete = true;
+        private bool allowUpdate = true;
+        private bool allowTagging = false;
 
         private readonly List<WinfraBand> childBands = new List<WinfraBand>();
         /// <summary>
@@ -169,6 +171,37 @@ namespace Alrato.WinForms.Data
             get { return this.fields; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.fields = value; }
+        }
+
+        /// <summary>
+        /// Whether the user may add, delete and change objects of this band in a grid.
+        /// </summary>
+        [DefaultValue(true)]
+        public bool AllowAdd
+        {
+            get { return allowAdd; }
+            set { allowAdd = value; if (dataSource != null) dataSource.ApplyBandPermissions(); }
+        }
+
+        [DefaultValue(true)]
+        public bool AllowDelete
+        {
+            get { return allowDelete; }
+            set { allowDelete = value; if (dataSource != null) dataSource.ApplyBandPermissions(); }
+        }
+
+        [DefaultValue(true)]
+        public bool AllowUpdate
+        {
+            get { return allowUpdate; }
+            set { allowUpdate = value; if (dataSource != null) dataSource.ApplyBandPermissions(); }
+        }
+
+        [DefaultValue(false)]
+        public bool AllowTagging
+        {
+            get { return allowTagging; }
+            set { allowTagging = value; }
         }
 
         /// <summary>

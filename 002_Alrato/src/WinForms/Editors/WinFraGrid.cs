@@ -11,7 +11,6 @@ using DataObjects.NET;
 using DataObjects.NET.UI;
 using Alrato.Data;
 using Alrato.Data.Exceptions;
-using Alrato.Data.Integrity;
 using Alrato.Data.Query;
 using Alrato.WinForms.Data;
 using Infragistics.Win;
@@ -20,6 +19,7 @@ using Infragistics.Win.UltraWinGrid;
 using InitializeLayoutEvent=Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler;
 using ObjectIntegrityException=DataObjects.NET.ObjectIntegrityException;
 using DataObject=DataObjects.NET.DataObject;
+using Utils=Alrato.Data.Utils;
 
 namespace Alrato.WinForms.Editors
 {
@@ -339,7 +339,7 @@ namespace Alrato.WinForms.Editors
 				
 				foreach( UltraGridColumn column in DisplayLayout.Bands[0].Columns ) 
 				{
-					column.Header.Caption = Settings.GetPropertyAlias(wfds.WinfraBand.ObjectType, column.Key );
+					column.Header.Caption = Alrato.Data.Settings.GetPropertyAlias(wfds.WinfraBand.ObjectType, column.Key );
 				}
 
 				EndUpdate();
@@ -574,7 +574,7 @@ namespace Alrato.WinForms.Editors
 						{
 							// Paste errors go to the general error handler instead of propagating,
 							// and EndUpdate still runs in finally.
-							Alrato.Data.Settings.InvokeGeneralError( this, new ExceptionEventArgs( ex ) );
+							Settings.InvokeGeneralError( this, new ExceptionEventArgs( ex ) );
 						}
 						finally
 						{

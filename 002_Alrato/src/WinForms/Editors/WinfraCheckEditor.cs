@@ -75,7 +75,7 @@ namespace Alrato.WinForms.Editors
                 DataObjects.NET.DataObject dobj = e.BindingDescriptor.PropertyOwner as DataObjects.NET.DataObject;
                 // Editing is allowed only for a DataObject owner with change permission in a
                 // writable session; any other owner disables the control.
-                DataEnabled = (dobj != null && dobj.IsAllowed(Permissions.ChangePermission.Value) && !dobj.Session.IsReadOnly);
+                DataEnabled = (dobj != null && dobj.IsAllowed(DataObjects.NET.Security.Permissions.ChangePermission.Value) && !dobj.Session.IsReadOnly);
                 // A null property value shows as unchecked rather than failing the bool cast.
                 if (e.BindingDescriptor.PropertyValue == null)
                     base.Checked = false;

@@ -6,6 +6,7 @@ using DataObjects.NET.Security;
 using DataObjects.NET;
 using Infragistics.Win;
 using System.Windows.Forms;
+using DataObject = DataObjects.NET.DataObject;
 
 namespace Alrato.WinForms.Editors
 {

@@ -100,7 +100,7 @@ namespace Alrato.WinForms.Editors
                 // The editor locks unless the property is writable, the owner is a DataObject,
                 // change permission is granted and the session is not read-only; a non-DataObject
                 // owner always locks it.
-                this.DataReadOnly = (!(canWrite && dobj != null && dobj.IsAllowed(Permissions.ChangePermission.Value) && !dobj.Session.IsReadOnly));
+                this.DataReadOnly = (!(canWrite && dobj != null && dobj.IsAllowed(DataObjects.NET.Security.Permissions.ChangePermission.Value) && !dobj.Session.IsReadOnly));
                 Value = e.BindingDescriptor.PropertyValue;
             }
 

@@ -71,7 +71,7 @@ namespace Alrato.WinForms.Editors {
 				// Read-only when the object denies change permission, its session is read-only, or
 				// the bound property has no setter. Owners that are not DataObjects stay editable.
 				DataReadOnly = dataObject!=null 
-					&& ( ! dataObject.IsAllowed(Permissions.ChangePermission.Value) || dataObject.Session.IsReadOnly 
+					&& ( ! dataObject.IsAllowed(DataObjects.NET.Security.Permissions.ChangePermission.Value) || dataObject.Session.IsReadOnly 
 					|| ( e.BindingDescriptor.MemberInfo is PropertyInfo && ! ( e.BindingDescriptor.MemberInfo as PropertyInfo ).CanWrite ) );
 				if( dataObject != null && dataObject.Type.Fields[ e.BindingDescriptor.PropertyName ] != null ) {
 					// A length attribute on the field caps MaxLength. Without one, MaxLength keeps

@@ -1,19 +1,12 @@
 using System;
 using System.IO;
 using Alrato.Common;
-using Alrato.Common.Extensions;
 using DataObjects.NET;
 using DataObjects.NET.Attributes;
-using Alrato.Common.Validation;
 using Alrato.Data;
 using Alrato.Data.Entities;
-using Alrato.Ff.Data.DtoModel;
-using Alrato.Ff.Data.Tools;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Reporting.Builders;
-using Alrato.Ff.Reporting.BuildInEngine;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Data;
 
 namespace Alrato.Ff.Core.Entities
 {

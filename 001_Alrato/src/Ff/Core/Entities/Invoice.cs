@@ -2,17 +2,17 @@ using System;
 using System.Data;
 using System.Linq;
 using DataObjects.NET;
-using Alrato.Common.Services;
 using Alrato.Data;
 using Alrato.Data.Entities;
 using Alrato.Data.Query;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
-using Alrato.Bits.API.Fincore;
 
 namespace Alrato.Ff.Core.Entities
 {
+	using Entities = Alrato.Ff.Core.Entities.Resources;
+
 	[DataObjects.NET.Attributes.DataObjectClass]
 	[Faktus(typeof(Entities.Strings), "Invoice")]
 	public abstract class Invoice : CancellableDocument, IAccountEntry, ITurnoverEntry, ITurnoverDocument
@@ -398,7 +398,7 @@ namespace Alrato.Ff.Core.Entities
 
 				if (RegisteredDeposits.Any())
 				{
-					if (Status == DocumentStatus.Init)
+					if (Status == DocumentStatus.Draft)
 					{
 						result = RegisteredDeposits.Cast<Payment>().Sum(x => x.OutstandingAmount)*-1;
 					}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DataObjects.NET;
 using DataObjects.NET.Attributes;
 using Alrato.Ff.Core.Exceptions;
+using Alrato.Ff.Core.Services;
 
 namespace Alrato.Ff.Core.Entities
 {

@@ -1,18 +1,11 @@
 using System;
 using Alrato.Common;
-using Alrato.Common.Extensions;
 using DataObjects.NET;
 using DataObjects.NET.Attributes;
-using Alrato.Common.Validation;
 using Alrato.Data;
 using Alrato.Data.Entities;
-using Alrato.Ff.Data.DtoModel;
-using Alrato.Ff.Data.Tools;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Reporting.Builders;
-using Alrato.Ff.Reporting.BuildInEngine;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Data;
 
 namespace Alrato.Ff.Core.Entities
 {
@@ -32,7 +25,7 @@ namespace Alrato.Ff.Core.Entities
             if(collection == null)
                 throw new ArgumentNullException("collection");
             // Null and empty codes are both rejected with ArgumentNullException.
-            if(code.IsNullOrEmpty())
+            if(string.IsNullOrEmpty(code))
                 throw new ArgumentNullException("code");
 
             // The owner is taken from the collection, so the unit always belongs to the same owner
@@ -55,7 +48,7 @@ namespace Alrato.Ff.Core.Entities
                 string name = (string)GetProperty("Name");
                 // An empty stored name falls back to Code, so the getter never returns an empty
                 // string.
-                return name.IsNullOrEmpty() ? Code : name;
+                return string.IsNullOrEmpty(name) ? Code : name;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set

@@ -121,7 +121,7 @@ namespace Alrato.Ff.Core.Entities
 				using (CreateSecurityDisabler())
 				{
 					// A group without a country falls back to the shared country container.
-					return Country ?? Session.GetService<SecurityService>().CountryContainer;
+					return (DataObject)Country ?? Session.GetService<SecurityService>().CountryContainer;
 				}
 			}
 		}

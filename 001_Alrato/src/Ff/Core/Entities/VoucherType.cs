@@ -20,5 +20,7 @@ namespace Alrato.Ff.Core.Entities
 		Correction = 7,
 
 		Payment = 8,
+
+		CashDiscount = 9,
 		}
 	}

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using Alrato.Ff.Core.Entities;
 using PerpetuumSoft.Reporting.DOM;
+using Document = PerpetuumSoft.Reporting.DOM.Document;
 
 namespace Alrato.Ff.Core.Reporting
 {

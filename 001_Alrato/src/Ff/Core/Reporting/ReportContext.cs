@@ -9,6 +9,7 @@ using PerpetuumSoft.Reporting.Export.Pdf;
 using System.Runtime.CompilerServices;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
+using Document = PerpetuumSoft.Reporting.DOM.Document;
 
 namespace Alrato.Ff.Core.Reporting
 {

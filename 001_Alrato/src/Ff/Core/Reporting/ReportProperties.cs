@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using PerpetuumSoft.Framework.Text;
 using PerpetuumSoft.Reporting.DOM;
 using Alrato.Ff.Core.Entities;
+using Document = PerpetuumSoft.Reporting.DOM.Document;
 
 namespace Alrato.Ff.Core.Reporting
 {
@@ -21,12 +22,12 @@ namespace Alrato.Ff.Core.Reporting
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public ReportProperties(RenderTarget target, Document template = null, bool isCopy = false, bool consistentQuantity = false)
+    public ReportProperties(RenderTarget target, Document template = null, bool isCopy = false, bool consistent = false)
     {
       Target = target;
       Template = template;
       IsCopy = isCopy;
-      ConsistentQuantity = consistentQuantity;
+      ConsistentQuantity = consistent;
       ReportName = "";
     }
 

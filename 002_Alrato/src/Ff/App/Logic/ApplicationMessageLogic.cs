@@ -16,6 +16,7 @@ using Alrato.Ff.Core.Entities;
 using System.Xml;
 using PerpetuumSoft.Reporting.DOM;
 using System.Runtime.CompilerServices;
+using LinkClickedEventArgs = Alrato.Ff.App.Logic.Shared.LinkClickedEventArgs;
 
 namespace Alrato.Ff.App.Logic {
   internal class ApplicationMessageLogic {
@@ -33,7 +34,7 @@ namespace Alrato.Ff.App.Logic {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ShowCustomerMessages(Session session) {
       foreach (FsAccount account in session.GetService<OnlineService>().GetFsAccounts()) {
-        Common common = OnlineService.Server;
+        Alrato.Common.CommonService.Common common = OnlineService.Server;
 
         CustomerMessageData[] messageData = common.GetCustomerMessages(
             account.GetCredentials(), account.LastMessageReceived);
@@ -70,7 +71,7 @@ namespace Alrato.Ff.App.Logic {
       // Server calls run on a pool thread, and any failure leaves the reset defaults in place.
       ThreadPool.QueueUserWorkItem(delegate(object param0) {
         try {
-          Common server = OnlineService.Server;
+          Alrato.Common.CommonService.Common server = OnlineService.Server;
 
           shell.HasUnpaidInvoices = server.HasInvoices(credentials, cpNumber, true);
           shell.HasOpenOrders = server.HasOrders(credentials, cpNumber, true);
@@ -157,11 +158,11 @@ namespace Alrato.Ff.App.Logic {
       // All unpaid invoice reports are merged into one document for a single preview. With none,
       // nothing is shown.
       if (invoiceData.Length > 0) {
-        List<Document> reportDocuments = new List<Document>();
+        List<PerpetuumSoft.Reporting.DOM.Document> reportDocuments = new List<PerpetuumSoft.Reporting.DOM.Document>();
         foreach (InvoiceData data in invoiceData)
           reportDocuments.Add(ReportingUtils.LoadFromString(data.Report));
 
-        Document mergedDocument = ReportingUtils.MergeDocuments(reportDocuments);
+        PerpetuumSoft.Reporting.DOM.Document mergedDocument = ReportingUtils.MergeDocuments(reportDocuments);
 
         this.shell.ShowPrintPreview(delegate(RenderTarget target) {
           return mergedDocument;

@@ -1062,7 +1062,7 @@ namespace Alrato.Ff.App.Logic
         /// Appends to errorLog.txt in a product folder under the temp path. Any failure while
         /// writing is ignored, so logging never throws.
         /// </summary>
-        public static void LogError(Exception ex, bool isWarning)
+        public static void LogError(Exception ex, bool isWarning = false)
         {
             string f = Path.Combine(Path.GetTempPath(), Strings.ProductName);
             string fl = Path.Combine(f, "errorLog.txt");

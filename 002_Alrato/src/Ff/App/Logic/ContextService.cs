@@ -1,6 +1,5 @@
 using System;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Generic;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.App.Api;
 using DataObjects.NET;

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Infragistics.Documents.Excel;
 using Alrato.Common;
-using Alrato.Common.Expressions;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Logic.Documents;
@@ -14,13 +13,7 @@ using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
 using DocumentType = Alrato.Ff.Core.Entities.DocumentType;
-using Resources = Alrato.Ff.App.Api.Resources;
-using Shared = Alrato.Ff.App.Api.Resources.Shared;
-using Alrato.Common.Firebird;
-using Alrato.Ff.Core.Generic;
 using Alrato.Data;
-using PrintOption = Alrato.Ff.Core.Entities.PrintOption;
-using Alrato.Common.Extensions;
 using DataObjects.NET;
 using System.Runtime.CompilerServices;
 
@@ -52,7 +45,7 @@ namespace Alrato.Ff.App.Logic
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ControlControllerBase(IControlView view)
-			: base(view)
+			: base((IView) view)
 		{ 
 		}
 

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Infragistics.Documents.Excel;
 using DataObjects.NET.Exceptions;
 using Alrato.Common;
-using Alrato.Common.Expressions;
-using Alrato.Common.Firebird;
 using Alrato.Ff.App.Logic.Customers;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Exceptions;
@@ -17,6 +15,7 @@ using DataObjects.NET;
 using Alrato.Ff.App.Logic.Shared;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using Utils = Alrato.Data.Utils;
 
 namespace Alrato.Ff.App.Logic
 {
@@ -128,6 +127,15 @@ namespace Alrato.Ff.App.Logic
 			// Runs with TransactionMode.Default and lets exceptions propagate to the caller,
 			// unlike TryExecTransactionally.
 			Utils.ExecTransactionally(Context.Session, TransactionMode.Default, handler);
+		}
+
+		/// <summary>
+		/// Shows no message on failure: the callers report a false result themselves.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool TryExecTransactionally(Session.TransactionalOperation handler)
+		{
+			return TryExecTransactionally(handler, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

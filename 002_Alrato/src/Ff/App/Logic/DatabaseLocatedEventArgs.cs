@@ -12,7 +12,6 @@ using System.Web;
 
 using DataObjects;
 
-using Alrato.Ff.Resources;
 
 #endregion
 namespace Alrato.Ff.App.Logic

@@ -3,8 +3,6 @@ using Alrato.Data.Entities;
 using DataObjects.NET;
 using Alrato.Ff.App.Api;
 using System.Windows.Forms;
-using Alrato.Ff.Core.Documents;
-using Alrato.Ff.Core.Printing;
 
 namespace Alrato.Ff.App.Logic
 {

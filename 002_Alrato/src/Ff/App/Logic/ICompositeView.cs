@@ -9,5 +9,12 @@ namespace Alrato.Ff.App.Logic
 	{
 		void RemoveActivePresenter();
 		void ActiveWorkspaceChanged(Workspace workspace);
+
+		/// <summary>
+		/// Brings the child view to the front.
+		/// </summary>
+		void Activate(IControlView view);
+		bool IsVisible(IControlView view);
+		void SetVisible(IControlView view, bool visible);
 	}
 }

@@ -7,7 +7,7 @@ namespace Alrato.Ff.App.Logic
 	/// <summary>
 	/// This interface defines the contract between a view and its presenter.
 	/// </summary>
-	public interface IView : IControlView, IWin32Window, IDisposable, ISynchronizeInvoke
+	public partial interface IView : IControlView, IWin32Window, IDisposable, ISynchronizeInvoke
 	{
 	}
 }

@@ -18,7 +18,7 @@ namespace Alrato.Ff.App.Logic
   /// Base contract for every view; ISynchronizeInvoke lets controllers marshal calls onto the UI
   /// thread.
   /// </summary>
-  public interface IView : IWin32Window, ISynchronizeInvoke, IDisposable 
+  public partial interface IView : IWin32Window, ISynchronizeInvoke, IDisposable 
   {
     ControllerBase Controller { get; }
     bool Visible { get; set; }

@@ -7,11 +7,11 @@ namespace Alrato.Ff.App.Logic
     using DataObjects.NET;
     using Alrato.Data;
     using Alrato.Data.Entities;
-    using Alrato.Data.Persistence;
     using Alrato.Ff.Core;
     using Alrato.Ff.Core.Entities;
     using Alrato.Ff.Core.Services;
     using Alrato.Ff.Localization;
+    using DataObject = DataObjects.NET.DataObject;
 
     /// <summary>
     /// Base for detail screens that edit one stored object of ObjectType; keeps the selected
@@ -194,7 +194,7 @@ namespace Alrato.Ff.App.Logic
         public virtual DataObject CreateObject()
         {
             // New objects always belong to the active company profile.
-            return this.DataContext.Session.CreateObject(
+            return DataContext.Session.CreateObject(
                 this.ObjectType, 
                 this.Context.CompanyProfile);
         }

@@ -8,7 +8,6 @@ using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Core.TOs;
-using Alrato.Ff.Core.Wcf.Service;
 using Alrato.Ff.Localization;
 
 namespace Alrato.Ff.App.Logic

@@ -24,6 +24,7 @@ using Alrato.Ff.Localization;
 using Alrato.WinForms;
 
 using TransactionalOperation = DataObjects.NET.Session.TransactionalOperation;
+using Utils = Alrato.Data.Utils;
 
 namespace Alrato.Ff.App.UI
 {

@@ -6,6 +6,8 @@ using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Alrato.WinForms.Editors;
+using BeforeExitEditModeEventArgs = Infragistics.Win.UltraWinGrid.BeforeExitEditModeEventArgs;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace Alrato.Ff.App.UI
 {
@@ -139,7 +141,7 @@ namespace Alrato.Ff.App.UI
 			base.OnBeforeExitEditMode(e);
 		}
 
-		protected override void OnMouseDown(MouseEventArgs e)
+		protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
 		{
 			var cell = GetMouseEventArgs(e.Location, e).Cell;
 
@@ -168,7 +170,7 @@ namespace Alrato.Ff.App.UI
 			return cell.CanEnterEditMode && !cell.Column.IsReadOnly && cell.Band.Override.AllowUpdate != DefaultableBoolean.False;
 		}
 
-		private void GalsarixFakturaGrid_MouseDown(object sender, MouseEventArgs e)
+		private void GalsarixFakturaGrid_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// Double clicks never start editing here.
 			if (e.Button == MouseButtons.Left && activateCellOnClick && e.Clicks < 2 && ActiveCell != null && ActiveCell.CanEnterEditMode)

@@ -12,7 +12,7 @@ namespace Alrato.Ff.Core.Entities {
 	/// <summary>
 	/// Entity containing additional company profile information coming from the Register Form.
 	/// </summary>
-	public abstract class AdditionalCompanyProfileInfo:EntityBase, IDataObject, ITypeBasedSecurity, ISecureObject, ISessionBoundObject{
+	public abstract class AdditionalCompanyProfileInfo:EntityBase, IDataObject, Alrato.Data.Services.ITypeBasedSecurity, ISecureObject, ISessionBoundObject{
 
 		/// <summary>
 		/// Gets or sets registered company profile

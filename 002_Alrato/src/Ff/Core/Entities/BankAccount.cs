@@ -4,7 +4,6 @@ namespace Alrato.Ff.Core.Entities {
 	using DataObjects.NET.Attributes;
 	using Alrato.Data.Entities;
 	using Alrato.Ff.Core.Entities;
-	using Alrato.Data.Validation;
 	using Alrato.Ff.Core;
 	using Alrato.Ff.Core.Exceptions;
 	using Alrato.Ff.Localization;

@@ -8,7 +8,7 @@ using Alrato.Ff.Localization;
 
 namespace Alrato.Ff.Core.Entities
 {
-    public abstract class CompanyProfile : EntityBase, ITypeBasedSecurity
+    public abstract class CompanyProfile : EntityBase, Alrato.Data.Services.ITypeBasedSecurity
     {
         public static event EventHandler<ObjectCreatedEventArgs<CompanyProfile>> Created;
         public abstract bool MarketResearchShown { get; set; }

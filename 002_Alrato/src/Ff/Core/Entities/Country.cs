@@ -9,7 +9,6 @@ namespace Alrato.Ff.Core.Entities
   using Alrato.Common;
   using Alrato.Common.Exceptions;
   using Alrato.Data;
-  using Alrato.Data.Queries;
   using Alrato.Data.Entities;
   using Alrato.Ff.Core.Exceptions;
 

@@ -224,7 +224,7 @@ namespace Alrato.Ff.Core.Entities
 
 		#region Customer Options
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override PerpetuumSoft.Reporting.DOM.DocumentLayout GetDefaultDocumentLayout(Customer customer)
+		public override DocumentLayout GetDefaultDocumentLayout(Customer customer)
 		{
 			return ResolveCreditNoteSetting(customer, o => o.Layout);
 		}

@@ -14,7 +14,7 @@ namespace Alrato.Ff.Core.Entities
   /// <summary>
   /// Represents a customer in Factuur.
   /// </summary>
-  public abstract class Customer : EntityBase, ITypeBasedSecurity
+  public abstract class Customer : EntityBase, Alrato.Data.Services.ITypeBasedSecurity
   {
     #region Field members
     /// <summary>

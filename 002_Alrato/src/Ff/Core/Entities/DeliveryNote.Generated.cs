@@ -6,15 +6,10 @@ namespace Alrato.Ff.Core.Entities {
 	using Alrato.Data;
 	using DataObjects.NET;
 	using DataObjects.NET.Attributes;
-	using DataObjects.NET.Indexing;
-	using Alrato.Data.Remoting;
 	using Alrato.Ff.Core.Services;
 	using Alrato.Ff.Core.Exceptions;
-	using Alrato.Data.Providers;
 	using Alrato.Ff.Core.Entities;
 	using Alrato.Data.Entities;
-	using Alrato.Data.Queryables;
-	using Alrato.Data.Linq.Queryables;
 	
 	/// <summary>Doc comment for <see cref="DeliveryNote"/></summary>
 	public abstract class DeliveryNote : ItemsDocument {

@@ -5,14 +5,11 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using DataObjects.NET;
-using DataObjects.NET.ActivityPhases;
-using DataObjects.NET.ActivityPhases.State;
 using DataObjects.NET.Attributes;
 using DataObjects.NET.ObjectModel;
 using Alrato.Common.CommonService;
 using Alrato.Data.Entities;
 using Alrato.Data.Services;
-using Alrato.Ff.Core.Collections;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Services;
 
@@ -390,7 +387,7 @@ namespace Alrato.Ff.Core.Entities
                 AccountService accService = Session.GetService<AccountService>();
 
                 var list = new List<IAccountEntry>();
-                list.Add(this);
+                list.Add((IAccountEntry)this);
                 list.AddRange(RegisteredDeposits.OfType<Payment>());
                 accService.ClosePartialEntries(list);
             }

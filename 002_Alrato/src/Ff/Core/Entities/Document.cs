@@ -1,6 +1,4 @@
 using DataObjects.NET;
-using DataObjects.NET.ActivityPhases;
-using DataObjects.NET.ActivityPhases.State;
 using DataObjects.NET.Attributes;
 using DataObjects.NET.ObjectModel;
 using Alrato.Common.CommonService;
@@ -8,7 +6,6 @@ using Alrato.Data.Entities;
 using Alrato.Data.Services;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Core.Hooks.Clock;
 using Alrato.Ff.Core.Services;
 using System.Collections.Generic;
 using System;
@@ -72,7 +69,7 @@ namespace Alrato.Ff.Core.Entities
             // Breadth-first walk over Sources and RelatedDocuments in both directions. This
             // document is excluded, and the outputDocuments and queue checks prevent revisiting
             // nodes in cycles. Each check is a linear scan, so the cost grows quadratically.
-            Queue<Voucher> queue = new Queue<Voucher>(Utils.EnumerateEnumerators<Document>(Sources, RelatedDocuments));
+            Queue<Voucher> queue = new Queue<Voucher>(Alrato.Data.Utils.EnumerateEnumerators<Document>(Sources, RelatedDocuments));
 
 
             while (queue.Count > 0)

@@ -1,15 +1,7 @@
 using System;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Core.Utilities.ModelDefinition;
-using Alrato.Ff.Core.Entities.Full;
-using Alrato.Ff.Core.Utilities;
-using Alrato.Ff.Core.Entities.Lists;
-using Alrato.Ff.Core.Utilities.Validation;
 using DataObjects.NET;
-using DataObjects.NET.Integrity;
-using DataObjects.NET.Interfaces;
 using DataObjects.NET.Attributes;
-using DataObjects.NET.Internals;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;

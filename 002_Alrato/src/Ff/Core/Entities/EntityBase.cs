@@ -4,13 +4,11 @@ namespace Alrato.Ff.Core.Entities {
 	using System.Runtime.CompilerServices;
 	using DataObjects.NET;
 	using DataObjects.NET.Attributes;
-	using DataObjects.NET.Events;
 	using DataObjects.NET.Security;
 	using Alrato.Data.Entities;
 
 	using System.Linq;
 
-	using DataObjects.NET.Configuration;
 
 	using Alrato.Common;
 	using Alrato.Common.Exceptions;

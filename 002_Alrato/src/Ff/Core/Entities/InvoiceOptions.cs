@@ -1,9 +1,6 @@
 using System.Runtime.CompilerServices;
 
 using DataObjects.NET.Attributes;
-using DataObjects.NET.Validation;
-using Alrato.Common.Attributes;
-using Alrato.Data.Attributes;
 
 namespace Alrato.Ff.Core.Entities {
 

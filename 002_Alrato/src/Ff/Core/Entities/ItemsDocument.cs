@@ -1,5 +1,6 @@
 using System;
 using DataObjects.NET;
+using DataObjects.NET.Attributes;
 using Alrato.Data;
 using Alrato.Data.Entities;
 using System.Collections.Generic;
@@ -46,7 +47,7 @@ namespace Alrato.Ff.Core.Entities
 				Items.Preload();
 
 				// sort them
-				List<Item> sortedItems = new List<Item>(Utils.CastEnumerable<Item>(Items));
+				List<Item> sortedItems = new List<Item>(Alrato.Data.Utils.CastEnumerable<Item>(Items));
 				// Orders by Index only. List.Sort is not stable, so items sharing an Index may
 				// come out in any order, and a new list is built on each read.
 				sortedItems.Sort(delegate(Item x, Item y) { return x.Index.CompareTo(y.Index); });
@@ -104,7 +105,7 @@ namespace Alrato.Ff.Core.Entities
 			base.OnStatusChanged(newStatus, oldStatus);
 
 			// check if the document appeared as sent
-			if (oldStatus <= DocumentStatus.Zeroth && newStatus > DocumentStatus.Zeroth)
+			if (oldStatus <= DocumentStatus.Draft && newStatus > DocumentStatus.Draft)
 			{
 				// tell the items
 				foreach (Item item in Items)
@@ -112,7 +113,7 @@ namespace Alrato.Ff.Core.Entities
 			}
 
 			// check if the document returned back
-			else if (oldStatus > DocumentStatus.Zeroth && newStatus <= DocumentStatus.Zeroth)
+			else if (oldStatus > DocumentStatus.Draft && newStatus <= DocumentStatus.Draft)
 			{
 				// tell the items
 				foreach (Item item in Items)

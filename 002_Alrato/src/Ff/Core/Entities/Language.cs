@@ -2,13 +2,9 @@ using System;
 using System.Runtime.CompilerServices;
 using DataObjects.NET;
 using DataObjects.NET.Attributes;
-using DataObjects.NET.Validation;
-using DataObjects.NET.Validation.Rules;
 
 using Alrato.Common;
-using Alrato.Common.Attributes;
 using Alrato.Data;
-using Alrato.Data.Attributes;
 
 namespace Alrato.Ff.Core.Entities {
 

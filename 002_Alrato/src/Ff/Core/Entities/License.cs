@@ -90,7 +90,7 @@ namespace Alrato.Ff.Core.Entities
             // Needs administration rights. All properties are protected and can only be set here.
             if (companyProfile == null)
                 throw new ArgumentNullException("companyProfile");
-            Demand(Permissions.AdministrationPermission.Value);
+            Demand(DataObjects.NET.Security.Permissions.AdministrationPermission.Value);
             SetProtectedProperty("CompanyProfile", companyProfile);
             SetProtectedProperty("ValidFrom", validFrom);
             SetProtectedProperty("ValidTo", validTo);

@@ -2,7 +2,6 @@ namespace Alrato.Ff.Core.Entities {
 	using System;
 	using System.Runtime.CompilerServices;
 	using DataObjects.NET.Attributes;
-	using DataObjects.NET.Model;
 	using DataObjects.NET;
 	using Alrato.Common.Exceptions;
 

@@ -12,9 +12,6 @@ using Alrato.Data.Entities;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Permissions;
-using Alrato.Ff.Core.Interfaces;
-using Alrato.Settings;
 
 namespace Alrato.Ff.Core.Entities
 {

@@ -6,7 +6,6 @@ using DataObjects.NET.Security;
 using Alrato.Data.Entities;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
-using DataObjects.NET.Query;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Common.Exceptions;
 using Alrato.Ff.Core.Services;
@@ -20,7 +19,7 @@ namespace Alrato.Ff.Core.Entities
   /// Complete.
   /// Secured through a target <see cref="Type"/>.</para>
   /// </remarks>
-  public abstract class Product : EntityBase, ITypeBasedSecurity
+  public abstract class Product : EntityBase, Alrato.Data.Services.ITypeBasedSecurity
   {
     #region Product.CompanyProfile
 

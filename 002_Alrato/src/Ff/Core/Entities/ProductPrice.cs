@@ -6,9 +6,6 @@ using DataObjects.NET.Attributes;
 using Alrato.Common.Exceptions;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Core.Persistence;
-using Alrato.Ff.Core.Permissions;
-using Alrato.Ff.Core.Interfaces;
 
 namespace Alrato.Ff.Core.Entities
 {

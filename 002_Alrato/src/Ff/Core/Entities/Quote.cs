@@ -9,10 +9,6 @@ using Alrato.Common;
 using Alrato.Common.Exceptions;
 using Alrato.Data.Exceptions;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Core.Persistence;
-using Alrato.Ff.Core.Permissions;
-using Alrato.Ff.Core.Interfaces;
-using Alrato.Types;
 
 namespace Alrato.Ff.Core.Entities
 {

@@ -5,9 +5,6 @@ using DataObjects.NET.Attributes;
 
 using Alrato.Common;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Core.Persistence;
-using Alrato.Ff.Core.Permissions;
-using Alrato.Ff.Core.Interfaces;
 
 namespace Alrato.Ff.Core.Entities
 {

@@ -6,8 +6,8 @@ using DataObjects.NET;
 
 using Alrato.Common;
 using Alrato.Common.Exceptions;
-using Alrato.Data.Extensions;
 using Alrato.Data.Services;
+using Alrato.Ff.Core.Services;
 
 namespace Alrato.Ff.Core.Entities {
     /// <summary>

@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 
-using DataObjects.NET.Validation;
 
 using Alrato.Common;
-using Alrato.Common.Attributes;
-using Alrato.Data.Attributes;
 
 namespace Alrato.Ff.Core.Entities {
     /// <summary>

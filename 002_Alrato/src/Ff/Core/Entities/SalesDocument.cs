@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DataObjects.NET.Attributes;
 using Alrato.Ff.Core.Exceptions;
+using Alrato.Ff.Core.Services;
 
 namespace Alrato.Ff.Core.Entities
 {
@@ -10,7 +11,7 @@ namespace Alrato.Ff.Core.Entities
 	/// </summary>
 	/// <remarks>Inherits from <see cref="ItemsDocument"/> class.</remarks>
 	[Abstract]
-	public abstract class SalesDocument : ItemsDocument
+	public abstract partial class SalesDocument : ItemsDocument
 	{
 		#region Storages
 
@@ -131,7 +132,7 @@ namespace Alrato.Ff.Core.Entities
 							                                        	? (VatSpecificationCalculator) NormalVatSpecificationCalculator.Instance
 							                                        	: DeprecatedSpecificationCalculator.Instance;
 
-							foreach (var salesItem in Items)
+							foreach (SalesItem salesItem in Items)
 							{
 								long id = salesItem.VatCode.ID;
 								VatSpecifiedAmount item;
@@ -180,7 +181,7 @@ namespace Alrato.Ff.Core.Entities
 							                                        	? (VatSpecificationCalculator) NormalVatSpecificationCalculator.Instance
 							                                        	: DeprecatedSpecificationCalculator.Instance;
 
-							foreach (var salesItem in Items)
+							foreach (SalesItem salesItem in Items)
 							{
 								// Items whose VAT code has no active reference for their VAT group
 								// on the document date are pooled under the empty-string key, as

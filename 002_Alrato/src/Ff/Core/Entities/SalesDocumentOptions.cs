@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using DataObjects.NET;
 using DataObjects.NET.Attributes;
 
-using Alrato.Common.Attributes;
-using Alrato.Data.Attributes;
 
 namespace Alrato.Ff.Core.Entities {
 

@@ -5,7 +5,6 @@ namespace Alrato.Ff.Core.Entities
   using System.IO;
   using Alrato.Common.CommonService;
   using Alrato.Data.Entities;
-  using Alrato.Ff.Core.Meta;
   using DataObjects.NET.Attributes;
 
   /// <summary>

@@ -5,7 +5,6 @@ using DataObjects.NET.Attributes;
 using Alrato.Data;
 using Alrato.Data.Entities;
 using Alrato.Ff.Core.Services;
-using DataObjects.NET.Metadata.Schema;
 
 namespace Alrato.Ff.Core.Entities
 {

@@ -1,5 +1,4 @@
 using DataObjects.NET;
-using DataObjects.NET.Indexing;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
 using DataObjects.NET.Attributes;

@@ -112,7 +112,7 @@ namespace Alrato.Ff.Core.Entities
     {
       get
       {
-        return Session.GetService<SecurityService>().CountryContainer;
+        return Session.GetService<Alrato.Ff.Core.Services.SecurityService>().CountryContainer;
       }
     }
 

@@ -3,10 +3,8 @@ namespace Alrato.Ff.Core.Entities {
 	using System.Linq;
 	using System.Runtime.CompilerServices;
 	using DataObjects.NET.Attributes;
-	using DataObjects.NET.Events;
 	using Alrato.Common.Exceptions;
 	using Alrato.Data.Entities;
-	using Alrato.Data.Entities.Validation;
 	using Alrato.Data.Services;
 	using Alrato.Ff.Core.Exceptions;
 	using DataObjects.NET;
@@ -322,7 +320,7 @@ namespace Alrato.Ff.Core.Entities {
 			// Deletion is refused before any change, so a locked document leaves its series
 			// unchanged.
 			if (!AllowDelete)
-				throw new ObjectCannotBeDeletedException(this);
+				throw new Alrato.Ff.Core.Exceptions.ObjectCannotBeDeletedException(this);
 			// Only the most recently issued number is handed back: with NextNumber 11, deleting
 			// number 10 sets it to 10; deleting 9 leaves it at 11, leaving a gap.
 			if (this.Number == this.NumberSeries.NextNumber - 1)

@@ -423,7 +423,7 @@ namespace Alrato.Ff.Core.Reporting
 			// with their containers.
 			var skew = new Vector(Document.DocumentLayout.SkewXResolved,
 								  Document.DocumentLayout.SkewYResolved)
-				.ConvertUnits(Unit.Centimeter, Unit.InternalUnit);
+				.ConvertUnits(PerpetuumSoft.Framework.Drawing.Unit.Centimeter, PerpetuumSoft.Framework.Drawing.Unit.InternalUnit);
 			foreach (Page page in template.Pages)
 			{
 				page.Margins = new Margins(0, 0, 0, 0);

@@ -5,7 +5,6 @@ using Alrato.Ff.Localization;
 using System.Runtime.CompilerServices;
 using PerpetuumSoft.Reporting.DOM;
 using Alrato.Data.Exceptions;
-using Alrato.Ff.Core.Common.ReportHelper;
 
 namespace Alrato.Ff.Core.Reporting
 {

@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using DataObjects.NET;
-using Alrato.Common.Data;
 using Alrato.Common.CommonService;
-using Alrato.Common.History;
-using Alrato.Ff.Core.History;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Data.Entities;
 using DO = DataObjects.NET;
 using Alrato.Common.Exceptions;
 using Alrato.Ff.Localization;
+using Address = Alrato.Ff.Core.Entities.Address;
+using BankAccount = Alrato.Ff.Core.Entities.BankAccount;
 
 namespace Alrato.Ff.Core.Services
 {

@@ -21,6 +21,7 @@ namespace Alrato.Ff.Core.Services
     using Alrato.Ff.Core.Exceptions;
 
     using TransactionMode=DataObjects.NET.TransactionMode;
+    using Address = Alrato.Common.CommonService.Address;
 
     /// <summary>
     /// Controls access to the Galsarix services.
@@ -602,7 +603,7 @@ namespace Alrato.Ff.Core.Services
                         case "LicenseTemplateNotFound":
                             return new LicenseTemplateNotFoundException();
                         case "FsUserMessage":
-                            return new UserMessageException(soapException.Detail.FirstChild.InnerText);
+                            return new Alrato.Common.Exceptions.UserMessageException(soapException.Detail.FirstChild.InnerText);
                     }
                 }
             }

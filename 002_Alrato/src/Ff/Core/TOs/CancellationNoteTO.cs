@@ -4,7 +4,6 @@ namespace Alrato.Ff.Core.TOs
 
     using System;
     using System.Runtime.CompilerServices;
-    using Api.Utilities;
     using Alrato.Common.CommonService;
 
     #endregion

@@ -5,7 +5,6 @@ namespace Alrato.Ff.Core.TOs
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;
-    using Api.Utilities;
     using Alrato.Common.CommonService;
 
     #endregion

@@ -1,13 +1,8 @@
 using System.Windows.Forms;
 using Alrato.Common;
-using Alrato.Common.Net;
-using Alrato.Common.Unity;
 using Alrato.Data;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.App.Logic.Parties;
-using Alrato.Ff.Core.Generic;
 using Alrato.Ff.Core.Services;
-using Shared = Alrato.Ff.App.Api.Resources.Shared;
 using System.Runtime.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Customers

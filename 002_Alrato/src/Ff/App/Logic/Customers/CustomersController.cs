@@ -8,13 +8,11 @@ namespace Alrato.Ff.App.Logic.Customers
     using Core.Entities;
     using Core.Exceptions;
     using Core.Services;
-    using Forms;
     using Infragistics.Documents.Excel;
     using Localization;
     using Shared;
 	using Data;
 	using Microsoft.VisualBasic.FileIO;
-	using DataObjects.ExtensionMethods;
 	using System.Windows.Forms;
     
     public class CustomersController : ControlControllerBase

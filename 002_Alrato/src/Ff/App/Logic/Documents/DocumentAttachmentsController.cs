@@ -8,7 +8,6 @@ namespace Alrato.Ff.App.Logic.Documents {
 
 	using Alrato.Data.Entities;
 	using Alrato.Ff.App.Logic.Documents.Helpers;
-	using Alrato.Ff.App.Logic.WindowsShell;
 	using Alrato.Ff.Core.Entities;
 	using Alrato.Ff.Localization;
 

@@ -26,7 +26,6 @@ using Alrato.Ff.Core.Services;
 using Alrato.Ff.Sql;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using Alrato.Ff.Core.SalesTax;
 using Alrato.Ff.App.Logic.Documents;
 
 using Strings = Alrato.Ff.Localization.Strings;
@@ -35,6 +34,8 @@ using Dialogs = Alrato.Ff.Localization.Dialogs;
 using PerpetuumSoft.Reporting.Export.Pdf;
 using iTextSharp.text.pdf;
 using Trackerbird;
+using DataObject = DataObjects.NET.DataObject;
+using Utils = Alrato.Data.Utils;
 
 namespace Alrato.Ff.App.Logic.Documents {
 	public abstract class DocumentController : VoucherController {

@@ -1,11 +1,9 @@
 using System;
-using Alrato.Common.Data;
 using Alrato.Data;
 using Alrato.Data.Services;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Rules;
 using Alrato.Ff.Localization;
-using DisposingHelper=Alrato.Common.CommonService.DisposingHelper;
+using DisposingHelper=Alrato.Ff.App.Logic.DisposingHelper;
 
 namespace Alrato.Ff.App.Logic.Documents
 {

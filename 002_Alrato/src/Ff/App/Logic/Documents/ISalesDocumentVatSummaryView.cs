@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Alrato.Ff.Core.Entities;
+using Alrato.Ff.Core;
 
 namespace Alrato.Ff.App.Logic.Documents
 {

@@ -9,15 +9,15 @@ using Alrato.Ff.Localization;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Core.Interfaces;
 using Alrato.Ff.Core.Services;
-using Alrato.Ff.Core.Utilities.FeatureInformation;
-using Alrato.Ff.Core.Utilities;
 using Alrato.Ff.App.Api;
+using ApplicationContext = Alrato.Ff.App.Api.ApplicationContext;
+using Address = Alrato.Ff.Core.Entities.Address;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.App.Logic.Journal;
 using Alrato.Ff.App.Logic.Documents.Helpers;
 using Alrato.Ff.Core.TOs;
+using DataObject = DataObjects.NET.DataObject;
 
 namespace Alrato.Ff.App.Logic.Documents
 {

@@ -5,10 +5,10 @@ namespace Alrato.Ff.App.Logic.Documents
     using System.Windows.Forms;
     using Alrato.Ff.Core.Entities;
     using Alrato.Ff.Core.Exceptions;
-    using Alrato.Ff.App.Logic.Common;
     using Infragistics.Shared;
     using Alrato.Ff.Localization;
     using Alrato.Ff.App.Logic.Shared;
+    using DataObject = DataObjects.NET.DataObject;
 
     /// <summary>
     /// Base controller for documents that carry item lines; it keeps the item grid of the view in

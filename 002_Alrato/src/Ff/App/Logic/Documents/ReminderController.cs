@@ -13,10 +13,9 @@ using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.TOs;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Utility.Extensions.Collections;
-using Alrato.Ff.Utility.Extensions.ObjectTO;
 using Trackerbird;
 using ApplicationContext = Alrato.Ff.App.Api.ApplicationContext;
+using DataObject = DataObjects.NET.DataObject;
 
 // ReSharper disable once CheckNamespace
 namespace Alrato.Ff.App.Logic.Documents

@@ -5,6 +5,7 @@ namespace Alrato.Ff.App.Logic.Documents
     using DataObjects.NET;
     using Alrato.Ff.Core.Entities;
     using Alrato.Ff.App.Logic.Shared;
+    using DataObject = DataObjects.NET.DataObject;
 
     /// <summary>
     /// Base controller for sales documents; adds the summary and cost summary views to the item

@@ -4,17 +4,11 @@ namespace Alrato.Ff.App.Logic.Documents {
 
 	using Infragistics.Win.FormattedLinkLabel;
 	
-	using Alrato.Conversion;
 	using Alrato.Data;
 	using Alrato.Data.Services;
-	using Alrato.Reports;
-	using Alrato.Reports.Report;
-	using Alrato.Util;
-	using Alrato.Ff.App.GUI;
 	using Alrato.Ff.App.Logic;
 	
 	using Alrato.Ff.Core.Entities;
-	using Alrato.Util.Settings;
 	
 	using Alrato.Ff.App.Api;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DataObjects.NET;
 using Alrato.Ff.Localization;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.Core.Documents;
+using DataObject = DataObjects.NET.DataObject;
 
 namespace Alrato.Ff.App.Logic.Documents
 {

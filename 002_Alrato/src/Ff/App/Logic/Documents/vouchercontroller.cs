@@ -2,11 +2,7 @@ using System;
 
 using Alrato.Data.Query;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Data;
-using EntitiesLocalization = Alrato.Ff.Localization.Entities;
 using Alrato.Ff.Localization;
-using Alrato.Ff.References;
-using Alrato.Ff.Settings;
 using SharedCustomer = Alrato.Ff.App.Logic.Shared.CustomerChooserController;
 
 namespace Alrato.Ff.App.Logic.Documents

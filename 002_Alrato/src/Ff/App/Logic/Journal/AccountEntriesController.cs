@@ -7,15 +7,14 @@ using DataObjects.NET;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Core.Reporting;
-using Alrato.Ff.Data;
 using System.Collections.Generic;
 using Alrato.Ff.Core;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Data.Helpers;
 using Alrato.Data;
 using TrackerbirdChimp;
 using Infragistics.Documents.Excel;
 using PerpetuumSoft.Reporting.DOM;
+using Utils = Alrato.Data.Utils;
 
 namespace Alrato.Ff.App.Logic.Journal
 {

@@ -10,7 +10,6 @@ using Alrato.Data.Query;
 using Alrato.Ff.App.Logic.Documents.Helpers;
 using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.Core.BusinessLogic;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Reporting;
@@ -18,6 +17,9 @@ using Alrato.Ff.Core.Services;
 using Alrato.Ff.Core.TOs;
 using PerpetuumSoft.Reporting.DOM;
 using Alrato.Ff.Localization;
+using Alrato.Ff.Core;
+using Document = Alrato.Ff.Core.Entities.Document;
+using CommonService = Alrato.Common.CommonService;
 
 namespace Alrato.Ff.App.Logic.Journal
 {
@@ -894,7 +896,7 @@ namespace Alrato.Ff.App.Logic.Journal
 
         public void Print(Document document, bool isCopy, PrinterSettings settings)
         {
-            Document report = this.Session.GetService<ReportingService>()
+            PerpetuumSoft.Reporting.DOM.Document report = this.Session.GetService<ReportingService>()
                               .RenderDocument(document, new ReportProperties(RenderTarget.Printer, null, isCopy));
             ReportingUtils.PrintDocument(report, settings);
 
@@ -935,7 +937,7 @@ namespace Alrato.Ff.App.Logic.Journal
         /// <returns>
         /// The report.
         /// </returns>
-        protected override Document RenderReport()
+        protected override PerpetuumSoft.Reporting.DOM.Document RenderReport()
         {
             // The report covers every item in the view, not only the selected ones.
             var items = Data.Utils.CastEnumerable<Document>(this.View.AllItems);

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using Alrato.Data.Query;
-using Alrato.Data.Core;
-using Alrato.Data.Linq;
 using Alrato.Data.Entities;
 using Alrato.Ff.Core.Entities;
 

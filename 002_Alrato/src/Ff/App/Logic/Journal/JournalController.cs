@@ -10,13 +10,9 @@ namespace Alrato.Ff.App.Logic.Journal
     using DataObjects.NET;
     using Alrato.Data;
     using Alrato.Data.Services;
-    using Alrato.Ff.App.LegacyWrapper;
     using Alrato.Ff.App.Logic.Documents.Helpers;
-    using Alrato.Ff.App.Logic.Documents.Views.Interfaces;
-    using Alrato.Ff.App.Logic.Journal.Views.Interfaces;
     using Alrato.Ff.App.Logic.MarketResearch;
     using Alrato.Ff.App.Logic.Shared;
-    using Alrato.Ff.App.Logic.Shared.Views.Interfaces;
     using Alrato.Ff.Core.Entities;
     using Alrato.Ff.Core.Exceptions;
     using Alrato.Ff.Core.Reporting;

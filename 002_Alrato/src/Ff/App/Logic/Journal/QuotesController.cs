@@ -88,7 +88,7 @@ namespace Alrato.Ff.App.Logic.Journal
             RunQuery();
         }
 
-        protected override Document RenderReport()
+        protected override PerpetuumSoft.Reporting.DOM.Document RenderReport()
         {
             TrackerbirdHelper.FeatureTrack("QuotesJournal", "RenderReport");
             // The report prints the rows the view currently holds, not a fresh query.

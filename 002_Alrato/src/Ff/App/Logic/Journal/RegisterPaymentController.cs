@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DataObjects.NET;
 using Alrato.Data;
-using Alrato.Ff.App.Api.Core.Exceptions;
 using Alrato.Ff.App.Logic.Documents.Helpers;
 using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.Core.Entities;
@@ -356,7 +355,7 @@ namespace Alrato.Ff.App.Logic.Journal
             {
                 var paymentReceipt = payment.PaymentReceipt;
                 var reportProperties = new ReportProperties(RenderTarget.Printer);
-                Document document = null;
+                PerpetuumSoft.Reporting.DOM.Document document = null;
                 document = Session.GetService<ReportingService>().RenderDocument(paymentReceipt, reportProperties);
 
                 ReportingUtils.PrintDocument(document, settings);

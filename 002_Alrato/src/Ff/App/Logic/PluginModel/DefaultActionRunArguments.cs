@@ -17,6 +17,14 @@ namespace Alrato.Ff.App.Logic.PluginModel
         {
         }
 
+        /// <summary>
+        /// Arguments without progress reporting: progress reports go nowhere.
+        /// </summary>
+        public DefaultActionRunArguments(ApplicationContext context, IEnumerable<IEntity> selectedObjects, IItem selectedItem)
+            : this(context, selectedObjects, selectedItem, DummyReporting)
+        {
+        }
+
         public DefaultActionRunArguments(ApplicationContext context, IEnumerable<IEntity> selectedObjects, IItem selectedItem, ReportProgressHandler reportProgress)
         {
             this.Context = context;

@@ -7,16 +7,15 @@ using Alrato.Ff.App.Api;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Documents;
 using Alrato.Ff.App.Logic.Journal;
-using Alrato.Ff.App.Logic.Main.Views;
 using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Reporting;
-using DataObjects.NET.Session;
 using Infragistics.Win;
 using PerpetuumSoft.Reporting.DOM;
 using PerpetuumSoft.Reporting.Rendering;
 using IGuiArea=Alrato.Ff.App.Api.IGuiArea;
 using IGuiAreaCollection=Alrato.Ff.App.Api.IGuiAreaCollection;
+using Document=PerpetuumSoft.Reporting.DOM.Document;
 
 namespace Alrato.Ff.App.Logic.PluginModel {
   /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Alrato.Ff.App.Api;
+using Alrato.Ff.Core.Entities;
 
 namespace Alrato.Ff.App.Logic.PluginModel
 {

@@ -3,7 +3,6 @@ using System.Threading;
 using Alrato.Data;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Entities.Fetch;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Alrato.Data.Services;

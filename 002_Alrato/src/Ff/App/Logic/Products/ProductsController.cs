@@ -4,14 +4,12 @@ using System.Windows.Forms;
 using DataObjects.NET;
 using Alrato.Data;
 using Alrato.Data.Entities;
-using Alrato.Data.Persistence;
 using Alrato.Data.Services;
 using Alrato.Ff.App.Api;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Localization.Help;
 
 namespace Alrato.Ff.App.Logic.Products
 {

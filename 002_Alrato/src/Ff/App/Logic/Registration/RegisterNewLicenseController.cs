@@ -246,7 +246,7 @@ namespace Alrato.Ff.App.Logic.Registration
 
                 var templateId = availableTemplatesView.List.View.SelectedLicenseTemplate.Id;
 
-                Address billingAddress = new Address
+                Alrato.Common.CommonService.Address billingAddress = new Alrato.Common.CommonService.Address
                 {
                     Name = PaymentView.BillingCompany,
                     Address1 = PaymentView.BillingAddress1,

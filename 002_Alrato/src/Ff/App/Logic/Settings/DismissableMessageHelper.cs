@@ -1,5 +1,4 @@
 using System.Linq;
-using Alrato.Ff.App.BusinessRules;
 
 namespace Alrato.Ff.App.Logic.Settings {
   public class DismissableMessageHelper {

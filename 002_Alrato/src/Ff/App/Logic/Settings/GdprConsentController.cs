@@ -1,13 +1,7 @@
 using System.Windows.Forms;
-using Alrato.Ff.App.Logic.Data;
 using Alrato.Ff.App.Logic.Gdpr;
-using Alrato.Ff.App.Logic.Gdpr.Interfaces;
-using Alrato.Ff.Controllers;
-using Alrato.Ff.Core.BusinessObjects;
-using Alrato.Ff.Core.BusinessServices;
 using Alrato.Ff.Core.Exceptions;
-using Alrato.Ff.Interfaces;
-using Logic;
+using Alrato.Ff.App.Logic;
 
 namespace Alrato.Ff.App.Logic.Settings
 {

@@ -2,9 +2,7 @@ using System;
 
 using Alrato.Ff.Core.Entities;
 
-using DataObjects.NET.Session;
 using DataObjects.NET;
-using Alrato.Ff.Core.Views.Settings;
 
 
 namespace Alrato.Ff.App.Logic.Settings

@@ -1,5 +1,5 @@
 using System;
-using DataObjects.NET.Session;
+using static DataObjects.NET.Session;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DataObjects.NET.Session;
+using static DataObjects.NET.Session;
 using Alrato.Ff.Core.Entities;
 
 namespace Alrato.Ff.App.Logic.Settings

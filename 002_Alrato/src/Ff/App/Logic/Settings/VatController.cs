@@ -1,8 +1,6 @@
 using Alrato.Ff.Core.Entities;
 
-using DataObjects.NET.Session;
 using DataObjects.NET;
-using Alrato.Ff.Core.Views.Settings;
 
 
 namespace Alrato.Ff.App.Logic.Settings

@@ -1,7 +1,6 @@
 using Alrato.Ff.Core.Entities;
 using Alrato.Data.Entities;
 using DataObjects.NET;
-using DataObjects.NET.Core;
 
 namespace Alrato.Ff.App.Logic.Shared {
     /// <summary>

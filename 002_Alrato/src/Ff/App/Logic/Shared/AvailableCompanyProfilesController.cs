@@ -2,9 +2,7 @@ using System.Collections.Generic;
 
 using Alrato.Ff.Core.Entities;
 
-using DataObjects.NET.Session;
 using DataObjects.NET;
-using Alrato.Ff.Core.Views.Shared;
 using Alrato.Ff.Core.Services;
 using Alrato.Common.CommonService;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Alrato.Common.CommonService;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
-using Alrato.Ff.Core.Views.Shared;
 
 namespace Alrato.Ff.App.Logic.Shared
 {

@@ -1,5 +1,4 @@
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Views.Shared;
 
 namespace Alrato.Ff.App.Logic.Shared
 {

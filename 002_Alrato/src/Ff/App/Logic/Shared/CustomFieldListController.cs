@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Alrato.Ff.Core.Entities;
 using Alrato.Data.Entities;
 
-using DataObjects.NET.Session;
 using DataObjects.NET;
 
 namespace Alrato.Ff.App.Logic.Shared

@@ -141,8 +141,8 @@ namespace Alrato.Ff.App.Logic.Shared
 					query += " and {Status} >= 0";
 				if (!String.IsNullOrEmpty(searchString))
 				{
-					query += " and ({Name} " + this.DataContext.DataConnection.GetContainingSql(searchString);
-					query += " or {ContactPerson} " + this.DataContext.DataConnection.GetContainingSql(searchString);
+					query += " and ({Name} " + DataContext.DataConnection.GetContainingSql(searchString);
+					query += " or {ContactPerson} " + DataContext.DataConnection.GetContainingSql(searchString);
 					int customerNumber;
 					// Numeric text also matches the customer number, for example "1042" finds
 					// customer 1042 as well as names containing 1042.

@@ -4,7 +4,6 @@ namespace Alrato.Ff.App.Logic.Shared
 
 	using Alrato.Data.Entities;
 	using Alrato.Ff.Core.Entities;
-	using Alrato.Utils;
 
 	/// <summary>
 	/// Controller for the email address list.

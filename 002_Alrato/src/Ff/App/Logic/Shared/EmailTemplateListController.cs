@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 
 using Alrato.Ff.Core.Entities;
+using static DataObjects.NET.Session;
 
-using DataObjects.NET.Session;
 using DataObjects.NET;
-using Alrato.Ff.Core.Views.Shared;
 
 
 namespace Alrato.Ff.App.Logic.Shared

@@ -8,12 +8,13 @@ namespace Alrato.Ff.App.Logic.Shared
     /// </summary>
     public interface IProgressView : IView
     {
+        new ControlControllerBase Controller { get; }
         void Show(int minimum, int maximum);
         DialogResult ShowDialog(int minimum, int maximum);
         /// <summary>
         /// Moves the bar forward by the given number of steps.
         /// </summary>
-        void Increment(int steps);
+        void Increment(int steps = 1);
         string Body { get; set; }
         string CheckboxText { get; set; }
         /// <summary>

@@ -3,7 +3,6 @@ namespace Alrato.Ff.App.Logic.Shared
 	using System.Windows.Forms;
 
 	using Alrato.Ff.Core.Entities;
-	using Alrato.Utils;
 	using Alrato.Ff.Localization;
 
 	/// <summary>

@@ -7,7 +7,6 @@ namespace Alrato.Ff.App.Logic.Shared
 	using Alrato.Data.Services;
 	using Alrato.Ff.Core.Entities;
 	using Alrato.Ff.Localization;
-	using Alrato.Utils;
 	using DataObjects.NET;
 
 	/// <summary>

@@ -1,11 +1,10 @@
 using System;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Helpers;
-using Alrato.Ff.Core.Report;
 using Alrato.Ff.Localization;
 using Alrato.Common;
-using Alrato.Ff.Core.Services.OnlineService;
+using CommonService = Alrato.Common.CommonService;
+using static Alrato.Ff.Core.Services.OnlineService;
 using System.Windows.Forms;
 using DataObjects.NET;
 using Alrato.Ff.Firebird;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Helpers;
 using Alrato.Data;
 using DataObjects.NET;
 

@@ -9,12 +9,9 @@ using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Reporting;
 using Alrato.Ff.Core.Services;
 using Infragistics.Win.SpellChecker;
-using Alrato.WinForms.Mapi;
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic.Documents.Helpers;
-using Alrato.Ff.App.Logic.Orders.Handlers;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.App.Logic.Shared.ControlHandlers;
 using Alrato.Ff.Localization;
 
 namespace Alrato.Ff.App.Logic.Shared

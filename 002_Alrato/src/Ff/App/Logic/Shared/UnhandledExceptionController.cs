@@ -1,6 +1,5 @@
 using System;
 using Alrato.Data.Entities;
-using Alrato.Ff.App.Logic.Shared.ControlHandlers;
 using Alrato.Ff.Core.Entities;
 using Alrato.Data.Exceptions;
 using ExceptionEventArgs = Alrato.Data.Exceptions.ExceptionEventArgs;

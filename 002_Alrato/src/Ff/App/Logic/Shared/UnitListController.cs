@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Alrato.Data.Entities;
-using Alrato.Data.System.Update;
-using Alrato.Ff.App.Logic.Shared.ControlHandlers;
 using Alrato.Ff.Core.Entities;
 using Alrato.Data.Services;
 using Alrato.Data;

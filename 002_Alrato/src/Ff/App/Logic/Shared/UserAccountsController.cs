@@ -3,12 +3,6 @@ using System.Windows.Forms;
 
 using Alrato.Data.Query;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Common.Enums;
-using Alrato.Ff.Configuration;
-using Alrato.Ff.Data;
-using Alrato.Ff.Helpers;
-using ClientHelpers = Alrato.Ff.Helpers.Clients;
-using SettingEntities = Alrato.Ff.Core.Entities.Settings;
 
 namespace Alrato.Ff.App.Logic.Shared
 {

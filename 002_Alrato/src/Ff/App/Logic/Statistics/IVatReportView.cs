@@ -2,6 +2,7 @@ using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.Core.Entities;
 using System;
 using System.Collections.Generic;
+using Alrato.Ff.Core;
 
 namespace Alrato.Ff.App.Logic.Statistics
 {

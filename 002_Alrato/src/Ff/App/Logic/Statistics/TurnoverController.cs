@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Alrato.Data;
-using Alrato.Data.Session;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Reporting;
 using Alrato.Ff.Core.Services;
-using Alrato.Ff.Core.Statistics;
 using Alrato.Ff.Localization;
 using DataObjects.NET;
 using System.Data;

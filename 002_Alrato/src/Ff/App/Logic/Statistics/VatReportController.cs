@@ -4,6 +4,7 @@ using Alrato.Ff.Core.Entities;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Infragistics.Documents.Excel;
+using Alrato.Ff.Core;
 
 namespace Alrato.Ff.App.Logic.Statistics
 {

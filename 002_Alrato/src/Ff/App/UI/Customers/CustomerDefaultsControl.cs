@@ -6,8 +6,6 @@ using Alrato.Ff.App.Logic.Customers;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Alrato.Ff.App.Logic.Settings;
-using Alrato.Ff.App.UI.Resources;
-using Alrato.Ff.UI;
 
 namespace Alrato.Ff.App.UI.Customers
 {

@@ -2,23 +2,15 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using DataObjects.Net;
-using Alrato.Ff.App.UI.Tools;
 using Alrato.Ff.App.UI.General;
-using Alrato.Ff.Core.Constants;
 using System.Drawing;
 using Alrato.Ff.Localization;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Logic.Documents;
-using Alrato.Ff.App.Logic.Export;
-using Alrato.Ff.App.Logic.Mail;
 using Alrato.Ff.Core;
-using Alrato.Ff.Core.Export;
-using Alrato.Ff.Core.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using Alrato.Ff.Core.Shared.Extensions;
-using Alrato.Ff.App.UI.Mail;
 
 namespace Alrato.Ff.App.UI.Documents
 {

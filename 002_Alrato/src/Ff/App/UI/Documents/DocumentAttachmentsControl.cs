@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinToolbars;
 
 using Alrato.Data.Entities;
 using Alrato.Ff.App.Api;
-using Alrato.Ff.App.Data;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Documents;
 using Alrato.Ff.App.Logic.Documents.Helpers;
@@ -212,7 +211,7 @@ namespace Alrato.Ff.App.UI.Documents
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
-            this.grid = new Alrato.Ff.App.UI.Documents.DataGrid();
+            this.grid = new Alrato.Ff.App.UI.DataGrid();
             this.ds = new Alrato.WinForms.Data.WinfraDataSource();
             this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this._ControlBase_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Alrato.Ff.App.Logic.Dialogs;
-using Alrato.Ff.App.UI.Editors;
 using Alrato.Ff.App.UI.General;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Logic.Documents;
-using Alrato.Ff.App.Resources;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Alrato.Ff.App.UI.Documents

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Logic.Documents;
-using Alrato.Ff.App.Resources;
 
 // Defines System.Windows.Forms.UserControl for Quote Items
 namespace Alrato.Ff.App.UI.Documents

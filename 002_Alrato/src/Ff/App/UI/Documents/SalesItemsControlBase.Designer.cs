@@ -7,6 +7,7 @@ namespace Alrato.Ff.App.UI.Documents
     using System.Reflection;
     using System.Windows.Forms;
     using System.Windows.Forms.VisualStyles;
+    using DataGrid = Alrato.Ff.App.UI.DataGrid;
     using Core.Entities;
     using Infragistics.Win;
     using Infragistics.Win.FormattedLinkLabel;

@@ -5,21 +5,12 @@ using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Documents;
 using Alrato.Ff.Core.Entities;
 using DataObjects.Net;
-using Alrato.Ff.Core.ValueTypes;
-using Alrato.Ff.Core.Constants;
-using Alrato.Ff.App.UI.Tools;
 using Alrato.Ff.App.UI.General;
 using Alrato.Ff.Localization;
-using Alrato.Ff.App.Logic.Export;
-using Alrato.Ff.App.Logic.Tables;
 using Alrato.Ff.Core;
-using Alrato.Ff.Core.Mail;
-using Alrato.Ff.Core.Export;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.Core.Enumerations;
 using Infragistics.Win;
 using System.Drawing;
-using Alrato.Ff.App.UI.Mail;
 
 namespace Alrato.Ff.App.UI.Documents
 {

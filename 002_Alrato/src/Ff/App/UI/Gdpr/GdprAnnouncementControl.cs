@@ -6,8 +6,6 @@ namespace Alrato.Ff.App.UI.Gdpr
 
 	using Alrato.Ff.App.Logic;
 	using Alrato.Ff.App.Logic.Gdpr;
-	using Alrato.Ff.Forms;
-    using Alrato.Ff.MetaData;
     using Alrato.Ff.Localization;
 
 /// <summary>

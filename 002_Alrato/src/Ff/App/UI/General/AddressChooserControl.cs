@@ -6,14 +6,8 @@ using DataObjects.NET;
 using Alrato.Ff.App.Api;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core;
-using Alrato.Ff.Core.Commands;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Config;
-using Alrato.Ff.Config.Entities;
-using Alrato.Ff.Core.Search;
-using Alrato.Ff.Data.Core;
 using Alrato.Ff.Localization;
-using Alrato.Tools;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDataSource;
@@ -21,11 +15,7 @@ using Infragistics.Win.UltraWinEditors;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Properties;
 using Alrato.Ff.Core.Services;
-using Alrato.Ff.Data.Caching;
-using Alrato.Tools.Configuration;
-using Alrato.Tools.Extensions;
-using Alrato.Tools.Timing;
-using TaxInfo = Alrato.Ff.Core.Entities.TaxInfo;
+using Resources = Alrato.Ff.App.Properties.Resources;
 
 namespace Alrato.Ff.App.UI.General {
 	public class AddressChooserControl : ControlBase, IAddressChooserView {

@@ -3,6 +3,7 @@ using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Localization;
 using Infragistics.Win.FormattedLinkLabel;
 using Common = Alrato.Common;
+using LinkClickedEventArgs = Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs;
 
 namespace Alrato.Ff.App.UI.General
 {

@@ -7,19 +7,11 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 
-using Alrato.Ff.App.Resources;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.Core.Entities.Enums;
-using Alrato.Ff.Core.Entities.Universal;
-using Alrato.Ff.Core.Entities.Hulps;
-using FS.Fe.Commons.Applicatie;
 using Alrato.Ff.Localization;
 using Alrato.WinForms;
-using FS.Fe.Toepassing.WinForms;
-using Alrato.Ff.App.Resources.Commons;
-using Alrato.Ff.App.Logic.Shared.Interfaces;
 
 namespace Alrato.Ff.App.UI.General
 {
@@ -174,7 +166,7 @@ public class CustomFieldListControl : ControlBase, ICustomFieldListView
 			this._ControlBase_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
 			this._ControlBase_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
 			this._ControlBase_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-			this.grid = new Alrato.Ff.App.UI.General.DataGrid();
+			this.grid = new Alrato.Ff.App.UI.DataGrid();
 			this.customValues = new Alrato.WinForms.Data.WinfraDataSource();
 			((System.ComponentModel.ISupportInitialize)(this.utm)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();

@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Alrato.Ff.App.Controls;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
 using Infragistics.Win.Misc;
-using Alrato.Ff.Core.DataBinding;
 using Alrato.Ff.Core.Entities;
 using Infragistics.Win.UltraWinListView;
 

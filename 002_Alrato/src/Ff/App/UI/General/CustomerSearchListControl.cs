@@ -13,12 +13,9 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 
 using Alrato.Data;
-using Alrato.Data.Collections;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.App.Ui.Controls;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Persistent;
 
 using Alrato.WinForms;
 using Alrato.WinForms.Data;

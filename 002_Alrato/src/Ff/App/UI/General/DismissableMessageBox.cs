@@ -24,14 +24,38 @@ namespace Alrato.Ff.App.UI.General
 		/// characters. The button captions come from the system's own resources, so they follow the
 		/// Windows display language.
 		/// </summary>
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		static extern int LoadString(IntPtr hInstance, uint uID, StringBuilder lpBuffer, int nBufferMax);
+		[DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "LoadString")]
+		static extern int LoadStringWin32(IntPtr hInstance, uint uID, StringBuilder lpBuffer, int nBufferMax);
 
 		/// <summary>
 		/// Supplies the module handle that LoadString reads from.
 		/// </summary>
-		[DllImport("kernel32")]
-		static extern IntPtr LoadLibrary(string lpFileName);
+		[DllImport("kernel32", EntryPoint = "LoadLibrary")]
+		static extern IntPtr LoadLibraryWin32(string lpFileName);
+
+		// Mono on another system has no user32/kernel32: the captions are then the English ones
+		// that user32 holds under the same ids.
+		static readonly bool hasWin32 = Environment.OSVersion.Platform == PlatformID.Win32NT && Type.GetType("Mono.Runtime") == null;
+
+		static int LoadString(IntPtr hInstance, uint uID, StringBuilder lpBuffer, int nBufferMax)
+		{
+			if (hasWin32)
+				return LoadStringWin32(hInstance, uID, lpBuffer, nBufferMax);
+			lpBuffer.Length = 0;
+			switch (uID)
+			{
+				case 800: lpBuffer.Append("OK"); break;
+				case 801: lpBuffer.Append("Cancel"); break;
+				case 805: lpBuffer.Append("&Yes"); break;
+				case 806: lpBuffer.Append("&No"); break;
+			}
+			return lpBuffer.Length;
+		}
+
+		static IntPtr LoadLibrary(string lpFileName)
+		{
+			return hasWin32 ? LoadLibraryWin32(lpFileName) : IntPtr.Zero;
+		}
 
         /// <summary>
         /// Constructor for the message box.

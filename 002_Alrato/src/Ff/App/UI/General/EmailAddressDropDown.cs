@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Api;
 using System.ComponentModel;
 using Alrato.Data.Entities;
 using Alrato.Data;
+using Alrato.Ff.App.Logic;
 
 namespace Alrato.Ff.App.UI.General
 {

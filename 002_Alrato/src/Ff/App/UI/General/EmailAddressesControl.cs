@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Shared;
 using Infragistics.Win.UltraWinGrid;
-using Alrato.WinForms.WinfraDataManager;
-using Alrato.WinForms.WinfraBinding;
-using Alrato.WinForms.WinfraForm;
 using Alrato.WinForms.Data;
 using Alrato.Ff.Core.Entities;
 
@@ -125,7 +122,7 @@ namespace Alrato.Ff.App.UI.General
             Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool6 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
             Infragistics.Win.Appearance appearance38 = new Infragistics.Win.Appearance();
-            this.grid = new Alrato.Ff.App.UI.General.DataGrid();
+            this.grid = new Alrato.Ff.App.UI.DataGrid();
             this.ds = new Alrato.WinForms.Data.WinfraDataSource();
             this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this._ControlBase_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Alrato.Ff.App.Api.Logic;
 using Alrato.Ff.App.Logic.Shared;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using Alrato.Ff.App.Api.UI.General;
 using Alrato.Ff.Core.Entities;
 
 namespace Alrato.Ff.App.UI.General

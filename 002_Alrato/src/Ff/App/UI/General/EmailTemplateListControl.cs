@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Alrato.Ff.App.Api.Logic;
 using Alrato.Ff.App.Logic.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Alrato.Ff.App.Properties;
-using Alrato.Ff.App.Api.UI.General;
 using Alrato.Ff.Core.Entities;
 using Alrato.Data.Entities;
 using Alrato.WinForms;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Alrato.Data.Entities;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
+using Alrato.Ff.App.Logic;
 
 namespace Alrato.Ff.App.UI.General
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Alrato.Ff.App.Api;
-using Alrato.Ff.App.Api.Journal;
 using Alrato.Ff.Localization;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Entities.Names;
 using Infragistics.Win;
 using Strings = Alrato.Ff.Localization.Strings;
 using Alrato.Ff.App.Logic.Journal;

@@ -102,7 +102,7 @@ namespace Alrato.Ff.App.UI.General
 			Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("New");
 			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
-			this.grid = new Alrato.Ff.App.UI.General.DataGrid();
+			this.grid = new Alrato.Ff.App.UI.DataGrid();
 			this.priceLists = new Alrato.WinForms.Data.WinfraDataSource();
 			this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
 			this._ControlBase_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

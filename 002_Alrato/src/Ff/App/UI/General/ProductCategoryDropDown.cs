@@ -3,10 +3,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Entities.Names;
 using Alrato.Ff.Localization;
 using Alrato.Ff.Core.Entities;
 using System.ComponentModel;
+using Alrato.Ff.App.Logic;
 
 namespace Alrato.Ff.App.UI.General
 {

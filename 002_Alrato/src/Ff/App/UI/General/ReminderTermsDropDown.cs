@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using Alrato.Data.Collections;
 using Alrato.Data.Entities;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;

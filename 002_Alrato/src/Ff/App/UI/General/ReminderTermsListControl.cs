@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
-using Alrato.WinForms.Imaging;
 
 namespace Alrato.Ff.App.UI.General
 {
@@ -107,7 +106,7 @@ namespace Alrato.Ff.App.UI.General
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
             Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
-            this.grid = new Alrato.Ff.App.UI.General.DataGrid();
+            this.grid = new Alrato.Ff.App.UI.DataGrid();
             this.terms = new Alrato.WinForms.Data.WinfraDataSource();
             this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this._ControlBase_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

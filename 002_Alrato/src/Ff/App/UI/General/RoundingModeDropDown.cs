@@ -1,5 +1,4 @@
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Api;
 using Alrato.Ff.App.Api;
 
 namespace Alrato.Ff.App.UI.General

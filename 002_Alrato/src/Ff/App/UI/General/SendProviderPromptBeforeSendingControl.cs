@@ -5,7 +5,6 @@ using Alrato.Data.Entities;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;
 using System.Collections.Generic;
-using Alrato.Ff.Core.Entities.Extensions;
 using System.Linq;
 using Alrato.Common.CommonService;
 using Alrato.Ff.App.Logic.Shared;

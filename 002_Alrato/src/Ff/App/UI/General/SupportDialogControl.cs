@@ -3,13 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Localization;
-using Alrato.Ff.App.Api.Common;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.App.UI.Common;
 using System.IO;
 using System.Diagnostics;
 using Alrato.Common.CommonService;
-using Alrato.Ff.Core.Services.OnlineService;
+using static Alrato.Ff.Core.Services.OnlineService;
 
 namespace Alrato.Ff.App.UI.General
 {

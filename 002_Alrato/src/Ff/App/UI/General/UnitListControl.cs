@@ -100,7 +100,7 @@ namespace Alrato.Ff.App.UI.General
 			Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
 			Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("New");
 			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
-			this.grid = new Alrato.Ff.App.UI.General.DataGrid();
+			this.grid = new Alrato.Ff.App.UI.DataGrid();
 			this.units = new Alrato.WinForms.Data.WinfraDataSource();
 			this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
 			this._ControlBase_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

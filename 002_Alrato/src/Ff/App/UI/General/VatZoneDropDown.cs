@@ -5,6 +5,7 @@ namespace Alrato.Ff.App.UI.General
   using Core.Entities;
 
   using DataObjects.NET;
+  using Alrato.Ff.App.Logic;
 
   /// <summary>
   /// Drop-down of the VAT zones belonging to Country.

@@ -18,6 +18,7 @@ using Alrato.Ff.App.Logic;
 using Infragistics.Win.UltraWinGrid;
 using Alrato.WinForms.Data;
 using Infragistics.Win.UltraWinToolTip;
+using Utils = Alrato.Data.Utils;
 
 namespace Alrato.Ff.App.UI.Journal {
     public class AccountEntriesControl : ControlBase, IAccountEntriesView {

@@ -22,6 +22,7 @@ namespace Alrato.Ff.App.UI.Journal
 	using MessageBox = System.Windows.Forms.MessageBox;
 	using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 	using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
+	using TableLayoutPanel = System.Windows.Forms.TableLayoutPanel;
 	using DataObjects.NET;
 
 	public class DocumentsJournalControl : ControlBase, IDocumentsJournalView

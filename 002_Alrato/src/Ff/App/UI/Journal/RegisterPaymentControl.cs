@@ -4,7 +4,6 @@ using Alrato.WinForms.Editors;
 using Infragistics.Win.UltraWinEditors;
 using Alrato.Ff.App.Logic.Journal;
 using Alrato.Ff.App.UI.General;
-using Alrato.Ff.App.UI.Shared;
 using Infragistics.Win.Misc;
 using Alrato.Ff.Localization;
 

@@ -102,7 +102,7 @@ namespace Alrato.Ff.App.UI.Journal {
             this._ControlBase_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this.pnlFilter = new System.Windows.Forms.FlowLayoutPanel();
             this.journalDateFilterControl1 = new JournalDateFilterControl();
-            this.tlpSearchFilter = new TableLayoutPanel();
+            this.tlpSearchFilter = new System.Windows.Forms.TableLayoutPanel();
             this.searchLabel = new Infragistics.Win.Misc.UltraLabel();
             this.txtSearch = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             ((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
@@ -549,7 +549,7 @@ namespace Alrato.Ff.App.UI.Journal {
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _ControlBase_Toolbars_Dock_Area_Bottom;
         private System.Windows.Forms.FlowLayoutPanel pnlFilter;
         private JournalDateFilterControl journalDateFilterControl1;
-        private TableLayoutPanel tlpSearchFilter;
+        private System.Windows.Forms.TableLayoutPanel tlpSearchFilter;
         private Infragistics.Win.Misc.UltraLabel searchLabel;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor txtSearch;
     }

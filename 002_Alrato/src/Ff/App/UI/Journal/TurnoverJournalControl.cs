@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 
 using Alrato.Ff.App.Logic;
+using Utils = Alrato.Data.Utils;
 
 namespace Alrato.Ff.App.UI.Journal {
     public partial class TurnoverJournalControl : ControlBase, ITurnoverJournalView {
@@ -52,7 +53,7 @@ namespace Alrato.Ff.App.UI.Journal {
 
             Infragistics.Win.ValueList statusList = grid.DisplayLayout.ValueLists.Add("DocumentStatus");
             foreach (DocumentStatus status in (DocumentStatus[]) Enum.GetValues(typeof (DocumentStatus)))
-                statusList.ValueListItems.Add(status, Settings.GetEnumAlias(status));
+                statusList.ValueListItems.Add(status, Alrato.Data.Settings.GetEnumAlias(status));
             columns["Status"].ValueList = statusList;
             statusDropDown.NoneSelectedText = "(" + Dialogs.ShowAll + ")";
 

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Alrato.Ff.App.Logic;
-using Alrato.Ff.App.Logic.DropDowns;
 using Alrato.Ff.App.Logic.MarketResearch;
 using Alrato.Ff.Localization;
 using Alrato.WinForms.Editors;

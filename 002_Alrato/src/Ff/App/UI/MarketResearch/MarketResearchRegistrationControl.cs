@@ -9,11 +9,6 @@ namespace Alrato.Ff.App.UI.MarketResearch
 	using Infragistics.Win.UltraWinEditors;
 
 	using Alrato.Ff.Localization;
-	using Alrato.Ff.Exception;
-	using Alrato.Ff.Forms;
-	using Alrato.Ff.MetaData;
-	using Alrato.Ff.UI;
-	using Alrato.Ff.Utils;
 	using Alrato.Ff.App.Logic;
 	using Alrato.Ff.App.Logic.MarketResearch;
 

@@ -12,7 +12,6 @@ using Alrato.Ff.Localization;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabs;
 
-using resx = Alrato.Ff.Localization.CommonResx;
 using Alrato.Ff.App.UI.Statistics;
 using Trackerbird.Tracker;
 

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using Alrato.Ff.Localization;
-using Alrato.UI;
 
 namespace Alrato.Ff.App.UI.Registration
 {
-    using Api.Services;
     using Logic.Shared;
 
     public partial class RegisterCompanyProfileSelectAccountControl : ControlBase,

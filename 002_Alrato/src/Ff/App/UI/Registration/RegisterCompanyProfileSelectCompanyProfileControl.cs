@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Alrato.WinForms.Splash;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Entities.DataAccess;
 using Alrato.Ff.App.UI.General;
 using Alrato.Ff.App.Logic.Registration;
 using Alrato.Ff.App.Logic.Shared;
-using Alrato.Ff.Entities.LicentieBasic.AanvraagRegistratieInformation;
-using Alrato.Ff.App.Logic.Diagnostics.UsageMonitor;
 
 namespace Alrato.Ff.App.UI.Registration
 {

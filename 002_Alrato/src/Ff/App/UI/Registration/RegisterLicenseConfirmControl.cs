@@ -1,13 +1,8 @@
 using System;
-using Alrato.WinForms.Splash;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Entities.DataAccess;
-using Alrato.Ff.App.Logic.Diagnostics;
 using System.Diagnostics;
 using System.IO;
 using Alrato.Ff.App.Logic.Registration;
-using Alrato.Ff.Entities.LicentieBasic.AanvraagRegistratieInformation;
-using Alrato.Ff.App.Logic.Diagnostics.UsageMonitor;
 
 namespace Alrato.Ff.App.UI.Registration {
     public partial class RegisterLicenseConfirmControl : ControlBase, Logic.IView, Logic.IControlView, IRegisterNewLicenseConfirmView {

@@ -3,9 +3,7 @@ using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Registration;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.VersionMetadata;
 using Alrato.Ff.Localization;
-using Alrato.UI;
 
 namespace Alrato.Ff.App.UI.Registration
 {

@@ -1,10 +1,5 @@
-using Alrato.WinForms.Splash;
 using Alrato.Ff.Localization;
-using Alrato.Ff.Entities.DataAccess;
-using Alrato.Ff.App.Logic.Diagnostics;
 using Alrato.Ff.App.Logic.Registration;
-using Alrato.Ff.Entities.LicentieBasic.AanvraagRegistratieInformation;
-using Alrato.Ff.App.Logic.Diagnostics.UsageMonitor;
 
 namespace Alrato.Ff.App.UI.Registration {
     public partial class RegisterLicenseWelcomeControl : ControlBase, Logic.IView, Logic.IControlView, IRegisterNewLicenseWelcomeView {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
-using Alrato.UI;
 
 namespace Alrato.Ff.App.UI.Registration
 {

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Alrato.Ff.App.Forms.Wizards.CompanyRegistrationWizard;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.MarketResearch;
 using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.App.UI.General;
-using Alrato.Ff.App.Workflow;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Alrato.Ff.App.UI.MarketResearch;
@@ -167,6 +165,26 @@ namespace Alrato.Ff.App.UI.Settings
         public void SetVisible(IControlView view, bool visible)
         {
             GetGroupBox(view).Visible = visible;
+        }
+
+        /// <summary>
+        /// Collapses the expanded sections.
+        /// </summary>
+        public void RemoveActivePresenter()
+        {
+            foreach (UltraExpandableGroupBox group in new[] { groupNameAndAddress, groupPhoneNumbers, groupEmailAddresses,
+                groupBankAccounts, groupLegalInformation, groupLicenseInformation, groupAdditionalInformation })
+            {
+                group.Expanded = false;
+            }
+        }
+
+        /// <summary>
+        /// Expands the section of the workspace's view.
+        /// </summary>
+        public void ActiveWorkspaceChanged(Workspace workspace)
+        {
+            Activate(workspace.View);
         }
 
         #endregion

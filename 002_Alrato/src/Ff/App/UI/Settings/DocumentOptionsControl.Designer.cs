@@ -4,7 +4,6 @@ namespace Alrato.Ff.App.UI.Settings
 
 	using Alrato.Ff.App.Logic;
 	using Alrato.Ff.App.Logic.Settings;
-	using Alrato.Ff.App.UI.Properties;
 	using Translation = Alrato.Ff.Localization;
 
 	public class DocumentOptionsControl : ControlBase, IDocumentOptionsView

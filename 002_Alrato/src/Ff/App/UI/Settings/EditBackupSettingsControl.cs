@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
-using Alrato.Ff.App.Logic.DataContext;
+using static Alrato.Ff.App.Logic.DataContext;
 using Alrato.Ff.App.UI.General;
 using Alrato.Ff.Localization;
 

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Settings;
-using Alrato.Ff.Shared.Classes;
-using Alrato.Ff.App.Code;
 using Alrato.Ff.Localization;
 
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
 using Infragistics.Win;
-using Alrato.Ff.App.Logic.Settings.Descriptors;
 using Alrato.Ff.Core;
 
 namespace Alrato.Ff.App.UI.Settings

@@ -1,5 +1,4 @@
 using DataObjects.NET;
-using DataObjects.NET.Session;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,8 +8,8 @@ using System.Windows.Forms;
 using Data = Alrato.Data;
 using Logic = Alrato.Ff.App.Logic;
 using Localization = Alrato.Ff.Localization;
-using WinUI = Alrato.WinUI;
 using WinForms = Alrato.WinForms;
+using DataObject = DataObjects.NET.DataObject;
 
 namespace Alrato.Ff.App.UI.Settings {
 

@@ -9,7 +9,6 @@ using Alrato.Ff.App.Logic.Settings;
 
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.App.Logic.DataObjects;
 using Alrato.WinForms.Data;
 using Alrato.WinForms;
 
@@ -124,7 +123,7 @@ namespace Alrato.Ff.App.UI.Settings
 
         private System.ComponentModel.IContainer components;
 
-        private Common.Controls.DataGrid grid;
+        private Alrato.Ff.App.UI.DataGrid grid;
 
         private WinfraDataSource ds;
 
@@ -175,7 +174,7 @@ namespace Alrato.Ff.App.UI.Settings
             Infragistics.Win.Appearance appearance77 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.ButtonTool ultraToolbarsButtonTool1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
             Infragistics.Win.Appearance appearance71 = new Infragistics.Win.Appearance();
-            this.grid = new Alrato.Ff.App.UI.Common.Controls.DataGrid();
+            this.grid = new Alrato.Ff.App.UI.DataGrid();
             this.ds = new Alrato.WinForms.Data.WinfraDataSource();
             this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this._ControlBase_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Statistics;
-using Alrato.Ff.Domain;
 using Alrato.Ff.Localization;
 using Infragistics.Win;
 using Alrato.Ff.App.UI.Misc;

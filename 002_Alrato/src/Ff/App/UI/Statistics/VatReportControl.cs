@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinToolTip;
+using Alrato.Ff.Core;
 
 namespace Alrato.Ff.App.UI.Statistics {
   public class VatReportControl : ControlBase, IVatReportView {

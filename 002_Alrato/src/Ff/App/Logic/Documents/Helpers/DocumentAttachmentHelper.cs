@@ -6,7 +6,6 @@ namespace Alrato.Ff.App.Logic.Documents.Helpers {
 	using System.Windows.Forms;
 
 	using Alrato.Data.Entities;
-	using Alrato.Ff.App.Logic.Api;
 	using Alrato.Ff.Core.Entities;
 	using Alrato.Ff.Core.Reporting;
 	using Alrato.Ff.Core.Services;

@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Alrato.Common.CommonService;
-using Alrato.Common.Util;
 using Alrato.Common.Exceptions;
-using Alrato.Ff.CreditNoteRendering;
 using Alrato.Ff.Core.Entities;
-using Alrato.Ff.Core.Rendering;
-using Alrato.Ff.InvoiceRendering;
 using Alrato.Ff.Localization;
-using Alrato.Ff.ReminderRenderer;
-using Alrato.Ff.WorkRendering;
 
 namespace Alrato.Ff.App.Logic.Documents.Helpers
 {

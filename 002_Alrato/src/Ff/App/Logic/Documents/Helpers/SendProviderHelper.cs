@@ -13,6 +13,7 @@ using Alrato.Ff.Core.Services;
 using Alrato.Ff.Core.TOs;
 using Alrato.Ff.Localization;
 using Strings = Alrato.Ff.Localization.Strings;
+using FileInfo = Alrato.Common.CommonService.FileInfo;
 
 namespace Alrato.Ff.App.Logic.Documents.Helpers
 {

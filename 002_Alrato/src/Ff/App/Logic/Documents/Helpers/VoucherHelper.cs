@@ -1,5 +1,4 @@
 using System.IO;
-using Alrato.Common.Util;
 using Alrato.Ff.Core.Entities;
 using System;
 using Alrato.Ff.Localization;

@@ -1,0 +1,7 @@
+namespace Alrato.Data.Query
+{
+	public interface IQueryConditionGroup : IQueryCondition, IQueryConditionOwner
+	{
+		QueryConditionGroupMode Mode { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Alrato.Data.Query
+{
+	public enum SortDirection
+	{
+		Ascending,
+		Descending
+	}
+}

@@ -1,0 +1,6 @@
+namespace Alrato.Ff.App.Api
+{
+    public interface ICreditNote : ISalesDocument
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Alrato.Ff.App.Api
+{
+    public interface IVatGroup : IEntity
+    {
+        string Name { get; }
+    }
+}

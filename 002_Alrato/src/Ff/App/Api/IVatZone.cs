@@ -1,0 +1,7 @@
+namespace Alrato.Ff.App.Api
+{
+    public interface IVatZone : IEntity
+    {
+        string Name { get; }
+    }
+}

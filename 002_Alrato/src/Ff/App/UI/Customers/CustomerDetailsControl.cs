@@ -1,0 +1,69 @@
+using Alrato.Ff.App.Logic;
+using Alrato.Ff.App.Logic.Customers;
+using Alrato.Ff.App.Logic.Shared;
+using Alrato.Ff.Core.Entities;
+
+namespace Alrato.Ff.App.UI.Customers
+{
+	/// <summary>
+	/// The details of one customer: number, name, contact, VAT number, reference and notes bound
+	/// to the customer, with the billing and delivery address choosers, the phone numbers and the
+	/// e-mail addresses beside them.
+	/// </summary>
+	public partial class CustomerDetailsControl : ControlBase, ICustomerDetailsView
+	{
+		public CustomerDetailsControl()
+		{
+			InitializeComponent();
+			EnableBindingManager = true;
+		}
+
+		protected override ControlControllerBase CreateController()
+		{
+			return new CustomerDetailsController(this);
+		}
+
+		public new CustomerDetailsController Controller
+		{
+			get { return (CustomerDetailsController) base.Controller; }
+		}
+
+		public AddressChooserController BillingAddress
+		{
+			get { return billingAddress.Controller; }
+		}
+
+		public AddressChooserController DeliveryAddress
+		{
+			get { return deliveryAddress.Controller; }
+		}
+
+		public PhoneNumbersController PhoneNumbers
+		{
+			get { return phoneNumbers.Controller; }
+		}
+
+		public EmailAddressesController EmailAddresses
+		{
+			get { return emailAddresses.Controller; }
+		}
+
+		public void SetDataBinding(Customer customer)
+		{
+			EditingObject = customer;
+			billingAddress.SetCustomer(customer);
+			deliveryAddress.SetCustomer(customer);
+		}
+
+		public void ClearTextBoxes()
+		{
+			txtNumber.Value = null;
+			txtSalutation.Text = string.Empty;
+			txtName.Text = string.Empty;
+			txtContactPerson.Text = string.Empty;
+			txtVatNumber.Text = string.Empty;
+			txtCustomerReference.Text = string.Empty;
+			txtNotes.Text = string.Empty;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using Alrato.Ff.App.Logic;
+using Alrato.Ff.App.Logic.Settings;
+using Alrato.Ff.Core.Entities;
+
+namespace Alrato.Ff.App.UI.Settings
+{
+	/// <summary>
+	/// Company-wide settings for customers: the number series new customers are numbered from.
+	/// The editor is bound to the company profile and saved when it is left.
+	/// </summary>
+	public partial class CustomerSettingsControl : ControlBase, ICustomerSettingsView
+	{
+		public CustomerSettingsControl()
+		{
+			InitializeComponent();
+			EnableBindingManager = true;
+		}
+
+		protected override ControlControllerBase CreateController()
+		{
+			return new CustomerSettingsController(this);
+		}
+
+		public new CustomerSettingsController Controller
+		{
+			get { return (CustomerSettingsController) base.Controller; }
+		}
+
+		public void LoadCompanyProfile(CompanyProfile companyProfile)
+		{
+			numberSeriesDropDown.NumberSeries = companyProfile.NumberSeries;
+			numberSeriesDropDown.Reload();
+			EditingObject = companyProfile;
+		}
+
+		/// <summary>
+		/// The settings here belong to the company, so a customer only makes them read-only: they
+		/// are not edited from a customer's page.
+		/// </summary>
+		public void SetDataBinding(Customer customer)
+		{
+			numberSeriesDropDown.Enabled = customer == null;
+		}
+	}
+}

@@ -1,0 +1,201 @@
+// Stand-in for Infragistics.Win.Misc (label, button, expandable group box, panel, popup control
+// container, splitter), written from the project's callers on top of System.Windows.Forms.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+
+namespace Infragistics.Win.Misc
+{
+    /// <summary>Label; its Appearance sets colours, font, alignment and image.</summary>
+    public class UltraLabel : Label, ISupportInitialize
+    {
+        private Appearance appearance;
+        public Appearance Appearance
+        {
+            get { if (appearance == null) Appearance = new Appearance(); return appearance; }
+            set { appearance = value; if (value != null) { value.Changed += (s, e) => Apply(); Apply(); } }
+        }
+        private void Apply()
+        {
+            if (appearance == null) return;
+            appearance.ApplyTo(this);
+            TextAlign = appearance.GetTextAlign(TextAlign);
+            var img = appearance.GetImage();
+            if (img != null) { Image = img; ImageAlign = ContentAlignment.MiddleLeft; }
+        }
+        public Appearance HotTrackAppearance { get; set; }
+        public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
+        public string StyleSetName { get; set; }
+        public bool UseAppStyling { get; set; }
+        public bool WrapText { get; set; } = true;
+        public UIElementBorderStyle BorderStyleOuter { get; set; }
+        public UIElementBorderStyle BorderStyleInner { get; set; }
+        public Size ImageSize { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>Button; its Appearance image is shown on the button.</summary>
+    public class UltraButton : Button, ISupportInitialize
+    {
+        private Appearance appearance;
+        public Appearance Appearance
+        {
+            get { if (appearance == null) Appearance = new Appearance(); return appearance; }
+            set { appearance = value; if (value != null) { value.Changed += (s, e) => Apply(); Apply(); } }
+        }
+        private void Apply()
+        {
+            if (appearance == null) return;
+            appearance.ApplyTo(this);
+            var img = appearance.GetImage();
+            if (img != null) { Image = img; TextImageRelation = TextImageRelation.ImageBeforeText; }
+        }
+        public Size ImageSize { get; set; }
+        public string StyleSetName { get; set; }
+        public bool UseAppStyling { get; set; }
+        public bool ShowFocusRect { get; set; }
+        public bool ShowOutline { get; set; }
+        public UIElementButtonStyle ButtonStyle { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+    public enum UIElementButtonStyle { Default, Flat, Button, Button3D, PopupBorderless, Borderless, WindowsVistaButton, Office2007RibbonButton }
+
+    /// <summary>Group box that collapses to its caption; clicking the caption toggles Expanded.</summary>
+    public class UltraExpandableGroupBox : GroupBox, ISupportInitialize
+    {
+        private bool expanded = true; private Size expandedSize; private int initCount;
+        public UltraExpandableGroupBox() { }
+        public event CancelEventHandler ExpandedStateChanging;
+        public event EventHandler ExpandedStateChanged;
+        public Size ExpandedSize { get { return expandedSize.IsEmpty ? Size : expandedSize; } set { expandedSize = value; if (expanded && initCount == 0) Size = value; } }
+        private int CollapsedHeight { get { return Font.Height + 8; } }
+        public bool Expanded
+        {
+            get { return expanded; }
+            set
+            {
+                if (expanded == value) return;
+                var ce = new CancelEventArgs();
+                if (initCount == 0) { ExpandedStateChanging?.Invoke(this, ce); if (ce.Cancel) return; }
+                if (!value && expanded && initCount == 0) expandedSize = Size;
+                expanded = value;
+                ApplyState();
+                if (initCount == 0) ExpandedStateChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        private void ApplyState()
+        {
+            foreach (Control c in Controls) c.Visible = expanded;
+            if (expanded) { if (!expandedSize.IsEmpty) Size = expandedSize; }
+            else Height = CollapsedHeight;
+        }
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (!expanded) e.Control.Visible = false;
+        }
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Y <= CollapsedHeight) Expanded = !Expanded;
+        }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // expansion indicator before the caption
+            var r = new Rectangle(Width - 16, 1, 10, 10);
+            using (var pen = new Pen(ForeColor))
+            {
+                e.Graphics.DrawRectangle(pen, r);
+                e.Graphics.DrawLine(pen, r.Left + 2, r.Top + 5, r.Right - 2, r.Top + 5);
+                if (!expanded) e.Graphics.DrawLine(pen, r.Left + 5, r.Top + 2, r.Left + 5, r.Bottom - 2);
+            }
+        }
+        public Appearance Appearance { get; set; }
+        public Appearance HeaderAppearance { get; set; }
+        public Appearance ContentAreaAppearance { get; set; }
+        public GroupBoxViewStyle ViewStyle { get; set; }
+        public GroupBoxHeaderPosition HeaderPosition { get; set; }
+        public GroupBoxExpansionIndicator ExpansionIndicator { get; set; }
+        public string StyleSetName { get; set; }
+        public bool UseAppStyling { get; set; }
+        public UIElementBorderStyle HeaderBorderStyle { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
+        public void BeginInit() { initCount++; }
+        public void EndInit() { if (initCount > 0 && --initCount == 0) ApplyState(); }
+    }
+    public enum GroupBoxViewStyle { Default, Standard, Office2003, Office2007, VisualStudio2005, XP }
+    public enum GroupBoxHeaderPosition { Default, TopInsideBorder, TopOnBorder, BottomInsideBorder, BottomOnBorder, LeftInsideBorder, LeftOnBorder, RightInsideBorder, RightOnBorder }
+    public enum GroupBoxExpansionIndicator { Default, None, Near, Far }
+
+    /// <summary>Content panel of an expandable group box.</summary>
+    public class UltraExpandableGroupBoxPanel : Panel { }
+
+    /// <summary>Panel whose child controls go in its ClientArea.</summary>
+    public class UltraPanel : Panel, ISupportInitialize
+    {
+        private readonly Panel clientArea = new Panel { Dock = DockStyle.Fill };
+        public UltraPanel() { Controls.Add(clientArea); }
+        public Panel ClientArea { get { return clientArea; } }
+        public string StyleSetName { get; set; }
+        public bool UseAppStyling { get; set; }
+        public Appearance Appearance { get { return appearance; } set { appearance = value; appearance?.ApplyTo(this); } }
+        private Appearance appearance;
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>Shows a control as a drop-down popup at a screen point.</summary>
+    public class UltraPopupControlContainer : Component
+    {
+        private ToolStripDropDown dropDown;
+        public UltraPopupControlContainer() { }
+        public UltraPopupControlContainer(IContainer container) { container?.Add(this); }
+        public Control PopupControl { get; set; }
+        public Size PreferredDropDownSize { get; set; }
+        public bool IsDisplayed { get { return dropDown != null && dropDown.Visible; } }
+        public event CancelEventHandler Opening;
+        public event EventHandler Opened;
+        public event EventHandler Closed;
+        public void Show(Control owner, Point screenLocation)
+        {
+            if (PopupControl == null) return;
+            var ce = new CancelEventArgs();
+            Opening?.Invoke(this, ce);
+            if (ce.Cancel) return;
+            Close();
+            var c = PopupControl;
+            if (!PreferredDropDownSize.IsEmpty) c.Size = PreferredDropDownSize;
+            dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
+            var host = new ToolStripControlHost(c) { AutoSize = false, Size = c.Size, Margin = Padding.Empty, Padding = Padding.Empty };
+            c.Visible = true;
+            dropDown.Items.Add(host);
+            dropDown.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
+            dropDown.Show(screenLocation);
+            Opened?.Invoke(this, EventArgs.Empty);
+        }
+        public void Show(Control owner) { Show(owner, owner.PointToScreen(new Point(0, owner.Height))); }
+        public void Show() { Show(null, Control.MousePosition); }
+        public void Close()
+        {
+            if (dropDown == null) return;
+            var d = dropDown; dropDown = null;
+            if (d.Items.Count > 0) { var host = d.Items[0] as ToolStripControlHost; d.Items.Clear(); }
+            d.Close();
+        }
+    }
+
+    /// <summary>Splitter.</summary>
+    public class UltraSplitter : Splitter
+    {
+        public int RestoreExtent { get; set; }
+        public bool Collapsed { get; set; }
+        public string StyleSetName { get; set; }
+        public bool UseAppStyling { get; set; }
+        public Appearance Appearance { get; set; }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Text;
+using DataObjects.NET;
+using Alrato.Ff.Core.Entities;
+using Alrato.Ff.Core.Reporting;
+using Alrato.Ff.Core.Services;
+using Xunit;
+
+namespace Alrato.Tests.Core
+{
+	/// <summary>
+	/// A report rendered through ReportingService with the layouts of Alrato.Ff.Reports and
+	/// exported with ReportingUtils.GetPdf gives a PDF file that holds the document's data.
+	/// </summary>
+	public class ReportExportTests : CoreTestBase
+	{
+		private static readonly object initLock = new object();
+		private static bool initialized;
+
+		public ReportExportTests()
+		{
+			lock (initLock)
+			{
+				// Initializer.Run registers static handlers, so it runs once per process.
+				if (!initialized)
+				{
+					Alrato.Ff.Reports.Initializer.Run();
+					initialized = true;
+				}
+			}
+		}
+
+		[Fact]
+		public void PasswordDocumentExportWritesAPdfWithItsData()
+		{
+			PasswordDocument letter = null;
+			Session.ExecTransactionally(TransactionMode.Default, delegate {
+				letter = Session.CreateObject<PasswordDocument>("boekhouder", "Geheim-123", "Backup-456");
+			});
+
+			var reporting = Session.GetService<ReportingService>();
+			PerpetuumSoft.Reporting.DOM.Document report = reporting.RenderPasswordDocument(letter, RenderTarget.Pdf);
+			Assert.Equal("Password", report.Name);
+
+			string path = Path.Combine(Path.GetTempPath(), "alrato-report-" + Guid.NewGuid().ToString("N") + ".pdf");
+			try
+			{
+				File.WriteAllBytes(path, ReportingUtils.GetPdf(report));
+				string pdf = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(path));
+				Assert.StartsWith("%PDF-", pdf);
+				Assert.Contains("(Username: boekhouder) Tj", pdf);
+				Assert.Contains("(Password: Geheim-123) Tj", pdf);
+				Assert.Contains("%%EOF", pdf);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void ExportedReportsMergeIntoOnePdf()
+		{
+			PasswordDocument first = null, second = null;
+			Session.ExecTransactionally(TransactionMode.Default, delegate {
+				first = Session.CreateObject<PasswordDocument>("eerste", "a", "b");
+				second = Session.CreateObject<PasswordDocument>("tweede", "c", "d");
+			});
+			var reporting = Session.GetService<ReportingService>();
+			byte[] one = ReportingUtils.GetPdf(reporting.RenderPasswordDocument(first, RenderTarget.Pdf));
+			byte[] two = ReportingUtils.GetPdf(reporting.RenderPasswordDocument(second, RenderTarget.Pdf));
+
+			byte[] merged = ReportingUtils.MergePDFs(new System.Collections.Generic.List<byte[]> { one, two });
+
+			var reader = new iTextSharp.text.pdf.PdfReader(merged);
+			Assert.Equal(new iTextSharp.text.pdf.PdfReader(one).NumberOfPages + new iTextSharp.text.pdf.PdfReader(two).NumberOfPages, reader.NumberOfPages);
+		}
+
+		[Fact]
+		public void TemplateSourceKnowsTheDefaultLayouts()
+		{
+			var source = ReportingService.TemplateSource;
+			Assert.True(source.GetTemplates().ContainsKey("DEF"));
+			Assert.Equal("DEF", source.GetTemplates()["NEW"].BasedOn);
+			Assert.True(source.GetStyles().ContainsKey("BLU"));
+			// a layout that has no document of its own falls back to the one it is based on
+			Assert.NotNull(source.GetTemplate("NEW6", false, "Invoice"));
+			Assert.Equal("Turnover", source.GetDefaultTurnoverTemplate().Name);
+		}
+	}
+}
