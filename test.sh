@@ -14,6 +14,8 @@ if ! dotnet build Alrato.sln -nologo -v q 2>&1 | tee /tmp/alrato-build.log | gre
 if [ "${PIPESTATUS[0]}" != 0 ] || grep -q " error " /tmp/alrato-build.log; then
   echo "build failed"; echo "0 passed, 1 failed"; exit 1
 fi
+# the embedded Firebird client (bin/libfbembed.so, made by the build) and Windows-style paths
+export LD_LIBRARY_PATH="$PWD/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 xvfb-run -a mono "$runner" tests/Alrato.Tests/bin/Alrato.Tests.dll -parallel none -noshadow 2>&1 | tee /tmp/alrato-tests.log
 rc=${PIPESTATUS[0]}

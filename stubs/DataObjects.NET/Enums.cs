@@ -18,6 +18,9 @@ namespace DataObjects.NET
     public enum DomainUpdateMode { None, UpdateSchema, UpdateSchemaWithHints, Recreate, Block }
     public enum DomainStatus { Created, Building, Ready, Failed }
 
+    /// <summary>Which related objects a query loads with its results (all objects are in memory here).</summary>
+    public enum MatchingPrefetchPathsBehavior { None, Cascade }
+
     [Flags]
     public enum QueryOptions
     {

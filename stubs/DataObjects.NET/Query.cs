@@ -59,6 +59,8 @@ namespace DataObjects.NET
 
         public QueryResult Execute() { return Execute(MaxCount); }
         public QueryResult Execute(QueryOptions options) { return Execute(MaxCount); }
+        /// <summary>Runs the query; related objects are loaded already, since a session holds every object.</summary>
+        public QueryResult Execute(MatchingPrefetchPathsBehavior prefetch) { return Execute(MaxCount); }
         public QueryResult Execute(long maxCount) { return Execute((int)Math.Min(maxCount, int.MaxValue)); }
         /// <summary>Runs the query; the objects are appended to target when one is given.</summary>
         public QueryResult Execute(IList target, QueryOptions options)

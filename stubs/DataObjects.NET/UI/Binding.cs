@@ -116,6 +116,8 @@ namespace DataObjects.NET.UI
             if (string.IsNullOrEmpty(expression)) { expressions.Remove(control); properties.Remove(control); }
             else expressions[control] = expression;
         }
+        /// <summary>Designer form: components that are not controls carry no binding.</summary>
+        public void SetBindingExpression(object component, string expression) { SetBindingExpression(component as Control, expression); }
         public string GetBindingExpression(Control control)
         {
             string e; return control != null && expressions.TryGetValue(control, out e) ? e : null;

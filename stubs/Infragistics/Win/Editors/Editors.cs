@@ -200,6 +200,16 @@ namespace Infragistics.Win.UltraWinEditors
             base.OnKeyDown(e);
         }
         protected override void OnDropDown(EventArgs e) { base.OnDropDown(e); if (readOnly) BeginInvoke(new Action(() => DroppedDown = false)); }
+        /// <summary>When set, typed text must name an item of the list: it selects that item, else the focus stays.</summary>
+        public bool LimitToList { get; set; }
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            base.OnValidating(e);
+            if (!LimitToList || DataSource != null || base.SelectedIndex >= 0 || string.IsNullOrEmpty(Text)) return;
+            foreach (ValueListItem it in valueList.ValueListItems)
+                if (string.Equals(it.DisplayText, Text, StringComparison.CurrentCultureIgnoreCase)) { base.SelectedItem = it; return; }
+            e.Cancel = true;
+        }
         public bool IsInEditMode { get { return Focused; } }
         public void BeginInit() { }
         public void EndInit() { }

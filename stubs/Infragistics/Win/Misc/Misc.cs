@@ -59,6 +59,8 @@ namespace Infragistics.Win.Misc
         public bool ShowFocusRect { get; set; }
         public bool ShowOutline { get; set; }
         public UIElementButtonStyle ButtonStyle { get; set; }
+        /// <summary>Space between the border and the content: Width left and right, Height top and bottom.</summary>
+        public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); } }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -96,6 +98,8 @@ namespace Infragistics.Win.Misc
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
+            // the content panel fills the area under the caption
+            if (e.Control is UltraExpandableGroupBoxPanel) e.Control.Dock = DockStyle.Fill;
             if (!expanded) e.Control.Visible = false;
         }
         protected override void OnMouseClick(MouseEventArgs e)

@@ -181,6 +181,8 @@ namespace Infragistics.Win.FormattedLinkLabel
         private object value;
         private Appearance appearance;
         public UltraFormattedLinkLabel() { AutoSize = false; LinkBehavior = LinkBehavior.HoverUnderline; }
+        /// <summary>Space between the border and the text: Width left and right, Height top and bottom.</summary>
+        public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); } }
         public object Value
         {
             get { return value; }

@@ -124,12 +124,14 @@ namespace Infragistics.Win.AppStyling.Runtime
     }
 
     /// <summary>Styling of plain WinForms controls: settings are kept, no effect.</summary>
-    public class InboxControlStyler : Component
+    public class InboxControlStyler : Component, ISupportInitialize
     {
         private readonly Dictionary<Control, InboxControlStyleSettings> settings = new Dictionary<Control, InboxControlStyleSettings>();
         public InboxControlStyler() { }
         public InboxControlStyler(IContainer container) { container?.Add(this); }
         public void SetStyleSettings(Control control, InboxControlStyleSettings s) { if (control != null) settings[control] = s; }
         public InboxControlStyleSettings GetStyleSettings(Control control) { InboxControlStyleSettings s; return settings.TryGetValue(control, out s) ? s : null; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

@@ -236,7 +236,7 @@ namespace Alrato.Ff.App.Logic
                                         infoObjectsCache.Add(can, nI);
                                     }
                                     progressView.Increment(1);
-                                    cnis.Add(nI);
+                                    canNoteInfos.Add(nI);
                                 }
                                 #endregion
 

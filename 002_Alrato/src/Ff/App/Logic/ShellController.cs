@@ -428,7 +428,7 @@ namespace Alrato.Ff.App.Logic {
                 return true;
             }
             // Only finalised documents ask for confirmation; a null status passes.
-            if (status != DocumentStatus.Finalised) {
+            if (status != DocumentStatus.Sent) {
                 return true;
             }
             DialogResult result = bootStrapper.ShowDismissableDialog(Alrato.Ff.App.Logic.Settings.DismissableMessageHelper.Keys.PrintWarningMessage,

@@ -52,7 +52,41 @@ namespace Alrato.Ff.App.UI
 				if (value.HasValue)
 					base.Value = value.Value;
 				else
-					SelectedIndex = noneSelectedText != null && Items.Count > 0 ? 0 : -1;
+					SelectedIndex = noneSelectedText != null && base.Items.Count > 0 ? 0 : -1;
+			}
+		}
+
+		/// <summary>
+		/// The entries; an entry is removed by its enum value or by that value's integer.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public new EnumItems Items
+		{
+			get { return new EnumItems(base.Items); }
+		}
+
+		public class EnumItems
+		{
+			private readonly ValueListItemsCollection items;
+
+			internal EnumItems(ValueListItemsCollection items)
+			{
+				this.items = items;
+			}
+
+			public int Count
+			{
+				get { return items.Count; }
+			}
+
+			public void Remove(object value)
+			{
+				for (int i = items.Count - 1; i >= 0; i--)
+				{
+					object dataValue = items[i].DataValue;
+					if (dataValue is T && value != null && Convert.ToInt64(dataValue) == Convert.ToInt64(value))
+						items.RemoveAt(i);
+				}
 			}
 		}
 
@@ -60,11 +94,11 @@ namespace Alrato.Ff.App.UI
 		{
 			T? current = Value;
 
-			Items.Clear();
+			base.Items.Clear();
 			if (noneSelectedText != null)
-				Items.Add(null, noneSelectedText);
+				base.Items.Add(null, noneSelectedText);
 			foreach (T value in Enum.GetValues(typeof(T)))
-				Items.Add(value, Alrato.Data.Settings.GetEnumAlias((Enum) (object) value));
+				base.Items.Add(value, Alrato.Data.Settings.GetEnumAlias((Enum) (object) value));
 
 			Value = current;
 		}

@@ -504,12 +504,12 @@ namespace Alrato.Ff.App.Logic.Documents
 
     private bool SendBatchWithRetry( string key, List<InvoiceInfo> invoices )
     {
-      return SendProviderHelper.SendBatchWithRetry( Session, key, Context.CompanyProfile, invoices: invoices );
+      return SendProviderHelper.SendBatchWithRetry( Session, key, Context.CompanyProfile, invoices, null, null, null );
     }
 
     private bool SendBatchWithRetry( string key, List<CancellationNoteInfo> cancellationNotes )
     {
-      return SendProviderHelper.SendBatchWithRetry( Session, key, Context.CompanyProfile, cancellationNotes: cancellationNotes );
+      return SendProviderHelper.SendBatchWithRetry( Session, key, Context.CompanyProfile, null, null, cancellationNotes, null );
     }
 
     public void CreateReminders()
@@ -524,7 +524,7 @@ namespace Alrato.Ff.App.Logic.Documents
       var form = ShellController.BootStrapper.CreateViewInWindow<ICreateRemindersView>( out remindersView );
 
       CreateRemindersController controller = remindersView.Controller;
-      controller.Prepare( (Invoice)SelectedDocument );
+      controller.Prepare( new IAccountEntry[] { (Invoice)SelectedDocument } );
 
       form.ShowDialog( View );
       List<Reminder> reminders = controller.CreatedReminders;
@@ -539,7 +539,7 @@ namespace Alrato.Ff.App.Logic.Documents
         {
           var rendered = reminders.Select( r => reporting.RenderDocument( r, target ) );
           return ReportingUtils.MergeDocuments( rendered.ToList() );
-        } );
+        }, null );
       }
     }
 

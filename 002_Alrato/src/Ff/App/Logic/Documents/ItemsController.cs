@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using DataObjects.NET;
-using DataObjects.NET.Sql;
-using DataObjects.NET.Sql.Expressions;
 using Alrato.Data;
 using Alrato.Data.Entities;
 using Alrato.Data.Services;

@@ -27,7 +27,7 @@ namespace Alrato.Ff.App.Logic.Documents
                 View.SetCurrencyFormat(document.Currency.FormatString, document.Currency.EditMask);
                 // The VAT mode decides the layout: net with VAT and gross lines, gross with
                 // included VAT, or gross only when no VAT is shown.
-                if (currentDocument.VatMode == VatMode.VatAmounts)
+                if (currentDocument.VatMode == VatMode.Net)
                 {
                     View.ShowNet(
                         document.NetTotalBeforeDiscount,

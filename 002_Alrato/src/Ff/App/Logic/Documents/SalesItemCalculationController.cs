@@ -62,7 +62,7 @@ namespace Alrato.Ff.App.Logic.Documents {
 			// Both quantity editors show the same value; either one writes back to the item's
 			// Quantity.
 			View.Quantity = View.Quantity2 = item.Quantity;
-			View.Cost = View.UnitCost != null ? this.CalculateCost(View.UnitCost,
+			View.Cost = View.UnitCost != null ? CalculateCost(View.UnitCost,
 			                                                       new decimal?(item.Quantity))
 			            	: null;
 			View.SalesPrice = item.NetTotal;
@@ -70,7 +70,7 @@ namespace Alrato.Ff.App.Logic.Documents {
 			View.UnitMarkupAmount = View.UnitCost != 0 ? CalculateUnitMarkupAmount(View.UnitSalesPrice, View.UnitCost) : null;
 			View.MarkupAmount = View.Cost != 0 ? CalculateMarkupAmount(View.SalesPrice, View.Cost) : null;
 			View.MarkupPercent = View.Cost != 0 ? CalculateMarkupPercent(View.Cost, View.MarkupAmount) : null;
-			View.Caption = ParsedFormattedTextValue.Parse(item.Description, ValueType.Unparsed).GetText(true);
+			View.Caption = ParsedFormattedTextValue.Parse(item.Description, ParsedFormattedTextValue.ValueType.Unparsed).GetText(true);
 			// Locked documents are shown read-only.
 			View.SetEnabled(!SelectedObject.Document.IsLocked);
 			

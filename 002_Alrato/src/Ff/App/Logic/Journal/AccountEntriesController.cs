@@ -76,7 +76,7 @@ namespace Alrato.Ff.App.Logic.Journal
                 switch (this.entryStatusFilter.Value)
                 {
                     case AccountEntryStatus.Overdue:
-                        queryString += " and ({AccountStatus} = " + (int)AccountEntryStatus.Open + " or {AccountStatus} = " + (int)AccountEntryStatus.IncompletelyPayed + ")";
+                        queryString += " and ({AccountStatus} = " + (int)AccountEntryStatus.Open + " or {AccountStatus} = " + (int)AccountEntryStatus.Open + ")";
                         break;
                     case AccountEntryStatus.Closed:
                         queryString += " and {AccountStatus} = " + (int)AccountEntryStatus.Open;

@@ -237,7 +237,7 @@ namespace Alrato.Ff.App.Logic.Journal
                     
                     // Sending goes ahead only if the user accepts the warning; a refusal skips the
                     // whole batch.
-                    if (this.ShellController.ShowFinalisedWarningMessage(isFinalized ? DocumentStatus.Draft : DocumentStatus.Final, true))
+                    if (this.ShellController.ShowFinalisedWarningMessage(isFinalized ? Core.Entities.DocumentStatus.Draft : Core.Entities.DocumentStatus.Sent, true))
                     {
                         this.MultiSend();
                     }
@@ -533,7 +533,7 @@ namespace Alrato.Ff.App.Logic.Journal
                     {
                         // A document that already has an account status above NoAccount is sent as
                         // a copy.
-                        bool isCopy = accountEntry.AccountStatus > AccountEntryStatus.NoAccount;
+                        bool isCopy = accountEntry.AccountStatus > AccountEntryStatus.Draft;
                         SendByEmail(document, isCopy, false);
                     }
                     progressView.Increment(1);
@@ -556,7 +556,7 @@ namespace Alrato.Ff.App.Logic.Journal
                             Document document = accountEntry as Document;
                             if (document != null)
                             {
-                                bool isCopy = accountEntry.AccountStatus > AccountEntryStatus.NoAccount;
+                                bool isCopy = accountEntry.AccountStatus > AccountEntryStatus.Draft;
                                 Print(document, isCopy, settings);
                             }
                             progressView.Increment(1);
@@ -641,7 +641,7 @@ namespace Alrato.Ff.App.Logic.Journal
                                 foreach (var item in list)
                                 {
                                     SetStatusToSent(item as Document);
-                                    SendProviderHelper.LogSendProviderAction(CommonService.SendProviderActionType.Create, (Document)item, sendProvider);
+                                    SendProviderHelper.LogSendProviderAction(Create, (Document)item, sendProvider);
                                 }
                             }
 
@@ -755,25 +755,25 @@ namespace Alrato.Ff.App.Logic.Journal
                                 foreach (var entry in invoices)
                                 {
                                     SetStatusToSent(entry as Invoice);
-                                    SendProviderHelper.LogSendProviderAction(CommonService.SendProviderActionType.Create, entry as Invoice, sendProvider);
+                                    SendProviderHelper.LogSendProviderAction(Create, entry as Invoice, sendProvider);
                                 }
 
                                 foreach (var entry in cancellationNotes)
                                 {
                                     SetStatusToSent(entry as CreditNote);
-                                    SendProviderHelper.LogSendProviderAction(CommonService.SendProviderActionType.Create, entry as CancellationNote, sendProvider);
+                                    SendProviderHelper.LogSendProviderAction(Create, entry as CancellationNote, sendProvider);
                                 }
 
                                 foreach (var entry in creditNotes)
                                 {
                                     SetStatusToSent(entry as CreditNote);
-                                    SendProviderHelper.LogSendProviderAction(CommonService.SendProviderActionType.Create, entry as CreditNote, sendProvider);
+                                    SendProviderHelper.LogSendProviderAction(Create, entry as CreditNote, sendProvider);
                                 }
 
                                 foreach (var entry in reminders)
                                 {
                                     SetStatusToSent(entry as Reminder);
-                                    SendProviderHelper.LogSendProviderAction(CommonService.SendProviderActionType.Create, entry as Reminder, sendProvider);
+                                    SendProviderHelper.LogSendProviderAction(Create, entry as Reminder, sendProvider);
                                 }
 
                                 this.SendBatchWithRetry(sendProvider, creditNoteInfos, invoiceInfos, cancellationNoteInfos, reminderInfos);

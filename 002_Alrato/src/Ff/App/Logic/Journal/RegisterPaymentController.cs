@@ -92,7 +92,7 @@ namespace Alrato.Ff.App.Logic.Journal
 
             try
             {
-                var entries = View.AccountEntries.View.SelectedItems.CastEnumerable<IAccountEntry>();
+                var entries = Alrato.Data.Utils.CastEnumerable<IAccountEntry>(View.AccountEntries.View.SelectedItems);
 
                 // The amount shown is the open sum of the selected entries plus their rounding
                 // sum. The same sum is accepted as an exact match in OnOkClick, so suggesting it
@@ -128,7 +128,7 @@ namespace Alrato.Ff.App.Logic.Journal
 
         public void OnOkClick()
         {
-            IEnumerable<IAccountEntry> selectedEntries = View.AccountEntries.View.SelectedItems.CastEnumerable<IAccountEntry>();
+            IEnumerable<IAccountEntry> selectedEntries = Alrato.Data.Utils.CastEnumerable<IAccountEntry>(View.AccountEntries.View.SelectedItems);
 
             Payment newPayment = null;
 
@@ -392,7 +392,7 @@ namespace Alrato.Ff.App.Logic.Journal
             // The preview asks for a render per target type, so the receipt can be drawn for the
             // screen and for export, with quantities rendered according to the user setting.
             ShellController.ShowPrintPreview(type => reportingService.RenderDocument(document,
-                                                                                     new ReportProperties(type, consistentQuantity: UserSettings.Default.ConsistentReportQuantity)),
+                                                                                     new ReportProperties(type, consistent: UserSettings.Default.ConsistentReportQuantity)),
                                              VoucherHelper.SuggestedFilename(document));
         }
 

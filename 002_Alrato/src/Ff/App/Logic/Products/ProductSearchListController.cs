@@ -3,6 +3,7 @@ using System.Threading;
 using Alrato.Data;
 using Alrato.Ff.Core;
 using Alrato.Ff.Core.Entities;
+using Alrato.Ff.Core.Services;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Alrato.Data.Services;

@@ -92,7 +92,7 @@ namespace Alrato.Ff.App.Logic.Settings
 		[System.Diagnostics.DebuggerStepThrough()]
 		protected override void OnLoadCompanyProfile(CompanyProfile companyProfile)
 		{
-            int countryId = companyProfile.Country.ID;
+            long countryId = companyProfile.Country.ID;
 			// The country ID is concatenated into the query; {0} is left for the view to fill in,
 			// and the doubled braces keep literal braces through string.Format.
 			View.LoadVatCodeReferences("Select VatCodeReference Where {{Zone.Country}} = " + countryId + " {0}");

@@ -33,7 +33,7 @@ namespace Alrato.Ff.App.Logic.Settings
 		[System.Diagnostics.DebuggerStepThrough()]
 		protected override void OnLoadCompanyProfile(CompanyProfile companyProfile)
 		{
-            int countryId = companyProfile.Country.ID;
+            long countryId = companyProfile.Country.ID;
 			// Only codes of the profile's country are listed; {0} is left for the view, and
 			// doubled braces stay literal after formatting.
 			View.LoadVatCodes("Select VatCode Where {{Country}} = " + countryId + " {0}");

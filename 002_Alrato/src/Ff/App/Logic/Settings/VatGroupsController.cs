@@ -33,7 +33,7 @@ namespace Alrato.Ff.App.Logic.Settings
 		[System.Diagnostics.DebuggerStepThrough()]
 		protected override void OnLoadCompanyProfile(CompanyProfile companyProfile)
 		{
-            int countryId = companyProfile.Country.ID;
+            long countryId = companyProfile.Country.ID;
 			// Lists only this country's groups; {0} is filled by the view, and doubled braces
 			// survive formatting as single braces.
 			View.LoadVatGroups("Select VatGroup Where {{Country}} = " + countryId + " {0}");

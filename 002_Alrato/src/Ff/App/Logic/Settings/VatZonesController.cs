@@ -34,7 +34,7 @@ namespace Alrato.Ff.App.Logic.Settings
         [System.Diagnostics.DebuggerStepThrough()]
         protected override void OnLoadCompanyProfile(CompanyProfile companyProfile)
         {
-            int countryId = companyProfile.Country.ID;
+            long countryId = companyProfile.Country.ID;
             // Lists only this country's zones; the view supplies {0}, and the doubled braces
             // become literal braces after formatting.
             View.LoadVatZones("Select VatZone Where {{Country}} = " + countryId + " {0}");

@@ -390,7 +390,7 @@ namespace Alrato.Ff.App.UI.Documents
                 case DocumentStatus.Draft:
                     this.documentStatusLabel.Text = Localization.Strings.AccountEntryStatus_Draft;
                     break;
-                case DocumentStatus.Final:
+                case DocumentStatus.Sent:
                     this.documentStatusLabel.Text = Localization.Strings.DocumentStatus_Sent;
                     break;
             }

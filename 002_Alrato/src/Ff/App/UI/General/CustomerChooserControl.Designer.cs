@@ -57,7 +57,6 @@ namespace Alrato.Ff.App.UI.General
             this.customerName.Appearance = appearance1;
             this.customerName.AutoSize = false;
             this.customerName.BindingContext = this.BindingContext;
-            this.customerName.DataBindings.BindingContext = this.BindingContext;
             this.customerName.Location = new System.Drawing.Point(0, 0);
             this.customerName.Name = "customerName";
             this.customerName.NullText = "<customer not selected>";
@@ -75,7 +74,6 @@ namespace Alrato.Ff.App.UI.General
             appearance8.ImageHAlign = Infragistics.Win.HAlign.Center;
             this.selectCustomer.Appearance = appearance8;
             this.selectCustomer.BindingContext = this.BindingContext;
-            this.selectCustomer.DataBindings.BindingContext = this.BindingContext;
             this.selectCustomer.ImageSize = new System.Drawing.Size(11, 6);
             this.selectCustomer.Location = new System.Drawing.Point(309, 0);
             this.selectCustomer.Name = "selectCustomer";
@@ -89,7 +87,6 @@ namespace Alrato.Ff.App.UI.General
             appearance9.Image = global::Alrato.Ff.App.Properties.Resources.user_add_24;
             this.addCustomer.Appearance = appearance9;
             this.addCustomer.BindingContext = this.BindingContext;
-            this.addCustomer.DataBindings.BindingContext = this.BindingContext;
             this.addCustomer.ImageSize = new System.Drawing.Size(13, 13);
             this.addCustomer.Location = new System.Drawing.Point(338, 0);
             this.addCustomer.Name = "addCustomer";
@@ -102,7 +99,6 @@ namespace Alrato.Ff.App.UI.General
             this.searchList.BindingContext = this.BindingContext;
             this.searchList.Cursor = System.Windows.Forms.Cursors.Default;
             this.searchList.Dirty = false;
-            this.searchList.DataBindings.BindingContext = this.BindingContext;
             this.searchList.DisableSaveOnNoAccess = true;
             this.searchList.Location = new System.Drawing.Point(0, 35);
             this.searchList.Name = "searchList";
@@ -124,7 +120,6 @@ namespace Alrato.Ff.App.UI.General
             this.createCustomer.BindingContext = this.BindingContext;
             this.createCustomer.Cursor = System.Windows.Forms.Cursors.Default;
             this.createCustomer.Dirty = false;
-            this.createCustomer.DataBindings.BindingContext = this.BindingContext;
             this.createCustomer.DisableSaveOnNoAccess = true;
             this.createCustomer.Location = new System.Drawing.Point(1, 1);
             this.createCustomer.Name = "createCustomer";
@@ -140,7 +135,6 @@ namespace Alrato.Ff.App.UI.General
             // createCustomerPanel
             // 
             this.createCustomerPanel.BindingContext = this.BindingContext;
-            this.createCustomerPanel.DataBindings.BindingContext = this.BindingContext;
             // 
             // createCustomerPanel.ClientArea
             // 
@@ -163,7 +157,6 @@ namespace Alrato.Ff.App.UI.General
             this.Controls.Add(this.addCustomer);
             this.Controls.Add(this.selectCustomer);
             this.Controls.Add(this.customerName);
-            this.DataBindings.BindingContext = this.BindingContext;
             this.Name = "CustomerChooserControl";
             this.Size = new System.Drawing.Size(361, 24);
             ((System.ComponentModel.ISupportInitialize)(this.customerName)).EndInit();

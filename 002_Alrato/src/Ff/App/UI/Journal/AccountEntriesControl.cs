@@ -77,7 +77,7 @@ namespace Alrato.Ff.App.UI.Journal {
             if (!UserSettings.Default.EnableCancellationNotes) {
                 // The item is removed by the integer value of CreditNote, so the drop-down items
                 // must be keyed by that integer.
-                ddlAccountEntryType.Items.Remove((int)DocumentDerivate.CreditNote);
+                ddlAccountEntryType.Items.Remove((int)AccountEntryType.CancellationNote);
             }
 
             utm.Tools["Actions"].SharedProps.Caption = Dialogs.ToolbarActions;

@@ -76,7 +76,7 @@ namespace Alrato.Ff.App.UI.Journal
 			// Cancellation is removed from the filter when cancellation notes are turned off, so
 			// it cannot be picked as a filter there.
 			if (!UserSettings.Default.EnableCancellationNotes)
-				ddlDocTypes.Items.Remove(DocumentType.Cancellation);
+				ddlDocTypes.Items.Remove(DocumentType.CancellationNote);
 
 			lblDocType.Text = Dialogs.DocumentType + ":";
 			searchLabel.Text = Dialogs.Search + ":";

@@ -44,7 +44,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             this.chkCreateNewFsAccount.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkCreateNewFsAccount.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.chkCreateNewFsAccount.DataEnabled = true;
             this.chkCreateNewFsAccount.Location = new System.Drawing.Point(13, 138);
             this.chkCreateNewFsAccount.Name = "chkCreateNewFsAccount";
@@ -56,7 +55,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             this.userAccounts.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.userAccounts.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.userAccounts.Cursor = System.Windows.Forms.Cursors.Default;
             this.userAccounts.Dirty = false;
             this.userAccounts.DisableSaveOnNoAccess = true;
@@ -69,7 +67,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             this.selectLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.selectLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.selectLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.selectLabel.Location = new System.Drawing.Point(13, 13);
             this.selectLabel.Name = "selectLabel";
@@ -81,7 +78,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.Controls.Add(this.chkCreateNewFsAccount);
             this.Controls.Add(this.userAccounts);
             this.Controls.Add(this.selectLabel);

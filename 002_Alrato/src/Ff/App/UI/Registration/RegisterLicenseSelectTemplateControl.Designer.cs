@@ -41,7 +41,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             // introLabel
             // 
-            this.introLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.introLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.introLabel.Location = new System.Drawing.Point(13, 13);
             this.introLabel.Name = "introLabel";
@@ -54,7 +53,6 @@ namespace Alrato.Ff.App.UI.Registration
             this.availableLicenseTemplatesControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.availableLicenseTemplatesControl1.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.availableLicenseTemplatesControl1.Cursor = System.Windows.Forms.Cursors.Default;
             this.availableLicenseTemplatesControl1.Dirty = false;
             this.availableLicenseTemplatesControl1.DisableSaveOnNoAccess = true;
@@ -66,7 +64,6 @@ namespace Alrato.Ff.App.UI.Registration
             // pricesExcludesVatLabel
             // 
             this.pricesExcludesVatLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.pricesExcludesVatLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.pricesExcludesVatLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.pricesExcludesVatLabel.Location = new System.Drawing.Point(13, 354);
             this.pricesExcludesVatLabel.Name = "pricesExcludesVatLabel";
@@ -78,7 +75,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.Controls.Add(this.pricesExcludesVatLabel);
             this.Controls.Add(this.introLabel);
             this.Controls.Add(this.availableLicenseTemplatesControl1);

@@ -56,7 +56,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             // tbPostalCode
             // 
-            this.tbPostalCode.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.tbPostalCode.DataReadOnly = false;
             this.tbPostalCode.Location = new System.Drawing.Point(124, 171);
             this.tbPostalCode.MaxLength = 11;
@@ -66,7 +65,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             // introLabel
             // 
-            this.introLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.introLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.introLabel.Location = new System.Drawing.Point(10, 6);
             this.introLabel.Name = "introLabel";
@@ -80,7 +78,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             appearance7.BackColor = System.Drawing.SystemColors.Window;
             this.tbLicenseKey.Appearance = appearance7;
-            this.tbLicenseKey.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.tbLicenseKey.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.UseSpecifiedMask;
             this.tbLicenseKey.InputMask = "AAAA-AAAA-AAAA-AAAA";
             this.tbLicenseKey.Location = new System.Drawing.Point(124, 198);
@@ -91,7 +88,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             // tbCompanyName
             // 
-            this.tbCompanyName.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.tbCompanyName.DataReadOnly = false;
             this.tbCompanyName.Location = new System.Drawing.Point(124, 144);
             this.tbCompanyName.Name = "tbCompanyName";
@@ -101,7 +97,6 @@ namespace Alrato.Ff.App.UI.Registration
             // companyNameLabel
             // 
             this.companyNameLabel.BackColorInternal = System.Drawing.Color.Transparent;
-            this.companyNameLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.companyNameLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.companyNameLabel.Location = new System.Drawing.Point(10, 147);
             this.companyNameLabel.Name = "companyNameLabel";
@@ -112,7 +107,6 @@ namespace Alrato.Ff.App.UI.Registration
             // licenseKeyLabel
             // 
             this.licenseKeyLabel.BackColorInternal = System.Drawing.Color.Transparent;
-            this.licenseKeyLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.licenseKeyLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.licenseKeyLabel.Location = new System.Drawing.Point(10, 201);
             this.licenseKeyLabel.Name = "licenseKeyLabel";
@@ -123,7 +117,6 @@ namespace Alrato.Ff.App.UI.Registration
             // zipCodeLabel
             // 
             this.zipCodeLabel.BackColorInternal = System.Drawing.Color.Transparent;
-            this.zipCodeLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.zipCodeLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.zipCodeLabel.Location = new System.Drawing.Point(10, 174);
             this.zipCodeLabel.Name = "zipCodeLabel";
@@ -134,7 +127,6 @@ namespace Alrato.Ff.App.UI.Registration
             // countryLabel
             // 
             this.countryLabel.BackColorInternal = System.Drawing.Color.Transparent;
-            this.countryLabel.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.countryLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.countryLabel.Location = new System.Drawing.Point(10, 118);
             this.countryLabel.Name = "countryLabel";
@@ -144,7 +136,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             // ddCountry
             // 
-            this.ddCountry.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.ddCountry.DataEnabled = true;
             this.ddCountry.Location = new System.Drawing.Point(124, 118);
             this.ddCountry.Name = "ddCountry";
@@ -156,7 +147,6 @@ namespace Alrato.Ff.App.UI.Registration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.DataBindings.DataBindingsInternal.SetSourceBinding(null);
             this.Controls.Add(this.ddCountry);
             this.Controls.Add(this.tbPostalCode);
             this.Controls.Add(this.introLabel);

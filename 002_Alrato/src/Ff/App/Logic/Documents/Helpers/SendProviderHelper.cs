@@ -514,7 +514,7 @@ namespace Alrato.Ff.App.Logic.Documents.Helpers
                 // Only providers that have a send mode and include the Copy document state count.
                 // A scheduled document to which no such provider applies keeps the flag true and
                 // is removed.
-                foreach (SendProvider sendProvider in companyProfile.SendProviders.Where(sp => sp.SendMode != EntryDeliveryMode.None && (sp.DocumentState & DocumentState.Copy) == DocumentState.Copy))
+                foreach (SendProvider sendProvider in companyProfile.SendProviders.Where(sp => sp.SendMode != SendMode.Manual && (sp.DocumentState & DocumentState.Copy) == DocumentState.Copy))
                 {
                     if (SendProviderAppliesToDocument(sendProvider, document))
                     {
