@@ -3,19 +3,22 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using Alrato.Common.CommonService;
-using Alrato.Common.UrlLocator;
-using CommonServer = Alrato.Common.CommonService.Common;
+using System.Reflection;
+using Alrato.Ff.Core.Services;
 
 namespace Alrato.Tests.Service
 {
     /// <summary>
     /// Starts the stand-in for the vendor's web services (stubs/CommonService/start.sh) on a free
-    /// port of 127.0.0.1 with a data folder of its own, and stops it afterwards.
+    /// port of 127.0.0.1 with a data folder of its own, and stops it afterwards. Meanwhile every
+    /// HTTP request of the test process goes to it, as the program's system.net/defaultProxy setting
+    /// (stubs/CommonService/app.config.snippet) does it, and OnlineService.Server asks the UrlLocator
+    /// for its URL again.
     /// </summary>
     public sealed class CommonServiceFixture : IDisposable
     {
         private readonly int pid;
+        private readonly IWebProxy previousProxy;
 
         public int Port { get; }
         public string DataDirectory { get; }
@@ -42,25 +45,17 @@ namespace Alrato.Tests.Service
                 if (script.ExitCode != 0 || !int.TryParse(output.Trim(), out pid))
                     throw new InvalidOperationException("start.sh failed (" + script.ExitCode + "): " + output + error);
             }
-        }
 
-        /// <summary>
-        /// The Common proxy at the address the UrlLocator answers, the way OnlineService.Server gets
-        /// it; the locator is reached through the stand-in as the program's proxy setting does it.
-        /// </summary>
-        public CommonServer CreateServer()
-        {
-            UrlLocator locator = CreateLocator();
-            return new CommonServer { Url = locator.GetSecuredCommonUrl() };
-        }
-
-        public UrlLocator CreateLocator()
-        {
-            return new UrlLocator { Proxy = new WebProxy("http://127.0.0.1:" + Port) };
+            previousProxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+            // The program resolves the Common URL once per process; an earlier stand-in of this
+            // test run had another port.
+            typeof(OnlineService).GetField("initialized", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         }
 
         public void Dispose()
         {
+            WebRequest.DefaultWebProxy = previousProxy;
             try
             {
                 using (Process host = Process.GetProcessById(pid))
