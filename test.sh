@@ -17,7 +17,7 @@ fi
 # the embedded Firebird client (bin/libfbembed.so, made by the build) and Windows-style paths
 export LD_LIBRARY_PATH="$PWD/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
-xvfb-run -a mono "$runner" tests/Alrato.Tests/bin/Alrato.Tests.dll -parallel none -noshadow 2>&1 | tee /tmp/alrato-tests.log
+timeout 1800 xvfb-run -a mono "$runner" tests/Alrato.Tests/bin/Alrato.Tests.dll -parallel none -noshadow 2>&1 | tee /tmp/alrato-tests.log
 rc=${PIPESTATUS[0]}
 sum=$(grep -E "Total: [0-9]+" /tmp/alrato-tests.log | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$sum"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$sum")
