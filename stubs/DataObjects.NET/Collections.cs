@@ -217,6 +217,8 @@ namespace DataObjects.NET
         int IList.Add(object value) { return Add((DataObject)value); }
         public void AddRange(IEnumerable objects) { foreach (DataObject o in objects) list.Add(o); }
         public void AddRange(QueryResult result) { list.AddRange(result.list); }
+        /// <summary>Adds the objects with the given IDs (IDs of no object are skipped).</summary>
+        public void AddRange(long[] ids) { foreach (long id in ids) { var o = session[id]; if (o != null) list.Add(o); } }
         public bool Contains(DataObject obj) { return list.Contains(obj); }
         public bool Contains(long id) { return list.Any(o => o.id == id); }
         bool IList.Contains(object value) { return list.Contains(value as DataObject); }

@@ -200,6 +200,12 @@ namespace Infragistics.Win.UltraWinEditors
             base.OnKeyDown(e);
         }
         protected override void OnDropDown(EventArgs e) { base.OnDropDown(e); if (readOnly) BeginInvoke(new Action(() => DroppedDown = false)); }
+        /// <summary>Index of the selected item; an index outside the list is ignored.</summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { if (value >= -1 && value < base.Items.Count) base.SelectedIndex = value; }
+        }
         /// <summary>When set, typed text must name an item of the list: it selects that item, else the focus stays.</summary>
         public bool LimitToList { get; set; }
         protected override void OnValidating(CancelEventArgs e)

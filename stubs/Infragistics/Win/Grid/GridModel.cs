@@ -78,9 +78,12 @@ namespace Infragistics.Win.UltraWinGrid
         public HeaderStyle HeaderStyle { get; set; }
         public DefaultableBoolean CellMultiLine { get; set; }
         public Appearance HeaderAppearance { get; set; }
-        public Appearance TemplateAddRowAppearance { get; set; }
-        public Appearance ActiveCellAppearance { get; set; }
-        public Appearance ActiveRowAppearance { get; set; }
+        private Appearance templateAddRowAppearance;
+        public Appearance TemplateAddRowAppearance { get { return templateAddRowAppearance ?? (templateAddRowAppearance = new Appearance()); } set { templateAddRowAppearance = value; } }
+        private Appearance activeCellAppearance;
+        public Appearance ActiveCellAppearance { get { return activeCellAppearance ?? (activeCellAppearance = new Appearance()); } set { activeCellAppearance = value; } }
+        private Appearance activeRowAppearance;
+        public Appearance ActiveRowAppearance { get { return activeRowAppearance ?? (activeRowAppearance = new Appearance()); } set { activeRowAppearance = value; } }
         public Appearance CardAreaAppearance { get; set; }
         public Appearance CellAppearance { get; set; }
         public Appearance GroupByRowAppearance { get; set; }
@@ -172,7 +175,16 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
         private readonly EmbeddableEditorBase editor = new EmbeddableEditorBase();
-        public EmbeddableEditorBase Editor { get { return editor; } }
+        private Infragistics.Win.FormattedLinkLabel.FormattedLinkEditor formattedTextEditor;
+        /// <summary>The editor of the column's style: a formatted-text editor for FormattedText columns.</summary>
+        public EmbeddableEditorBase Editor
+        {
+            get
+            {
+                if (style != ColumnStyle.FormattedText) return editor;
+                return formattedTextEditor ?? (formattedTextEditor = new Infragistics.Win.FormattedLinkLabel.FormattedLinkEditor());
+            }
+        }
         public void PerformAutoResize() { PerformAutoResize(ColumnAutoSizeMode.VisibleRows); }
         public void PerformAutoResize(ColumnAutoSizeMode mode) { band?.grid?.AutoResizeColumnOf(this); }
         public override string ToString() { return Key; }
@@ -475,8 +487,8 @@ namespace Infragistics.Win.UltraWinGrid
             this.grid = grid; this.listIndex = listIndex; this.listObject = listObject; cells = new CellsCollection(this);
         }
         public CellsCollection Cells { get { return cells; } }
-        /// <summary>Position of the row among the grid's rows.</summary>
-        public int Index { get { return grid.RowList.IndexOf(this); } }
+        /// <summary>Position of the row among the grid's rows (the template add-row comes after them).</summary>
+        public int Index { get { return this == grid.templateRow ? grid.RowList.Count : grid.RowList.IndexOf(this); } }
         /// <summary>Position of the row's item in the data list.</summary>
         public int ListIndex { get { return listIndex; } }
         public object ListObject { get { return listObject; } }

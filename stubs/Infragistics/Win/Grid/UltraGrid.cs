@@ -28,7 +28,7 @@ namespace Infragistics.Win.UltraWinGrid
         private UltraGridRow lastActiveRow;
         private UltraGridCell explicitActiveCell;
         private UltraGridRow pendingAddRow;
-        private UltraGridRow templateRow;
+        internal UltraGridRow templateRow;
         private readonly EmbeddableEditorBase cellEditor = new EmbeddableEditorBase();
 
         public UltraGrid()
@@ -62,6 +62,7 @@ namespace Infragistics.Win.UltraWinGrid
             Sorted += (s, e) => { SyncRowOrder(); if (suspendEvents == 0 && layout.Bands.Count > 0) AfterSortChange?.Invoke(this, new BandEventArgs(layout.Bands[0])); };
             ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
             CellPainting += Grid_CellPainting;
+            Enter += (s, e) => { if (suspendEvents == 0 && ActiveRow != null && ActiveRow != lastActiveRow) { lastActiveRow = ActiveRow; OnAfterRowActivate(); } };
         }
 
         /// <summary>Lets the DrawFilter draw over data and add-row cells (element context: row and cell).</summary>
@@ -775,7 +776,11 @@ namespace Infragistics.Win.UltraWinGrid
             if (suspendEvents > 0) return;
             var row = ActiveRow;
             if (explicitActiveCell != null && (row != explicitActiveCell.Row)) explicitActiveCell = null;
-            if (row != lastActiveRow)
+            // raised when a row becomes active, not when the active row goes away; the add-row only
+            // becomes active through the user (the view's own placement of the current cell on it
+            // while the grid has no focus does not count)
+            if (row == null) lastActiveRow = null;
+            else if (row != lastActiveRow && (row != templateRow || ContainsFocus))
             {
                 lastActiveRow = row;
                 OnAfterRowActivate();
