@@ -23,7 +23,7 @@ namespace Alrato.Stubs.CommonService
     /// Requests sent through a proxy setting carry an absolute URL (http://vendor-host/path) in
     /// their request line: only the path counts.
     /// </summary>
-    public class AspNetHost : MarshalByRefObject
+    public class AspNetHost : MarshalByRefObject, IRegisteredObject
     {
         private TcpListener listener;
         private volatile bool running;
@@ -45,6 +45,9 @@ namespace Alrato.Stubs.CommonService
             listener = new TcpListener(IPAddress.Parse(address), port);
             listener.Start();
             running = true;
+            // ASP.NET unloads this application domain when a file of the folder changes (a rebuild
+            // of bin/): the listener is closed then, and the command starts a new domain.
+            HostingEnvironment.RegisterObject(this);
 
             Thread thread = new Thread(Listen);
             thread.IsBackground = true;
@@ -153,6 +156,20 @@ namespace Alrato.Stubs.CommonService
             running = false;
             if (listener != null)
                 listener.Stop();
+        }
+
+        /// <summary>
+        /// Answers while this application domain is loaded (the command polls it).
+        /// </summary>
+        public bool IsRunning()
+        {
+            return running;
+        }
+
+        void IRegisteredObject.Stop(bool immediate)
+        {
+            Stop();
+            HostingEnvironment.UnregisterObject(this);
         }
     }
 

@@ -2,7 +2,7 @@
 // whose client proxy is Alrato.Common.CommonService.Common (002_Alrato/src/Common/CommonService/Common.cs),
 // used through Alrato.Ff.Core.Services.OnlineService.Server. Same SOAP actions, element names and XML
 // namespaces as the proxy, with the proxy's own data types (Alrato.Common.dll).
-// Accounts and company profiles are kept in memory; licences are always refused (no templates, no
+// Accounts and company profiles are kept in memory and in store.xml of the data folder (Store); licences are always refused (no templates, no
 // trial, every request denied, no activation code valid); mails, batches, attachments, database
 // backups and error reports are written to the data folder; messages, send providers, countries and
 // product releases are answered from the files put in this folder (none at start).
@@ -148,6 +148,7 @@ namespace Alrato.Stubs.CommonService
                 profile.Address2 = address2;
                 profile.PostalCode = postalCode;
                 profile.City = city;
+                Store.Save();
             }
             return true;
         }
@@ -161,7 +162,10 @@ namespace Alrato.Stubs.CommonService
             if (!VatNumberPattern.IsMatch(normalized))
                 return false;
             lock (Store.Sync)
+            {
                 profile.VatNumber = normalized;
+                Store.Save();
+            }
             return true;
         }
 
@@ -173,7 +177,10 @@ namespace Alrato.Stubs.CommonService
             if (billingEmail == null || !EmailPattern.IsMatch(billingEmail.Trim()))
                 return false;
             lock (Store.Sync)
+            {
                 profile.BillingEmail = billingEmail.Trim();
+                Store.Save();
+            }
             return true;
         }
 
@@ -253,6 +260,7 @@ namespace Alrato.Stubs.CommonService
                     settings.ConsentDate = consentDate;
                 }
                 profile.Additional = settings;
+                Store.Save();
             }
         }
 

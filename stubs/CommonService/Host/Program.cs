@@ -35,11 +35,53 @@ namespace Alrato.Stubs.CommonService
             if (data == null) data = Path.Combine(root, "data");
             Directory.CreateDirectory(data);
 
-            AspNetHost host = (AspNetHost)ApplicationHost.CreateApplicationHost(typeof(AspNetHost), "/", root);
-            host.Start(address, port, data);
-            Console.WriteLine("Listening on http://" + address + ":" + port.ToString(CultureInfo.InvariantCulture) + "/ (root " + root + ", data " + data + ")");
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
+            // ASP.NET unloads the application's domain when a file of the folder changes (for
+            // instance a rebuild of bin/); the service is then started again in a new domain, as
+            // xsp4 does.
+            while (true)
+            {
+                AspNetHost host = StartHost(root, address, port, data);
+                Console.WriteLine("Listening on http://" + address + ":" + port.ToString(CultureInfo.InvariantCulture) + "/ (root " + root + ", data " + data + ")");
+                while (IsRunning(host))
+                    Thread.Sleep(1000);
+                Console.WriteLine("Application domain unloaded; starting again");
+            }
+        }
+
+        private static AspNetHost StartHost(string root, string address, int port, string data)
+        {
+            for (int attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    AspNetHost host = (AspNetHost)ApplicationHost.CreateApplicationHost(typeof(AspNetHost), "/", root);
+                    host.Start(address, port, data);
+                    return host;
+                }
+                catch (Exception ex)
+                {
+                    // The old domain may still hold the port, or bin/ may still be being written.
+                    if (attempt >= 30) throw;
+                    Console.Error.WriteLine(ex.Message);
+                    Thread.Sleep(1000);
+                }
+            }
+        }
+
+        private static bool IsRunning(AspNetHost host)
+        {
+            try
+            {
+                return host.IsRunning();
+            }
+            catch (AppDomainUnloadedException)
+            {
+                return false;
+            }
+            catch (System.Runtime.Remoting.RemotingException)
+            {
+                return false;
+            }
         }
     }
 }

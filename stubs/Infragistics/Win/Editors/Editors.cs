@@ -193,7 +193,7 @@ namespace Infragistics.Win.UltraWinEditors
             base.OnTextChanged(e);
             if (syncing == 0 && base.SelectedIndex < 0 && dropDownStyle != DropDownStyle.DropDownList) { pendingValue = Value; ValueChanged?.Invoke(this, e); }
         }
-        protected override void OnKeyPress(KeyPressEventArgs e) { if (readOnly) e.Handled = true; base.OnKeyPress(e); }
+        protected override void OnKeyPress(KeyPressEventArgs e) { if (readOnly) e.Handled = true; else typed = true; base.OnKeyPress(e); }
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (readOnly && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back || e.KeyCode == Keys.PageDown || e.KeyCode == Keys.PageUp)) e.Handled = true;
@@ -206,14 +206,17 @@ namespace Infragistics.Win.UltraWinEditors
             get { return base.SelectedIndex; }
             set { if (value >= -1 && value < base.Items.Count) base.SelectedIndex = value; }
         }
-        /// <summary>When set, typed text must name an item of the list: it selects that item, else the focus stays.</summary>
+        /// <summary>When set, typed text must name an item of the list: it selects that item, else the focus stays.
+        /// Only text the user typed is checked (Mono's Form.Close validates every control of the form, also
+        /// those never edited, such as a designer text that names no item).</summary>
         public bool LimitToList { get; set; }
+        private bool typed;
         protected override void OnValidating(CancelEventArgs e)
         {
             base.OnValidating(e);
-            if (!LimitToList || DataSource != null || base.SelectedIndex >= 0 || string.IsNullOrEmpty(Text)) return;
+            if (!LimitToList || !typed || DataSource != null || base.SelectedIndex >= 0 || string.IsNullOrEmpty(Text)) return;
             foreach (ValueListItem it in valueList.ValueListItems)
-                if (string.Equals(it.DisplayText, Text, StringComparison.CurrentCultureIgnoreCase)) { base.SelectedItem = it; return; }
+                if (string.Equals(it.DisplayText, Text, StringComparison.CurrentCultureIgnoreCase)) { base.SelectedItem = it; typed = false; return; }
             e.Cancel = true;
         }
         public bool IsInEditMode { get { return Focused; } }
