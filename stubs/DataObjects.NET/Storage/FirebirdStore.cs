@@ -326,7 +326,8 @@ namespace DataObjects.NET.Storage
         {
             get
             {
-                if (connection == null) { connection = new FbConnection(info.ConnectionString); connection.Open(); }
+                if (connection == null) connection = new FbConnection(info.ConnectionString);
+                if (connection.State != ConnectionState.Open) connection.Open();
                 return connection;
             }
         }
@@ -343,8 +344,13 @@ namespace DataObjects.NET.Storage
         public long NextId()
         {
             using (var cmd = new FbCommand("SELECT GEN_ID(" + StoreInfo.Q(info.IdGenerator) + ", 1) FROM RDB$DATABASE", Con))
-                return Convert.ToInt64(cmd.ExecuteScalar());
+            try { return Convert.ToInt64(cmd.ExecuteScalar()); }
+            finally { Release(); }
         }
+
+        /// <summary>Closes the connection between uses, so an open session does not hold the
+        /// database file (gbak, run as its own process for the backup on exit, needs it free).</summary>
+        private void Release() { if (connection != null) connection.Close(); }
 
         public void LoadAll()
         {
@@ -440,7 +446,7 @@ namespace DataObjects.NET.Storage
                     tx.Commit();
                 }
             }
-            finally { session.loading = false; }
+            finally { session.loading = false; Release(); }
         }
 
         private static Security.IPermission PermissionOf(string typeName)
@@ -498,6 +504,7 @@ namespace DataObjects.NET.Storage
                 tx.Commit();
                 done.ForEach(a => a());
             }
+            Release();
             foreach (var o in objects) session.Watchers.ForEach(w => w.OnDataObjectPersisted(o));
         }
 

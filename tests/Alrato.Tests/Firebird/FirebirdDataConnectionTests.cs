@@ -135,8 +135,10 @@ namespace Alrato.Tests.Firebird
 			Assert.Equal(new[] { "4711", "4712" }, profiles.OrderBy(n => n).ToArray());
 			Assert.Equal("Back-up-Wachtw08", connection.GetDatabaseBackupPassword());
 
-			// two backups on one day: only the latest is kept
-			connection.BackupDatabase("Back-ups", 5, false, null);
+			// two backups on one day: only the latest is kept; the first as on exit, with the
+			// program's session (DataContext.Session) still open
+			using (connection.Domain.CreateSession())
+				connection.BackupDatabase("Back-ups", 5, false, null);
 			System.Threading.Thread.Sleep(1100);
 			connection.BackupDatabase("Back-ups", 5, false, null);
 			string backup = Directory.GetFiles(Path.Combine(folder, "Back-ups"), "*.fbk").Single();
