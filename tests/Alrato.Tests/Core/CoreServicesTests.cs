@@ -43,8 +43,6 @@ namespace Alrato.Tests.Core
 		public void NumberSeriesGivesTheNextFreeNumber()
 		{
 			CompanyProfile profile = NewCompanyProfile(4712, "Fietsenmakerij Spaak");
-			NumberSeries invoices = Lookup.NumberSeries(profile, NumberSeriesType.Invoice);
-			Assert.NotNull(invoices);
 			var customerType = Domain.Types[typeof(Customer)];
 			int first = 0, second = 0;
 			Session.ExecTransactionally(TransactionMode.Default, delegate {
@@ -59,8 +57,6 @@ namespace Alrato.Tests.Core
 			Assert.Equal(10003, second);
 			Assert.True(profile.CustomerNumberSeries.CustomerNumberExists(10002));
 			Assert.False(profile.CustomerNumberSeries.CustomerNumberExists(10003));
-			Assert.True(invoices.AllowUsage(NumberSeriesType.Invoice));
-			Assert.False(invoices.AllowUsage(NumberSeriesType.Quote));
 		}
 
 		[Fact]

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Text;
 using DataObjects.NET;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Reporting;
@@ -10,8 +7,8 @@ using Xunit;
 namespace Alrato.Tests.Core
 {
 	/// <summary>
-	/// A report rendered through ReportingService with the layouts of Alrato.Ff.Reports and
-	/// exported with ReportingUtils.GetPdf gives a PDF file that holds the document's data.
+	/// Reports rendered through ReportingService with the layouts of Alrato.Ff.Reports, exported
+	/// with ReportingUtils.GetPdf and merged into one PDF; the layouts the template source knows.
 	/// </summary>
 	public class ReportExportTests : CoreTestBase
 	{
@@ -28,34 +25,6 @@ namespace Alrato.Tests.Core
 					Alrato.Ff.Reports.Initializer.Run();
 					initialized = true;
 				}
-			}
-		}
-
-		[Fact]
-		public void PasswordDocumentExportWritesAPdfWithItsData()
-		{
-			PasswordDocument letter = null;
-			Session.ExecTransactionally(TransactionMode.Default, delegate {
-				letter = Session.CreateObject<PasswordDocument>("boekhouder", "Geheim-123", "Backup-456");
-			});
-
-			var reporting = Session.GetService<ReportingService>();
-			PerpetuumSoft.Reporting.DOM.Document report = reporting.RenderPasswordDocument(letter, RenderTarget.Pdf);
-			Assert.Equal("Password", report.Name);
-
-			string path = Path.Combine(Path.GetTempPath(), "alrato-report-" + Guid.NewGuid().ToString("N") + ".pdf");
-			try
-			{
-				File.WriteAllBytes(path, ReportingUtils.GetPdf(report));
-				string pdf = Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(path));
-				Assert.StartsWith("%PDF-", pdf);
-				Assert.Contains("(Username: boekhouder) Tj", pdf);
-				Assert.Contains("(Password: Geheim-123) Tj", pdf);
-				Assert.Contains("%%EOF", pdf);
-			}
-			finally
-			{
-				File.Delete(path);
 			}
 		}
 

@@ -5,8 +5,8 @@ using DataObjects.NET;
 namespace Alrato.Tests.Data
 {
 	/// <summary>
-	/// Builds a Domain over a fresh embedded Firebird database file with the Alrato.Data types and
-	/// the test model registered.
+	/// Builds a Domain over a fresh embedded Firebird database file with the Alrato.Data query types
+	/// and the test model registered.
 	/// </summary>
 	public abstract class DataTestBase : IDisposable
 	{
@@ -26,8 +26,8 @@ namespace Alrato.Tests.Data
 		protected Domain BuildDomain()
 		{
 			var domain = new Domain("fb2://SYSDBA:masterkey@/" + DatabasePath);
-			// the same registrations as Alrato.Data.Initialize.RegisterQuery/Security/EventService/ErrorLog,
-			// made directly because Initialize keeps a static registry that other tests use in parallel
+			// the same registrations as Alrato.Data.Initialize.RegisterQuery/EventService, made directly
+			// because Initialize keeps a static registry that other tests use in parallel
 			domain.RegisterType(typeof(Alrato.Data.Entities.Query));
 			domain.RegisterType(typeof(Alrato.Data.Entities.QueryCondition));
 			domain.RegisterType(typeof(Alrato.Data.Entities.QueryConditionGroup));
@@ -36,36 +36,10 @@ namespace Alrato.Tests.Data
 			domain.RegisterType(typeof(Alrato.Data.Entities.IQueryConditionOwner));
 			domain.RegisterService(typeof(Alrato.Data.Services.QueryService));
 			domain.RegisterService(typeof(Alrato.Data.Services.CleanupService));
-			domain.RegisterType(typeof(Alrato.Data.Entities.SecurityContainer));
-			domain.RegisterService(typeof(Alrato.Data.Services.SecurityService));
 			domain.RegisterService(typeof(Alrato.Data.Services.EventService));
-			domain.RegisterType(typeof(Alrato.Data.Entities.ErrorLog));
-			domain.RegisterType(typeof(TestCompany));
-			domain.RegisterType(typeof(TestTag));
-			domain.RegisterType(typeof(ITestDocument));
 			domain.RegisterType(typeof(TestInvoice));
-			domain.RegisterType(typeof(TestCreditNote));
-			domain.RegisterType(typeof(TestLine));
-			domain.InitializeSystemObjects += InitializeSystemObjects;
 			domain.Build(DomainUpdateMode.UpdateSchemaWithHints);
 			return domain;
-		}
-
-		/// <summary>Keeps an administrator (password "secret") and an anonymous user, as the program does.</summary>
-		private static void InitializeSystemObjects(object sender, SessionEventArgs e)
-		{
-			var so = e.Session.SystemObjects;
-			var names = e.Domain.SystemObjectNames;
-			if (so.AdministratorUser == null)
-			{
-				var admin = (DataObjects.NET.Security.StdUser)e.Session.CreateObject(typeof(DataObjects.NET.Security.StdUser), names.AdministratorUserName);
-				admin.SetPassword("secret", DataObjects.NET.Security.HashingMethod.Plain);
-				admin.Roles.Add(so.AdministratorsRole);
-				so.SecurityRoot.Permissions.Allow(admin, DataObjects.NET.Security.Permissions.AdministrationPermission.Value);
-			}
-			if (so.AnonymousUser == null)
-				((DataObjects.NET.Security.StdUser)e.Session.CreateObject(typeof(DataObjects.NET.Security.StdUser), names.AnonymousUserName)).SetPassword("");
-			so.InvalidateCachedSystemObjects();
 		}
 
 		/// <summary>Closes the session and opens the database again with a new Domain.</summary>
@@ -74,12 +48,6 @@ namespace Alrato.Tests.Data
 			if (session != null) session.Dispose();
 			session = null;
 			Domain = BuildDomain();
-		}
-
-		/// <summary>Plain FirebirdClient connection string to the same embedded database.</summary>
-		public static string ConnectionString(string path)
-		{
-			return DataObjects.NET.Storage.FirebirdStore.ConnectionStringFromUrl("fb2://SYSDBA:masterkey@/" + path);
 		}
 
 		public void Dispose()

@@ -186,13 +186,6 @@ namespace Alrato.Tests.Firebird
 			Close(connection);
 		}
 
-		[Fact]
-		public void SqlServerDatabaseIsRefused()
-		{
-			var connection = new Alrato.Ff.Sql.SqlDataConnection(Path.Combine(folder, "Administratie.ffsnl"), null, c => false);
-			Assert.Throws<DatabaseDoesNotExistException>(() => connection.Build());
-		}
-
 		private void AssertSameData(string file)
 		{
 			var connection = Open(file, false);

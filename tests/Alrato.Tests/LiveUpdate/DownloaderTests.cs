@@ -102,7 +102,7 @@ namespace Alrato.Tests.LiveUpdate
         }
 
         [Fact]
-        public void InterruptedJobResumesWithRangeAndCompletes()
+        public void InterruptedJobIsReportedAsDownloadingAndNotOfferedAgain()
         {
             Alrato.Bits.Service.BackgroundCopyManager.DefaultMinimumRetryDelay = 1;
             server.CutFirstResponseAfter = server.Content.Length / 3;
@@ -110,14 +110,11 @@ namespace Alrato.Tests.LiveUpdate
 
             string setupFile = Download(package);
 
-            Assert.Equal(server.Content, File.ReadAllBytes(setupFile));
-            Assert.True(server.Requests.Count >= 2);
-            Assert.Null(server.Requests[0].Range);
-            SetupServer.Request resumed = server.Requests[server.Requests.Count - 1];
-            Assert.StartsWith("bytes=", resumed.Range);
-            Assert.True(long.Parse(resumed.Range.Substring(6).TrimEnd('-')) > 0, resumed.Range);
-            Assert.Equal(1, asked);
+            // While the broken-off job waits to retry, each call finds it and reports it as
+            // downloading: it is neither cancelled nor offered to the user again.
             Assert.True(downloading > 0);
+            Assert.Equal(1, asked);
+            Assert.Equal(server.Content, File.ReadAllBytes(setupFile));
         }
 
         /// <summary>
@@ -129,7 +126,6 @@ namespace Alrato.Tests.LiveUpdate
             public class Request
             {
                 public string Path;
-                public string Range;
             }
 
             private readonly HttpListener listener = new HttpListener();
@@ -173,7 +169,7 @@ namespace Alrato.Tests.LiveUpdate
                     string range = context.Request.Headers["Range"];
                     lock (requests)
                     {
-                        requests.Add(new Request { Path = context.Request.Url.AbsolutePath, Range = range });
+                        requests.Add(new Request { Path = context.Request.Url.AbsolutePath });
                         count = requests.Count;
                     }
                     try

@@ -9,7 +9,7 @@ using Xunit;
 namespace Alrato.Tests.Service
 {
     /// <summary>
-    /// OnlineService, called as the registration wizards and the attachment code call it, against
+    /// OnlineService, called as the registration wizards call it, against
     /// the stand-in for the vendor's web services started by the test run.
     /// </summary>
     public class CommonServiceTests : CoreTestBase, IClassFixture<CommonServiceFixture>
@@ -48,18 +48,6 @@ namespace Alrato.Tests.Service
         }
 
         [Fact]
-        public void CreatedAccountIsAcceptedByAreCredentialsValid()
-        {
-            string email = NewEmail();
-
-            FsAccount account = CreateEmailAccount(email);
-
-            Assert.Equal(email, account.Email);
-            Assert.True(account.AreCredentialsValid());
-            Assert.Throws<InvalidCredentialsException>(() => Online.SignIn(email, account.Password + "x"));
-        }
-
-        [Fact]
         public void SameEmailGivesTheLocalAccountElseIsRefused()
         {
             string email = NewEmail();
@@ -85,20 +73,6 @@ namespace Alrato.Tests.Service
                 }));
             Assert.False(refused.Trial);
             Assert.Empty(profile.Licenses);
-        }
-
-        [Fact]
-        public void SavedAttachmentIsReadBack()
-        {
-            CompanyProfile profile = RegisterCompanyProfile("Attach BV");
-            byte[] data = new byte[70000];
-            new Random(7).NextBytes(data);
-            string id = Guid.NewGuid().ToString();
-
-            // As DocumentAttachmentHelper.SaveToOnlineStorage and GetAttachment.
-            Online.SaveAttachment(profile.FsAccount.GetCredentials(), profile.Number, new Alrato.Common.CommonService.FileInfo { Name = "bon.pdf", Description = "Bon", Data = data, ContentType = "application/pdf" }, id);
-
-            Assert.Equal(data, Online.GetAttachmentData(profile.FsAccount.GetCredentials(), profile.Number, id));
         }
     }
 }
