@@ -2,10 +2,11 @@
 // whose client proxy is Alrato.Common.CommonService.Common (002_Alrato/src/Common/CommonService/Common.cs),
 // used through Alrato.Ff.Core.Services.OnlineService.Server. Same SOAP actions, element names and XML
 // namespaces as the proxy, with the proxy's own data types (Alrato.Common.dll).
-// Accounts and company profiles are kept in memory and in store.xml of the data folder (Store); licences are always refused (no templates, no
+// Accounts and company profiles are kept in memory and in store.xml of the data folder (Store); licences are always refused (no
 // trial, every request denied, no activation code valid); mails, batches, attachments, database
-// backups and error reports are written to the data folder; messages, send providers, countries and
-// product releases are answered from the files put in this folder (none at start).
+// backups and error reports are written to the data folder; messages, send providers, countries,
+// product releases, licence offers and the vendor's invoices are answered from the files put in this
+// folder or the data folder (none at start).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -266,15 +267,15 @@ namespace Alrato.Stubs.CommonService
 
         #endregion
 
-        #region Licences, invoices and orders (always refused / nothing owed)
+        #region Licences (always refused), invoices and orders
 
-        /// <summary>No licence is offered.</summary>
+        /// <summary>The licence offers for the product published in license-templates/ (none at start).</summary>
         [WebMethod]
         [SoapDocumentMethod(Ns + "/GetAvailableLicenseTemplates", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public LicenseTemplateData[] GetAvailableLicenseTemplates(Credentials credentials, int customerNumber, FsProduct product)
         {
             OwnProfile(credentials, customerNumber);
-            return new LicenseTemplateData[0];
+            return Dto.Numbered(FileStore.ReadAll<LicenseTemplateData>("license-templates").FindAll(t => t.Product == product)).ToArray();
         }
 
         /// <summary>Every licence request is denied.</summary>
@@ -307,8 +308,7 @@ namespace Alrato.Stubs.CommonService
         [SoapDocumentMethod(Ns + "/HasInvoices", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public bool HasInvoices(Credentials credentials, int customerNumber, bool unpaidOnly)
         {
-            OwnProfile(credentials, customerNumber);
-            return false;
+            return GetInvoices(credentials, customerNumber, unpaidOnly).Length > 0;
         }
 
         [WebMethod]
@@ -319,12 +319,14 @@ namespace Alrato.Stubs.CommonService
             return false;
         }
 
+        /// <summary>The vendor's invoices to the company, published in invoices/&lt;company profile number&gt;/.</summary>
         [WebMethod]
         [SoapDocumentMethod(Ns + "/GetInvoices", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public InvoiceData[] GetInvoices(Credentials credentials, int customerNumber, bool unpaidOnly)
         {
             OwnProfile(credentials, customerNumber);
-            return new InvoiceData[0];
+            List<InvoiceData> invoices = FileStore.ReadAll<InvoiceData>(System.IO.Path.Combine("invoices", customerNumber.ToString(CultureInfo.InvariantCulture)));
+            return Dto.Numbered(invoices.FindAll(i => !unpaidOnly || !i.IsPaid)).ToArray();
         }
 
         private SoapException LicenseDenied()

@@ -4,7 +4,9 @@
 // errors.log (RegisterError).
 // Held content, read from the application folder and from the data folder, one XmlSerializer file
 // (*.xml) per item, none at start: providers/ (SendProviderInfo), countries/ (CountryData),
-// messages/ (ProductMessageData), customer-messages/ (CustomerMessageData), releases/ (see Releases).
+// messages/ (ProductMessageData), customer-messages/ (CustomerMessageData), releases/ (see Releases),
+// license-templates/ (LicenseTemplateData, the licence offers), invoices/<company profile number>/
+// (InvoiceData, the vendor's invoices to that company).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

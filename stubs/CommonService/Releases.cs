@@ -2,7 +2,10 @@
 // the program's upgrade check and the AutoUpgrade program.
 // A release is made known by putting a file releases/<name>.xml in this folder (or in the data
 // folder): an XmlSerializer file of Alrato.Common.CommonService.ProductReleasePackageData whose
-// ProductRelease gives product and version, and whose SetupUrl names the setup to download. A
+// ProductRelease gives product and version, whose SetupUrl names the setup to download, and whose
+// AvailableMessage and StartInstallMessage are the messages the program shows when the release is
+// found and when its setup is downloaded (an empty Body: the program asks its own questions; a
+// release file without them is served with empty ones, so that each release carries both). A
 // relative SetupUrl (e.g. "setup-2.1.0.0.exe", put beside the .xml) is answered as
 // http://127.0.0.1:<port>/releases/<SetupUrl>, which this stand-in serves.
 using System;
@@ -49,6 +52,8 @@ namespace Alrato.Stubs.CommonService
                 if (version <= current) continue;
                 if (!string.IsNullOrEmpty(package.SetupUrl) && !Uri.IsWellFormedUriString(package.SetupUrl, UriKind.Absolute))
                     package.SetupUrl = StandInSettings.BaseUrl + "releases/" + package.SetupUrl.TrimStart('/');
+                package.AvailableMessage = package.AvailableMessage ?? new ApplicationMessage();
+                package.StartInstallMessage = package.StartInstallMessage ?? new ApplicationMessage();
                 newer.Add(package);
             }
             newer.Sort((a, b) => VersionOf(b.ProductRelease).CompareTo(VersionOf(a.ProductRelease)));
