@@ -10,7 +10,14 @@
 #        ./autoupgrade.sh SETUP.exe [VERSION] also publishes SETUP.exe, for this run only, as
 #                                            release VERSION (default 99.0.0.0)
 #        ./autoupgrade.sh --sample [VERSION]  the same with a small setup compiled here (mcs) that
-#                                            only writes down that it was started
+#                                            only writes down that it was started (setup-started.txt
+#                                            of the data folder)
+# A published release carries the two messages the program shows (AvailableMessage when it finds the
+# release, StartInstallMessage when the setup is downloaded); the sample's are empty, so the
+# program asks its own questions.
+# With COMMONSERVICE_DATA set, the stand-in uses that data folder and the release is published into
+# its releases/ and kept there, so that the program (./run.sh with the same COMMONSERVICE_DATA)
+# offers it too.
 # Without DISPLAY it runs under xvfb-run and is ended after $AUTOUPGRADE_TIMEOUT seconds (default
 # 120), since nobody can close a message box there.
 set -euo pipefail
@@ -22,7 +29,9 @@ if [ ! -f bin/AutoUpgrade.exe ]; then
 fi
 
 run="$(mktemp -d /tmp/alrato-autoupgrade.XXXXXX)"
-mkdir -p "$run/data" "$run/tmp"
+data="${COMMONSERVICE_DATA:-$run/data}"
+mkdir -p "$data" "$run/tmp"
+data="$(cd "$data" && pwd)"
 pid=""
 cleanup() {
   [ -n "$pid" ] && kill "$pid" 2>/dev/null || true
@@ -50,10 +59,10 @@ fi
 
 if [ -n "$setup" ]; then
   IFS=. read -r major minor build revision <<<"$version"
-  mkdir -p "$run/data/releases"
+  mkdir -p "$data/releases"
   name="setup-$version$( [[ "$setup" == *.* ]] && echo ".${setup##*.}" )"
-  cp "$setup" "$run/data/releases/$name"
-  cat >"$run/data/releases/$version.xml" <<EOF
+  cp "$setup" "$data/releases/$name"
+  cat >"$data/releases/$version.xml" <<EOF
 <?xml version="1.0" encoding="utf-8"?>
 <ProductReleasePackageData>
   <ProductRelease xmlns="http://pridelin.com/Services/Common">
@@ -66,13 +75,22 @@ if [ -n "$setup" ]; then
     <Revision xmlns="http://vendor.example/Services/Common">${revision:-0}</Revision>
   </ProductRelease>
   <SetupUrl xmlns="http://pridelin.com/Services/Common">$name</SetupUrl>
-  <ExecuteArguments xmlns="http://pridelin.com/Services/Common">$run/setup-started.txt</ExecuteArguments>
+  <ExecuteArguments xmlns="http://pridelin.com/Services/Common">$data/setup-started.txt</ExecuteArguments>
+  <AvailableMessage xmlns="http://pridelin.com/Services/Common">
+    <Subject>Versie $version is beschikbaar</Subject>
+    <Body />
+  </AvailableMessage>
+  <StartInstallMessage xmlns="http://pridelin.com/Services/Common">
+    <Subject>Versie $version installeren</Subject>
+    <Body />
+  </StartInstallMessage>
 </ProductReleasePackageData>
 EOF
-  echo "published release $version: $run/data/releases/$version.xml with $name" >&2
+  rm -f "$data/setup-started.txt"
+  echo "published release $version: $data/releases/$version.xml with $name" >&2
 fi
 
-pid="$(stubs/CommonService/start.sh 8765 "$run/data")"
+pid="$(stubs/CommonService/start.sh 8765 "$data")"
 echo "web service stand-in running (pid $pid)" >&2
 
 status=0
@@ -84,10 +102,10 @@ fi
 
 ls "$run/tmp" | grep -v '^\.' | sed 's/^/downloaded: /' >&2 || true
 for _ in 1 2 3 4 5 6 7 8 9 10; do
-  [ -f "$run/setup-started.txt" ] && break
+  [ -f "$data/setup-started.txt" ] && break
   [ -n "$setup" ] || break
   sleep 0.5
 done
-[ -f "$run/setup-started.txt" ] && cat "$run/setup-started.txt"
+[ -f "$data/setup-started.txt" ] && cat "$data/setup-started.txt"
 echo "AutoUpgrade.exe ended (exit code $status)" >&2
 exit "$status"
