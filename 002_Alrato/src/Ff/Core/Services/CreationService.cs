@@ -221,13 +221,13 @@ namespace Alrato.Ff.Core.Services
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual AdditionalCompanyProfileInfo AdditionalCompanyProfileInfo(CompanyProfile companyProfile, string industry, string employees, string invoices)
 		{
-            return this.Session.CreateObject<AdditionalCompanyProfileInfo>(companyProfile, industry, employees, invoices);
+            return this.Session.CreateObject<AdditionalCompanyProfileInfo>(companyProfile, industry, invoices, employees);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual AdditionalCompanyProfileInfo AdditionalCompanyProfileInfo(CompanyProfile companyProfile, string industry, string employees, string invoices, bool consent, DateTime consentDate)
         {
-            return this.Session.CreateObject<AdditionalCompanyProfileInfo>(companyProfile, industry, employees, invoices, consent, consentDate);
+            return this.Session.CreateObject<AdditionalCompanyProfileInfo>(companyProfile, industry, invoices, employees, consent, consentDate);
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
