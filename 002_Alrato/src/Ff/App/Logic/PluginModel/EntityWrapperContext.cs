@@ -27,8 +27,10 @@ namespace Alrato.Ff.App.Logic.PluginModel
             while (type != null)
             {
                 // Wrappers are found by name convention, "<EntityTypeName>Wrapper" in this
-                // namespace, walking up base types until one matches.
-                wrapperType = Type.GetType("Alrato.Ff.App.Logic.PluginModel." + type.Name + "Wrapper", false);
+                // namespace, walking up base types until one matches; a CompanyProfile has the
+                // CompanyWrapper.
+                string name = type == typeof(CompanyProfile) ? "Company" : type.Name;
+                wrapperType = Type.GetType("Alrato.Ff.App.Logic.PluginModel." + name + "Wrapper", false);
                 if (wrapperType != null)
                     break;
                 type = type.BaseType;
