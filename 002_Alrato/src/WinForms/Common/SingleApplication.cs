@@ -1,34 +1,40 @@
 using System;
+using System.IO;
 using System.Reflection;
-using System.Threading;
 
 namespace Alrato.WinForms.Common
 {
 	/// <summary>
-	/// Keeps the program to one running instance per user: Run claims a named mutex for the
-	/// lifetime of the process and answers false when another instance already holds it.
+	/// Keeps the program to one running instance per user: Run locks a file in the user's local
+	/// application data for the lifetime of the process (a lock that other processes see on Mono
+	/// too, unlike a named mutex) and ends a second start at once, as its caller goes on either way.
 	/// </summary>
 	public static class SingleApplication
 	{
-		private static Mutex mutex;
+		private static FileStream lockFile;
 
 		public static bool Run()
 		{
-			if (mutex != null)
+			if (lockFile != null)
 				return true;
 
 			Assembly entry = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
-			string name = "Local\\" + entry.GetName().Name + "_" + Environment.UserName;
+			string folder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			Directory.CreateDirectory(folder);
 
-			bool createdNew;
-			Mutex m = new Mutex(true, name, out createdNew);
-			if (!createdNew)
+			FileStream file = new FileStream(Path.Combine(folder, entry.GetName().Name + ".lock"),
+				FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			try
 			{
-				m.Dispose();
-				return false;
+				file.Lock(0, 1);
+			}
+			catch (IOException)
+			{
+				file.Dispose();
+				Environment.Exit(0);
 			}
 
-			mutex = m;
+			lockFile = file;
 			return true;
 		}
 	}
