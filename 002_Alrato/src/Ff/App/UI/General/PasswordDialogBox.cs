@@ -1,15 +1,22 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using Alrato.Common.CommonService;
 using Alrato.Ff.App.Api;
+using Alrato.Ff.Core.Entities;
+using Alrato.Ff.Core.Reporting;
+using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
 
 namespace Alrato.Ff.App.UI.General
 {
     /// <summary>
     /// Asks for the password of the online database backup of an account, with a check box to not
-    /// be asked again.
+    /// be asked again. OK stores the password in the account's password document and offers to
+    /// save that document where the user chooses.
     /// </summary>
     public class PasswordDialogBox : ControlBase, IPasswordDialogBox
     {
@@ -57,7 +64,51 @@ namespace Alrato.Ff.App.UI.General
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // The backup's encryption takes the password's UTF-16 bytes as its key.
+            if (!new RijndaelManaged().ValidKeySize(Encoding.Unicode.GetByteCount(Password) * 8))
+            {
+                MessageBox.Show(this, "Het wachtwoord voor versleuteling moet 8, 12 of 16 tekens lang zijn.",
+                    Strings.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            StorePassword();
             this.ParentForm.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Keeps the password in the password document of the account; a new or changed one is
+        /// rendered and saved where the user chooses.
+        /// </summary>
+        private void StorePassword()
+        {
+            byte[] pdf = null;
+            ExecTransactionally(delegate
+            {
+                PasswordDocument document = Session.GetService<LookupService>().PasswordDocument(credentials.Email);
+                if (document != null && document.DatabaseBackupPassword == Password)
+                    return;
+                if (document == null)
+                    document = Session.GetService<CreationService>().PasswordDocument(credentials.Email, credentials.Password, Password);
+                else
+                    document.DatabaseBackupPassword = Password;
+                pdf = ReportingUtils.GetPdf(Session.GetService<ReportingService>().RenderPasswordDocument(document, RenderTarget.Pdf));
+            });
+            if (pdf == null)
+                return;
+
+            using (var dialog = new SaveFileDialog { Title = Dialogs.EncryptionPasswordFileLocation, Filter = "PDF|*.pdf", FileName = Dialogs.EncryptionPassword + ".pdf" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    File.WriteAllBytes(dialog.FileName, pdf);
+            }
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // Shown without an owner (on exit, after the main window has closed).
+            if (ParentForm != null)
+                ParentForm.StartPosition = FormStartPosition.CenterScreen;
         }
 
         private void txtPassword_KeyDown(object sender, KeyEventArgs e)
@@ -83,7 +134,7 @@ namespace Alrato.Ff.App.UI.General
             // 
             this.lblEmail.Location = new System.Drawing.Point(12, 15);
             this.lblEmail.Name = "lblEmail";
-            this.lblEmail.Size = new System.Drawing.Size(110, 20);
+            this.lblEmail.Size = new System.Drawing.Size(210, 20);
             this.lblEmail.TabIndex = 0;
             this.lblEmail.Text = "E-mail:";
             // 
@@ -91,7 +142,7 @@ namespace Alrato.Ff.App.UI.General
             // 
             this.txtEmail.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtEmail.Location = new System.Drawing.Point(128, 12);
+            this.txtEmail.Location = new System.Drawing.Point(228, 12);
             this.txtEmail.Name = "txtEmail";
             this.txtEmail.ReadOnly = true;
             this.txtEmail.Size = new System.Drawing.Size(240, 20);
@@ -102,7 +153,7 @@ namespace Alrato.Ff.App.UI.General
             // 
             this.lblPassword.Location = new System.Drawing.Point(12, 41);
             this.lblPassword.Name = "lblPassword";
-            this.lblPassword.Size = new System.Drawing.Size(110, 20);
+            this.lblPassword.Size = new System.Drawing.Size(210, 20);
             this.lblPassword.TabIndex = 2;
             this.lblPassword.Text = "Password:";
             // 
@@ -110,7 +161,7 @@ namespace Alrato.Ff.App.UI.General
             // 
             this.txtPassword.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtPassword.Location = new System.Drawing.Point(128, 38);
+            this.txtPassword.Location = new System.Drawing.Point(228, 38);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.Size = new System.Drawing.Size(240, 20);
             this.txtPassword.TabIndex = 3;
@@ -121,7 +172,7 @@ namespace Alrato.Ff.App.UI.General
             // 
             this.chkDoNotShow.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.chkDoNotShow.Location = new System.Drawing.Point(128, 66);
+            this.chkDoNotShow.Location = new System.Drawing.Point(228, 66);
             this.chkDoNotShow.Name = "chkDoNotShow";
             this.chkDoNotShow.Size = new System.Drawing.Size(240, 20);
             this.chkDoNotShow.TabIndex = 4;
@@ -130,7 +181,7 @@ namespace Alrato.Ff.App.UI.General
             // btnOk
             // 
             this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOk.Location = new System.Drawing.Point(293, 96);
+            this.btnOk.Location = new System.Drawing.Point(393, 96);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 25);
             this.btnOk.TabIndex = 5;
@@ -147,7 +198,7 @@ namespace Alrato.Ff.App.UI.General
             this.Controls.Add(this.chkDoNotShow);
             this.Controls.Add(this.btnOk);
             this.Name = "PasswordDialogBox";
-            this.Size = new System.Drawing.Size(380, 132);
+            this.Size = new System.Drawing.Size(480, 132);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
