@@ -38,7 +38,9 @@ namespace Alrato.Ff.App.UI
 				control = (Control) bootStrapper.CreateView(viewType, parameters ?? new object[0]);
 			}
 
+			// The window follows the view's own size, e.g. a wizard that sizes itself to each page.
 			ClientSize = control.Size;
+			control.Resize += delegate { ClientSize = control.Size; };
 			control.Dock = DockStyle.Fill;
 			Controls.Add(control);
 			ResumeLayout(true);
