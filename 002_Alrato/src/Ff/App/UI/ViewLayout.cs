@@ -43,6 +43,10 @@ namespace Alrato.Ff.App.UI
 			int row = table.RowCount;
 			table.RowCount = row + 1;
 			table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+			// An auto-sized row shrinks an auto-sized editor to its preferred size, which for a view
+			// that docks its contents is nothing; a view keeps the size it was given.
+			if (editor is UserControl)
+				editor.AutoSize = false;
 
 			UltraLabel label = null;
 			if (caption != null)
