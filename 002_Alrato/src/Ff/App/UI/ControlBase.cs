@@ -447,6 +447,19 @@ namespace Alrato.Ff.App.UI
 				Controller.OnLoad(e);
 
 			this.isFixingExpanded = false;
+			// Groups the designer leaves open get the height of their contents, as when opened.
+			FitOpenGroups(this);
+		}
+
+		private void FitOpenGroups(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				FitOpenGroups(c);
+				UltraExpandableGroupBox group = c as UltraExpandableGroupBox;
+				if (group != null && group.Expanded)
+					CloseGroup(group, group, true);
+			}
 		}
 
 		#endregion Initialisation
