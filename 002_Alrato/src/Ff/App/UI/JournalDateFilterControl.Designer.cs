@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 
+using Alrato.Ff.Localization;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 
@@ -39,7 +40,7 @@ namespace Alrato.Ff.App.UI
 			this.fromLabel.AutoSize = true;
 			this.fromLabel.Margin = new Padding(3, 6, 3, 3);
 			this.fromLabel.Name = "fromLabel";
-			this.fromLabel.Text = "From:";
+			this.fromLabel.Text = Dialogs.FromDate + ":";
 			// 
 			// dtFrom
 			// 
@@ -54,7 +55,7 @@ namespace Alrato.Ff.App.UI
 			this.toLabel.AutoSize = true;
 			this.toLabel.Margin = new Padding(3, 6, 3, 3);
 			this.toLabel.Name = "toLabel";
-			this.toLabel.Text = "To:";
+			this.toLabel.Text = Dialogs.ToDate + ":";
 			// 
 			// dtTo
 			// 

@@ -82,7 +82,7 @@ namespace Alrato.Ff.App.UI.General
 			ViewLayout.AddRow(this.table, "", this.txtAddress2);
 			ViewLayout.AddRow(this.table, "", this.txtAddress3);
 			ViewLayout.AddRow(this.table, Dialogs.Zip + ":", this.txtPostalCode);
-			ViewLayout.AddRow(this.table, "City:", this.txtCity);
+			ViewLayout.AddRow(this.table, Strings.ExportCustomersAdrCity + ":", this.txtCity);
 			ViewLayout.AddRow(this.table, Dialogs.Country + ":", this.txtCountry);
 			this.lblVatZone = ViewLayout.AddRow(this.table, Dialogs.VatZone + ":", this.cmbVatZone);
 			ViewLayout.CreateButtonPanel(this, this.btnCancel, this.btnChange, this.btnNew);

@@ -79,12 +79,12 @@ namespace Alrato.Ff.App.UI.General
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.CustomerNumber + ":", this.txtNumber);
-			ViewLayout.AddRow(this.table, "Salutation:", this.txtSalutation);
+			ViewLayout.AddRow(this.table, Dialogs.CustomerTitle + ":", this.txtSalutation);
 			ViewLayout.AddRow(this.table, Dialogs.GeneralName + ":", this.txtName);
 			ViewLayout.AddRow(this.table, Dialogs.Address + ":", this.txtAddress1);
 			ViewLayout.AddRow(this.table, "", this.txtAddress2);
 			ViewLayout.AddRow(this.table, Dialogs.Zip + ":", this.txtPostalCode);
-			ViewLayout.AddRow(this.table, "City:", this.txtCity);
+			ViewLayout.AddRow(this.table, Strings.ExportCustomersAdrCity + ":", this.txtCity);
 			ViewLayout.AddRow(this.table, Dialogs.Country + ":", this.txtCountry);
 			ViewLayout.AddRow(this.table, Dialogs.ContactPerson + ":", this.txtContactPerson);
 			ViewLayout.AddRow(this.table, Dialogs.Telephone + ":", this.txtPhone);

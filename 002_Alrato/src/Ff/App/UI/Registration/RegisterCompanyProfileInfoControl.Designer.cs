@@ -56,10 +56,10 @@ namespace Alrato.Ff.App.UI.Registration
 			ViewLayout.AddRow(this.table, Dialogs.Address + ":", this.txtAddress1);
 			ViewLayout.AddRow(this.table, "", this.txtAddress2);
 			ViewLayout.AddRow(this.table, Dialogs.Zip + ":", this.txtPostalCode);
-			ViewLayout.AddRow(this.table, "City:", this.txtCity);
+			ViewLayout.AddRow(this.table, Strings.ExportCustomersAdrCity + ":", this.txtCity);
 			ViewLayout.AddRow(this.table, Dialogs.Email + ":", this.txtEmail);
 			ViewLayout.AddRow(this.table, Dialogs.Telephone + ":", this.txtTelephone);
-			ViewLayout.AddRow(this.table, "Organisation number:", this.txtOrganisationNumber);
+			ViewLayout.AddRow(this.table, Dialogs.RegistrationNumber + ":", this.txtOrganisationNumber);
 			ViewLayout.AddRow(this.table, Dialogs.ActivationCode + ":", this.txtActivationCode);
 			// 
 			// RegisterCompanyProfileInfoControl

@@ -42,10 +42,10 @@ namespace Alrato.Ff.App.UI.Settings
 			// 
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
-			ViewLayout.AddRow(this.table, "Owner:", this.txtOwner);
+			ViewLayout.AddRow(this.table, Dialogs.CompanyOwner + ":", this.txtOwner);
 			ViewLayout.AddRow(this.table, Dialogs.Director + ":", this.txtDirector);
-			ViewLayout.AddRow(this.table, "Trade register:", this.txtCompanyRegisterName);
-			ViewLayout.AddRow(this.table, "Registration number:", this.txtCompanyRegisterId);
+			ViewLayout.AddRow(this.table, Dialogs.RegistrationOffice + ":", this.txtCompanyRegisterName);
+			ViewLayout.AddRow(this.table, Dialogs.RegistrationNumber + ":", this.txtCompanyRegisterId);
 			ViewLayout.AddRow(this.table, Dialogs.TaxNumber + ":", this.txtTaxNumber);
 			ViewLayout.AddRow(this.table, Dialogs.VatNumber + ":", this.txtVatNumber);
 			// 

@@ -51,7 +51,7 @@ namespace Alrato.Ff.App.UI.Settings
 			ViewLayout.AddRow(this.table, Dialogs.Address + ":", this.txtAddress1);
 			ViewLayout.AddRow(this.table, "", this.txtAddress2);
 			ViewLayout.AddRow(this.table, Dialogs.Zip + ":", this.txtPostalCode);
-			ViewLayout.AddRow(this.table, "City:", this.txtCity);
+			ViewLayout.AddRow(this.table, Strings.ExportCustomersAdrCity + ":", this.txtCity);
 			ViewLayout.AddRow(this.table, Dialogs.Country + ":", this.txtCountry);
 			ViewLayout.CreateButtonPanel(this, this.btnChange, this.btnCancel);
 			// 
