@@ -39,6 +39,7 @@ namespace Alrato.Ff.App.UI.Settings
 			this.grid.DisplayLayout.Override.AllowAddNew = Infragistics.Win.UltraWinGrid.AllowAddNew.TemplateOnBottom;
 			this.grid.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
 			this.grid.Name = "grid";
+			this.grid.AfterRowUpdate += new Infragistics.Win.UltraWinGrid.RowEventHandler(this.grid_AfterRowUpdate);
 			this.series.CreateDataObject += new CreateDataObjectHandler(this.series_CreateDataObject);
 			// 
 			// EntityNumberSeriesControl
@@ -48,7 +49,7 @@ namespace Alrato.Ff.App.UI.Settings
 			this.Controls.Add(this.grid);
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
-			ViewLayout.AddRow(this.table, "Default:", this.defaultDropDown);
+			ViewLayout.AddRow(this.table, Dialogs.Default + ":", this.defaultDropDown);
 			this.grid.BringToFront();
 			this.Name = "EntityNumberSeriesControl";
 			this.Size = new System.Drawing.Size(450, 200);

@@ -23,7 +23,7 @@ namespace Alrato.Ff.App.UI.Settings
 			InitializeComponent();
 
 			grid.DisplayLayout.Bands[0].Columns["Name"].Header.Caption = Dialogs.GeneralName;
-			grid.DisplayLayout.Bands[0].Columns["NextNumber"].Header.Caption = "Next number";
+			grid.DisplayLayout.Bands[0].Columns["NextNumber"].Header.Caption = Dialogs.NextNumber;
 		}
 
 		protected override ControlControllerBase CreateController()
@@ -76,6 +76,20 @@ namespace Alrato.Ff.App.UI.Settings
 
 			NumberSeries numberSeries = defaultDropDown.Value;
 			TryExecTransactionally(delegate { Controller.OnChangeDefaultNumber(numberSeries); });
+		}
+
+		private void grid_AfterRowUpdate(object sender, Infragistics.Win.UltraWinGrid.RowEventArgs e)
+		{
+			// The default drop-down lists the series with their next numbers, so it follows the list.
+			loading = true;
+			try
+			{
+				defaultDropDown.Reload();
+			}
+			finally
+			{
+				loading = false;
+			}
 		}
 
 		private void series_CreateDataObject(object sender, CreateDataObjectArgs e)
