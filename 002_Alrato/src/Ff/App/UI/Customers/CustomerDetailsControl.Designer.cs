@@ -20,6 +20,8 @@ namespace Alrato.Ff.App.UI.Customers
 		private AddressChooserControl deliveryAddress;
 		private PhoneNumbersControl phoneNumbers;
 		private EmailAddressesControl emailAddresses;
+		private CustomFieldDropDown cmbCustomField;
+		private Infragistics.Win.Misc.UltraLabel lblCustomField;
 
 		private void InitializeComponent()
 		{
@@ -34,6 +36,7 @@ namespace Alrato.Ff.App.UI.Customers
 			this.deliveryAddress = new AddressChooserControl();
 			this.phoneNumbers = new PhoneNumbersControl();
 			this.emailAddresses = new EmailAddressesControl();
+			this.cmbCustomField = new CustomFieldDropDown();
 			((System.ComponentModel.ISupportInitialize)(this.billingAddress)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.deliveryAddress)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.phoneNumbers)).BeginInit();
@@ -58,6 +61,10 @@ namespace Alrato.Ff.App.UI.Customers
 			this.txtVatNumber.Name = "txtVatNumber";
 			this.bm.SetBindingExpression(this.txtCustomerReference, "EditingObject.CustomerReference");
 			this.txtCustomerReference.Name = "txtCustomerReference";
+			this.bm.SetBindingExpression(this.cmbCustomField, "EditingObject.CustomField1");
+			this.cmbCustomField.DataEnabled = true;
+			this.cmbCustomField.Name = "cmbCustomField";
+			this.cmbCustomField.NoneSelectedText = string.Empty;
 			this.bm.SetBindingExpression(this.txtNotes, "EditingObject.Notes");
 			this.txtNotes.Multiline = true;
 			this.txtNotes.Name = "txtNotes";
@@ -74,17 +81,15 @@ namespace Alrato.Ff.App.UI.Customers
 			this.deliveryAddress.Size = new System.Drawing.Size(306, 90);
 			this.bm.SetBindingExpression(this.phoneNumbers, null);
 			this.phoneNumbers.Name = "phoneNumbers";
-			this.phoneNumbers.Height = 110;
 			this.bm.SetBindingExpression(this.emailAddresses, null);
 			this.emailAddresses.Name = "emailAddresses";
-			this.emailAddresses.Height = 110;
 			// 
 			// table
 			// 
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.CustomerNumber + ":", this.txtNumber);
-			ViewLayout.AddRow(this.table, "Salutation:", this.txtSalutation);
+			ViewLayout.AddRow(this.table, Dialogs.CustomerTitle + ":", this.txtSalutation);
 			ViewLayout.AddRow(this.table, Dialogs.GeneralName + ":", this.txtName);
 			ViewLayout.AddRow(this.table, Dialogs.ContactPerson + ":", this.txtContactPerson);
 			ViewLayout.AddRow(this.table, Dialogs.VatNumber + ":", this.txtVatNumber);
@@ -93,6 +98,7 @@ namespace Alrato.Ff.App.UI.Customers
 			ViewLayout.AddRow(this.table, Dialogs.DeliveryAddress + ":", this.deliveryAddress);
 			ViewLayout.AddRow(this.table, Dialogs.PhoneNumbers + ":", this.phoneNumbers);
 			ViewLayout.AddRow(this.table, Dialogs.EmailAddresses + ":", this.emailAddresses);
+			this.lblCustomField = ViewLayout.AddRow(this.table, Dialogs.CustomField + ":", this.cmbCustomField);
 			ViewLayout.AddRow(this.table, Dialogs.Notes + ":", this.txtNotes);
 			// 
 			// CustomerDetailsControl

@@ -2,13 +2,14 @@ using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Customers;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
+using Alrato.Ff.Localization;
 
 namespace Alrato.Ff.App.UI.Customers
 {
 	/// <summary>
 	/// The details of one customer: number, name, contact, VAT number, reference and notes bound
-	/// to the customer, with the billing and delivery address choosers, the phone numbers and the
-	/// e-mail addresses beside them.
+	/// to the customer, with the billing and delivery address choosers, the phone numbers, the
+	/// e-mail addresses and the value of the company's own field beside them.
 	/// </summary>
 	public partial class CustomerDetailsControl : ControlBase, ICustomerDetailsView
 	{
@@ -50,6 +51,13 @@ namespace Alrato.Ff.App.UI.Customers
 
 		public void SetDataBinding(Customer customer)
 		{
+			// The company's own field: its title as caption and its values to choose from.
+			CompanyProfile companyProfile = customer != null ? customer.CompanyProfile : null;
+			string title = companyProfile != null ? companyProfile.CustomField1Title : null;
+			lblCustomField.Text = (string.IsNullOrEmpty(title) ? Dialogs.CustomField : title) + ":";
+			cmbCustomField.CustomFields = companyProfile != null ? companyProfile.CustomField1Values : null;
+			cmbCustomField.Reload();
+
 			EditingObject = customer;
 			billingAddress.SetCustomer(customer);
 			deliveryAddress.SetCustomer(customer);

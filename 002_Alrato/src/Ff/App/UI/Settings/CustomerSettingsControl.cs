@@ -5,8 +5,9 @@ using Alrato.Ff.Core.Entities;
 namespace Alrato.Ff.App.UI.Settings
 {
 	/// <summary>
-	/// Company-wide settings for customers: the number series new customers are numbered from.
-	/// The editor is bound to the company profile and saved when it is left.
+	/// Company-wide settings for customers: the number series new customers are numbered from,
+	/// and the company's own field of customers, its title and the values to choose from. The
+	/// editors are bound to the company profile and saved when they are left.
 	/// </summary>
 	public partial class CustomerSettingsControl : ControlBase, ICustomerSettingsView
 	{
@@ -30,6 +31,7 @@ namespace Alrato.Ff.App.UI.Settings
 		{
 			numberSeriesDropDown.NumberSeries = companyProfile.NumberSeries;
 			numberSeriesDropDown.Reload();
+			customFieldList.Controller.LoadCustomFields(companyProfile.CustomField1Values);
 			EditingObject = companyProfile;
 		}
 
