@@ -84,6 +84,8 @@ namespace Alrato.Ff.App.UI.Statistics
 			}
 			if (max == min)
 				max = min + 1;
+			// Five grid steps of whole amounts, so that the labels (without decimals) differ.
+			max = min + Math.Ceiling((max - min) / 5) * 5;
 
 			Font font = Font;
 			const int legendHeight = 20;

@@ -45,6 +45,17 @@ namespace Alrato.Ff.App.UI.Statistics
 			}
 		}
 
+		/// <summary>
+		/// The controller draws the chart when the view is shown (VisibleChanged); a view put on a
+		/// page that is shown already gets no such event, so it is shown here.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (Visible)
+				Controller.OnVisibleChanged(e);
+		}
+
 		protected override ControlControllerBase CreateController()
 		{
 			return new TurnoverController(this);
