@@ -9,6 +9,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using DataObjects.NET.ObjectModel;
 using FirebirdSql.Data.FirebirdClient;
@@ -327,16 +328,12 @@ namespace DataObjects.NET.Storage
             get
             {
                 if (connection == null) connection = new FbConnection(info.ConnectionString);
-                if (connection.State != ConnectionState.Open) connection.Open();
+                if (connection.State != ConnectionState.Open) lock (Gate) connection.Open();
                 return connection;
             }
         }
 
-        public IDbCommand CreateCommand()
-        {
-            var cmd = (FbCommand)Connection.CreateCommand();
-            return cmd;
-        }
+        public IDbCommand CreateCommand() { return new RealCommand(this); }
 
         private FbConnection Con { get { return (FbConnection)Connection; } }
 
@@ -350,7 +347,39 @@ namespace DataObjects.NET.Storage
 
         /// <summary>Closes the connection between uses, so an open session does not hold the
         /// database file (gbak, run as its own process for the backup on exit, needs it free).</summary>
-        private void Release() { if (connection != null) connection.Close(); }
+        private void Release() { if (connection != null) lock (Gate) connection.Close(); }
+
+        /// <summary>The embedded Firebird 3 engine can hang when two threads attach to or detach from the
+        /// database at once (the last detach shuts the database down): connections open and close one at a time.</summary>
+        private static readonly object Gate = new object();
+
+        /// <summary>A raw SQL command (Session.CreateRealCommand) on the session's connection, which is
+        /// closed again once the command has run; a reader gets its rows read at once.</summary>
+        private sealed class RealCommand : IDbCommand
+        {
+            private readonly SessionStore store;
+            private readonly FbCommand cmd;
+            public RealCommand(SessionStore store) { this.store = store; cmd = new FbCommand(null, store.Con); }
+            public IDbConnection Connection { get { return cmd.Connection; } set { cmd.Connection = (FbConnection)value; } }
+            public IDbTransaction Transaction { get { return cmd.Transaction; } set { cmd.Transaction = (FbTransaction)value; } }
+            public string CommandText { get { return cmd.CommandText; } set { cmd.CommandText = value; } }
+            public int CommandTimeout { get { return cmd.CommandTimeout; } set { cmd.CommandTimeout = value; } }
+            public CommandType CommandType { get { return cmd.CommandType; } set { cmd.CommandType = value; } }
+            public IDataParameterCollection Parameters { get { return cmd.Parameters; } }
+            public UpdateRowSource UpdatedRowSource { get { return cmd.UpdatedRowSource; } set { cmd.UpdatedRowSource = value; } }
+            public IDbDataParameter CreateParameter() { return cmd.CreateParameter(); }
+            public void Prepare() { cmd.Prepare(); }
+            public void Cancel() { cmd.Cancel(); }
+            public int ExecuteNonQuery() { return Run(cmd.ExecuteNonQuery); }
+            public object ExecuteScalar() { return Run(cmd.ExecuteScalar); }
+            public IDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
+            public IDataReader ExecuteReader(CommandBehavior behavior)
+            {
+                return Run(() => { var rows = new DataTable(); using (var r = cmd.ExecuteReader(behavior)) rows.Load(r); return rows.CreateDataReader(); });
+            }
+            private T Run<T>(Func<T> execute) { cmd.Connection = store.Con; try { return execute(); } finally { store.Release(); } }
+            public void Dispose() { cmd.Dispose(); }
+        }
 
         public void LoadAll()
         {
@@ -478,6 +507,13 @@ namespace DataObjects.NET.Storage
 
         public void Write(List<DataObject> objects)
         {
+            try { WriteObjects(objects); }
+            finally { Release(); }
+            foreach (var o in objects) session.Watchers.ForEach(w => w.OnDataObjectPersisted(o));
+        }
+
+        private void WriteObjects(List<DataObject> objects)
+        {
             using (var tx = Con.BeginTransaction())
             {
                 var done = new List<Action>();
@@ -504,8 +540,6 @@ namespace DataObjects.NET.Storage
                 tx.Commit();
                 done.ForEach(a => a());
             }
-            Release();
-            foreach (var o in objects) session.Watchers.ForEach(w => w.OnDataObjectPersisted(o));
         }
 
         private IEnumerable<TableInfo> Chain(DataObject o)
@@ -624,7 +658,7 @@ namespace DataObjects.NET.Storage
 
         public void Dispose()
         {
-            if (connection != null) { connection.Dispose(); connection = null; }
+            if (connection != null) { lock (Gate) connection.Dispose(); connection = null; }
         }
     }
 
