@@ -677,7 +677,7 @@ namespace DataObjects.NET.Storage
             if (v is uint || v is ulong || v is ushort || v is sbyte) return Convert.ToInt64(v);
             if (v is float) return (double)(float)v;
             var t = Nullable.GetUnderlyingType(f.SourceType) ?? f.SourceType;
-            if (t == typeof(object)) return Encode(v);
+            if (!Model.IsSimple(t) || t == typeof(object)) return Encode(v);
             return v;
         }
 
@@ -686,7 +686,7 @@ namespace DataObjects.NET.Storage
             if (raw == null) return null;
             if (f.Kind == FieldKind.Struct) return Decode(f.SourceType, raw as string, session);
             var t = Nullable.GetUnderlyingType(f.SourceType) ?? f.SourceType;
-            if (t == typeof(object)) return Decode(typeof(object), raw as string, session);
+            if (!Model.IsSimple(t) || t == typeof(object)) return Decode(t, raw as string, session);
             if (t.IsEnum) return Enum.ToObject(t, raw);
             if (t == typeof(bool)) return Convert.ToInt32(raw) != 0;
             if (t == typeof(Guid)) return new Guid(raw.ToString());
@@ -702,7 +702,7 @@ namespace DataObjects.NET.Storage
             var sb = new StringBuilder();
             sb.Append("T:").Append(v.GetType().AssemblyQualifiedName).Append('\n');
             var t = v.GetType();
-            if (Model.IsSimple(t) || v is DataObject) { sb.Append("=").Append(Scalar(v)); return sb.ToString(); }
+            if (Model.IsSimple(t) || v is DataObject || (!t.IsValueType && t.IsSerializable)) { sb.Append("=").Append(Scalar(v)); return sb.ToString(); }
             foreach (var fi in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
             {
                 var fv = fi.GetValue(v);
@@ -722,7 +722,14 @@ namespace DataObjects.NET.Storage
             if (v is IConvertible) return "s" + v.GetType().FullName + "|" + Escape(Convert.ToString(v, CultureInfo.InvariantCulture));
             if (v is Guid) return "g" + v;
             if (v is TimeSpan) return "t" + ((TimeSpan)v).Ticks;
+            if (!v.GetType().IsValueType && v.GetType().IsSerializable) return "z" + Convert.ToBase64String(Serialized(v));
             return "x" + Escape(v.ToString());
+        }
+
+        /// <summary>Arrays, images and other serializable classes: their binary serialized form.</summary>
+        private static byte[] Serialized(object v)
+        {
+            using (var ms = new MemoryStream()) { new BinaryFormatter().Serialize(ms, v); return ms.ToArray(); }
         }
 
         private static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r"); }
@@ -756,6 +763,7 @@ namespace DataObjects.NET.Storage
                     }
                 case 'g': return new Guid(r);
                 case 't': return new TimeSpan(long.Parse(r, CultureInfo.InvariantCulture));
+                case 'z': using (var ms = new MemoryStream(Convert.FromBase64String(r))) return new BinaryFormatter().Deserialize(ms);
                 default: return Unescape(r);
             }
         }
