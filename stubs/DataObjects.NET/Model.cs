@@ -26,14 +26,11 @@ namespace DataObjects.NET
             if (fa != null && !fa.Value) return false;
             if (acc.GetBaseDefinition().DeclaringType != p.DeclaringType) return false;   // overrides are not new fields
             if (acc.IsAbstract) return true;
-            // an implemented virtual property is persistent when it carries field attributes; its accessors
-            // then use GetProperty/SetProperty with its name (e.g. [Translatable] Name in Language)
-            return acc.IsVirtual && PersistenceAttributes.Any(a => p.IsDefined(a, true));
+            // an implemented virtual property is persistent when it is declared with field attributes (computed
+            // ones carry [NotPersistent] or none); its accessors then use GetProperty/SetProperty with its name
+            // (e.g. [Translatable] Name in Language, [Nullable] LogoFile in DocumentLayout, [BlockDeletion] VatCode in SalesItem)
+            return acc.IsVirtual && p.IsDefined(typeof(Attribute), true);
         }
-
-        private static readonly System.Type[] PersistenceAttributes = {
-            typeof(FieldAttribute), typeof(TranslatableAttribute), typeof(LengthAttribute), typeof(IndexedAttribute)
-        };
 
         public static List<PropertyInfo> DeclaredPersistentProperties(System.Type t)
         {
