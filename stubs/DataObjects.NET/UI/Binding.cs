@@ -143,13 +143,13 @@ namespace DataObjects.NET.UI
         public void ClearErrors() { errors.Clear(); }
 
         /// <summary>Copies the bound values into the controls under root.</summary>
-        public void Fill(Control root) { Run(root, new[] { BindingStage.Initialization, BindingStage.Initial, BindingStage.Selected }, true); }
+        public void Fill(Control root) { Run(root, new[] { BindingStage.Initialization, BindingStage.Initial, BindingStage.Initializing, BindingStage.Selected }, true); }
 
         /// <summary>Writes the values of the controls under root back to the bound properties.</summary>
         public void Update(Control root)
         {
             foreach (var c in Bound(root).Select(b => b.Item1)) errors.Remove(c);
-            Run(root, new[] { BindingStage.Validation, BindingStage.SelectionApply, BindingStage.Finalization }, false);
+            Run(root, new[] { BindingStage.Validation, BindingStage.SelectionApply, BindingStage.Finalization, BindingStage.Flushing }, false);
         }
 
         private void Run(Control root, BindingStage[] stages, bool fill)
