@@ -301,7 +301,8 @@ namespace DataObjects.NET
         {
             domain.Forget(this);
             if (transaction != null) Rollback();
-            if (store != null) { store.Dispose(); store = null; }
+            // the store stays: a later change to one of the session's objects is still written
+            if (store != null) store.Dispose();
         }
     }
 
