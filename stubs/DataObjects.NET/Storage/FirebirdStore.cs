@@ -9,6 +9,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using DataObjects.NET.ObjectModel;
 using FirebirdSql.Data.FirebirdClient;
@@ -327,16 +328,12 @@ namespace DataObjects.NET.Storage
             get
             {
                 if (connection == null) connection = new FbConnection(info.ConnectionString);
-                if (connection.State != ConnectionState.Open) connection.Open();
+                if (connection.State != ConnectionState.Open) lock (Gate) connection.Open();
                 return connection;
             }
         }
 
-        public IDbCommand CreateCommand()
-        {
-            var cmd = (FbCommand)Connection.CreateCommand();
-            return cmd;
-        }
+        public IDbCommand CreateCommand() { return new RealCommand(this); }
 
         private FbConnection Con { get { return (FbConnection)Connection; } }
 
@@ -350,7 +347,39 @@ namespace DataObjects.NET.Storage
 
         /// <summary>Closes the connection between uses, so an open session does not hold the
         /// database file (gbak, run as its own process for the backup on exit, needs it free).</summary>
-        private void Release() { if (connection != null) connection.Close(); }
+        private void Release() { if (connection != null) lock (Gate) connection.Close(); }
+
+        /// <summary>The embedded Firebird 3 engine can hang when two threads attach to or detach from the
+        /// database at once (the last detach shuts the database down): connections open and close one at a time.</summary>
+        private static readonly object Gate = new object();
+
+        /// <summary>A raw SQL command (Session.CreateRealCommand) on the session's connection, which is
+        /// closed again once the command has run; a reader gets its rows read at once.</summary>
+        private sealed class RealCommand : IDbCommand
+        {
+            private readonly SessionStore store;
+            private readonly FbCommand cmd;
+            public RealCommand(SessionStore store) { this.store = store; cmd = new FbCommand(null, store.Con); }
+            public IDbConnection Connection { get { return cmd.Connection; } set { cmd.Connection = (FbConnection)value; } }
+            public IDbTransaction Transaction { get { return cmd.Transaction; } set { cmd.Transaction = (FbTransaction)value; } }
+            public string CommandText { get { return cmd.CommandText; } set { cmd.CommandText = value; } }
+            public int CommandTimeout { get { return cmd.CommandTimeout; } set { cmd.CommandTimeout = value; } }
+            public CommandType CommandType { get { return cmd.CommandType; } set { cmd.CommandType = value; } }
+            public IDataParameterCollection Parameters { get { return cmd.Parameters; } }
+            public UpdateRowSource UpdatedRowSource { get { return cmd.UpdatedRowSource; } set { cmd.UpdatedRowSource = value; } }
+            public IDbDataParameter CreateParameter() { return cmd.CreateParameter(); }
+            public void Prepare() { cmd.Prepare(); }
+            public void Cancel() { cmd.Cancel(); }
+            public int ExecuteNonQuery() { return Run(cmd.ExecuteNonQuery); }
+            public object ExecuteScalar() { return Run(cmd.ExecuteScalar); }
+            public IDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
+            public IDataReader ExecuteReader(CommandBehavior behavior)
+            {
+                return Run(() => { var rows = new DataTable(); using (var r = cmd.ExecuteReader(behavior)) rows.Load(r); return rows.CreateDataReader(); });
+            }
+            private T Run<T>(Func<T> execute) { cmd.Connection = store.Con; try { return execute(); } finally { store.Release(); } }
+            public void Dispose() { cmd.Dispose(); }
+        }
 
         public void LoadAll()
         {
@@ -478,6 +507,13 @@ namespace DataObjects.NET.Storage
 
         public void Write(List<DataObject> objects)
         {
+            try { WriteObjects(objects); }
+            finally { Release(); }
+            foreach (var o in objects) session.Watchers.ForEach(w => w.OnDataObjectPersisted(o));
+        }
+
+        private void WriteObjects(List<DataObject> objects)
+        {
             using (var tx = Con.BeginTransaction())
             {
                 var done = new List<Action>();
@@ -504,8 +540,6 @@ namespace DataObjects.NET.Storage
                 tx.Commit();
                 done.ForEach(a => a());
             }
-            Release();
-            foreach (var o in objects) session.Watchers.ForEach(w => w.OnDataObjectPersisted(o));
         }
 
         private IEnumerable<TableInfo> Chain(DataObject o)
@@ -624,7 +658,7 @@ namespace DataObjects.NET.Storage
 
         public void Dispose()
         {
-            if (connection != null) { connection.Dispose(); connection = null; }
+            if (connection != null) { lock (Gate) connection.Dispose(); connection = null; }
         }
     }
 
@@ -643,7 +677,7 @@ namespace DataObjects.NET.Storage
             if (v is uint || v is ulong || v is ushort || v is sbyte) return Convert.ToInt64(v);
             if (v is float) return (double)(float)v;
             var t = Nullable.GetUnderlyingType(f.SourceType) ?? f.SourceType;
-            if (t == typeof(object)) return Encode(v);
+            if (!Model.IsSimple(t) || t == typeof(object)) return Encode(v);
             return v;
         }
 
@@ -652,7 +686,7 @@ namespace DataObjects.NET.Storage
             if (raw == null) return null;
             if (f.Kind == FieldKind.Struct) return Decode(f.SourceType, raw as string, session);
             var t = Nullable.GetUnderlyingType(f.SourceType) ?? f.SourceType;
-            if (t == typeof(object)) return Decode(typeof(object), raw as string, session);
+            if (!Model.IsSimple(t) || t == typeof(object)) return Decode(t, raw as string, session);
             if (t.IsEnum) return Enum.ToObject(t, raw);
             if (t == typeof(bool)) return Convert.ToInt32(raw) != 0;
             if (t == typeof(Guid)) return new Guid(raw.ToString());
@@ -668,7 +702,7 @@ namespace DataObjects.NET.Storage
             var sb = new StringBuilder();
             sb.Append("T:").Append(v.GetType().AssemblyQualifiedName).Append('\n');
             var t = v.GetType();
-            if (Model.IsSimple(t) || v is DataObject) { sb.Append("=").Append(Scalar(v)); return sb.ToString(); }
+            if (Model.IsSimple(t) || v is DataObject || (!t.IsValueType && t.IsSerializable)) { sb.Append("=").Append(Scalar(v)); return sb.ToString(); }
             foreach (var fi in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
             {
                 var fv = fi.GetValue(v);
@@ -688,7 +722,14 @@ namespace DataObjects.NET.Storage
             if (v is IConvertible) return "s" + v.GetType().FullName + "|" + Escape(Convert.ToString(v, CultureInfo.InvariantCulture));
             if (v is Guid) return "g" + v;
             if (v is TimeSpan) return "t" + ((TimeSpan)v).Ticks;
+            if (!v.GetType().IsValueType && v.GetType().IsSerializable) return "z" + Convert.ToBase64String(Serialized(v));
             return "x" + Escape(v.ToString());
+        }
+
+        /// <summary>Arrays, images and other serializable classes: their binary serialized form.</summary>
+        private static byte[] Serialized(object v)
+        {
+            using (var ms = new MemoryStream()) { new BinaryFormatter().Serialize(ms, v); return ms.ToArray(); }
         }
 
         private static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r"); }
@@ -722,6 +763,7 @@ namespace DataObjects.NET.Storage
                     }
                 case 'g': return new Guid(r);
                 case 't': return new TimeSpan(long.Parse(r, CultureInfo.InvariantCulture));
+                case 'z': using (var ms = new MemoryStream(Convert.FromBase64String(r))) return new BinaryFormatter().Deserialize(ms);
                 default: return Unescape(r);
             }
         }
