@@ -156,12 +156,12 @@ namespace Infragistics.Win.Misc
     /// <summary>Shows a control as a drop-down popup at a screen point.</summary>
     public class UltraPopupControlContainer : Component
     {
-        private ToolStripDropDown dropDown;
+        private PopupWindow window;
         public UltraPopupControlContainer() { }
         public UltraPopupControlContainer(IContainer container) { container?.Add(this); }
         public Control PopupControl { get; set; }
         public Size PreferredDropDownSize { get; set; }
-        public bool IsDisplayed { get { return dropDown != null && dropDown.Visible; } }
+        public bool IsDisplayed { get { return window != null && window.Visible; } }
         public event CancelEventHandler Opening;
         public event EventHandler Opened;
         public event EventHandler Closed;
@@ -174,22 +174,75 @@ namespace Infragistics.Win.Misc
             Close();
             var c = PopupControl;
             if (!PreferredDropDownSize.IsEmpty) c.Size = PreferredDropDownSize;
-            dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
-            var host = new ToolStripControlHost(c) { AutoSize = false, Size = c.Size, Margin = Padding.Empty, Padding = Padding.Empty };
-            c.Visible = true;
-            dropDown.Items.Add(host);
-            dropDown.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
-            dropDown.Show(screenLocation);
+            var w = window = new PopupWindow(c, owner);
+            w.FormClosed += (s, e) => { if (window == w) window = null; Closed?.Invoke(this, EventArgs.Empty); };
+            w.Open(screenLocation);
             Opened?.Invoke(this, EventArgs.Empty);
         }
         public void Show(Control owner) { Show(owner, owner.PointToScreen(new Point(0, owner.Height))); }
         public void Show() { Show(null, Control.MousePosition); }
-        public void Close()
+        public void Close() { window?.Close(); }
+    }
+
+    /// <summary>The window a popup's control drops down in: borderless, in the font of the control
+    /// that opens it (so the control keeps its scale), owned by that control's form (where the
+    /// control finds its form), sized to the control once laid out. It closes when another window
+    /// that is no dialog becomes active, on Escape, and with its owner; the control is kept.</summary>
+    internal class PopupWindow : Form
+    {
+        private readonly Control control;
+        private readonly Form ownerForm;
+
+        internal PopupWindow(Control c, Control owner)
         {
-            if (dropDown == null) return;
-            var d = dropDown; dropDown = null;
-            if (d.Items.Count > 0) { var host = d.Items[0] as ToolStripControlHost; d.Items.Clear(); }
-            d.Close();
+            control = c;
+            ownerForm = owner?.FindForm() ?? ActiveForm;
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            KeyPreview = true;
+            Font = (owner ?? ownerForm)?.Font ?? Font;
+            c.Parent?.Controls.Remove(c);
+            c.Location = Point.Empty;
+            c.Visible = true;
+            // sized before the control comes in, so that its anchors keep it at its own size
+            ClientSize = c.Size;
+            Controls.Add(c);
+            c.PerformLayout();
+            ClientSize = c.Size;
+            c.SizeChanged += Control_SizeChanged;
+            if (ownerForm != null) ownerForm.VisibleChanged += Owner_VisibleChanged;
+        }
+
+        internal void Open(Point screenLocation)
+        {
+            var area = Screen.FromPoint(screenLocation).WorkingArea;
+            Location = new Point(Math.Max(area.Left, Math.Min(screenLocation.X, area.Right - Width)), Math.Max(area.Top, Math.Min(screenLocation.Y, area.Bottom - Height)));
+            Show(ownerForm);
+        }
+
+        private void Control_SizeChanged(object sender, EventArgs e) { ClientSize = control.Size; }
+        private void Owner_VisibleChanged(object sender, EventArgs e) { if (!ownerForm.Visible) Close(); }
+
+        protected override void OnDeactivate(EventArgs e)
+        {
+            base.OnDeactivate(e);
+            BeginInvoke(new Action(() => { var a = ActiveForm; if (a == null || a == ownerForm || !a.Modal) Close(); }));
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.Escape) { e.Handled = true; Close(); }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            control.SizeChanged -= Control_SizeChanged;
+            if (ownerForm != null) ownerForm.VisibleChanged -= Owner_VisibleChanged;
+            control.Visible = false;
+            Controls.Remove(control);
+            base.OnFormClosed(e);
         }
     }
 

@@ -165,7 +165,8 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (r != null && r != this) return r.Control;
                 if (popupControl != null) return popupControl;
                 var c = Manager?.DockWithinContainer;
-                if (c != null && !string.IsNullOrEmpty(controlName)) { var found = c.Controls.Find(controlName, true); if (found.Length > 0) return found[0]; }
+                // kept once found: after the first drop-down it no longer sits under the container
+                if (c != null && !string.IsNullOrEmpty(controlName)) { var found = c.Controls.Find(controlName, true); if (found.Length > 0) return popupControl = found[0]; }
                 return null;
             }
             set { popupControl = value; }
@@ -359,7 +360,7 @@ namespace Infragistics.Win.UltraWinToolbars
         private readonly HashSet<SharedProps> subscribed = new HashSet<SharedProps>();
         private int initCount; private bool enabled = true; private bool rebuildPending;
         private ContextMenuStrip openPopup;
-        private readonly List<ToolStripDropDown> openDropDowns = new List<ToolStripDropDown>();
+        private Infragistics.Win.Misc.PopupWindow openWindow;
         private Control dockWithinContainer;
 
         public UltraToolbarsManager() { tools = new RootToolsCollection(this); toolbars = new ToolbarsCollection(this); }
@@ -406,7 +407,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void ClosePopups()
         {
             if (openPopup != null) { openPopup.Close(); openPopup = null; }
-            foreach (var d in openDropDowns.ToList()) d.Close();
+            openWindow?.Close();
         }
 
         /// <summary>Recreates the ToolStrips of all dock areas from the toolbars.</summary>
@@ -437,6 +438,12 @@ namespace Infragistics.Win.UltraWinToolbars
                 }
                 area.Show(strips);
             }
+            // a popup's control is hidden until its tool drops it down
+            foreach (var t in tools.List.OfType<PopupControlContainerTool>())
+            {
+                var c = t.Control;
+                if (c != null && !(c.Parent is Infragistics.Win.Misc.PopupWindow)) c.Visible = false;
+            }
         }
 
         private ToolStripItem CreateToolbarItem(ToolBase tool, ToolDisplayStyle toolbarStyle, bool menuBar)
@@ -455,21 +462,16 @@ namespace Infragistics.Win.UltraWinToolbars
             else if (container != null)
             {
                 var dd = new ToolStripDropDownButton();
-                dd.DropDown = new ToolStripDropDown();
-                dd.DropDownOpening += (s, e) =>
+                dd.Click += (s, e) =>
                 {
                     RaiseBeforeDropdown(tool);
                     var c = container.Control;
-                    dd.DropDown.Items.Clear();
-                    if (c != null)
-                    {
-                        var host = new ToolStripControlHost(c) { AutoSize = false, Size = c.Size, Margin = Padding.Empty, Padding = Padding.Empty };
-                        c.Visible = true;
-                        dd.DropDown.Items.Add(host);
-                        openDropDowns.Add(dd.DropDown);
-                    }
+                    if (c == null) return;
+                    ClosePopups();
+                    var w = openWindow = new Infragistics.Win.Misc.PopupWindow(c, dockWithinContainer);
+                    w.FormClosed += (s2, e2) => { if (openWindow == w) openWindow = null; };
+                    w.Open(dd.Owner.PointToScreen(new Point(dd.Bounds.Left, dd.Bounds.Bottom)));
                 };
-                dd.DropDown.Closed += (s, e) => { openDropDowns.Remove(dd.DropDown); };
                 item = dd;
             }
             else if (tool is LabelTool) item = new ToolStripLabel();
