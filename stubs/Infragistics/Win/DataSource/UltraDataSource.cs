@@ -106,10 +106,14 @@ namespace Infragistics.Win.UltraWinDataSource
                 if (e.Cancel) return;
                 value = e.NewValue;
             }
+            object old;
+            bool had = values.TryGetValue(column, out old);
             values[column] = value;
             if (raiseEvents && src != null)
             {
-                src.RaiseCellDataUpdated(new CellDataUpdatedEventArgs(this, column, value));
+                // a value the source refuses is not kept
+                try { src.RaiseCellDataUpdated(new CellDataUpdatedEventArgs(this, column, value)); }
+                catch { if (had) values[column] = old; else values.Remove(column); throw; }
                 owner.RaiseItemChanged(this);
             }
         }

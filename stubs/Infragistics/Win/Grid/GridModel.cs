@@ -51,7 +51,13 @@ namespace Infragistics.Win.UltraWinGrid
         internal event EventHandler Changed;
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
         private T Get<T>(string name) { object v; return values.TryGetValue(name, out v) ? (T)v : default(T); }
-        private void Set<T>(string name, T value) { values[name] = value; Changed?.Invoke(this, EventArgs.Empty); }
+        private void Set<T>(string name, T value)
+        {
+            object old;
+            if (values.TryGetValue(name, out old) && Equals(old, value)) return;
+            values[name] = value;
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
         internal bool IsSet(string name) { return values.ContainsKey(name); }
 
         public DefaultableBoolean RowSelectors { get { return Get<DefaultableBoolean>("RowSelectors"); } set { Set("RowSelectors", value); } }
@@ -145,7 +151,7 @@ namespace Infragistics.Win.UltraWinGrid
         public char PromptChar { get; set; } = '_';
         public ColumnStyle Style { get { return style; } set { style = value; OnChanged(); } }
         public object ValueList { get { return valueList; } set { valueList = value; OnChanged(); } }
-        public Activation CellActivation { get { return activation; } set { activation = value; OnChanged(); } }
+        public Activation CellActivation { get { return activation; } set { if (activation == value) return; activation = value; OnChanged(); } }
         public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskClipMode { get; set; }
         public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
         public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDataMode { get; set; }

@@ -1,8 +1,9 @@
 // Stand-in for Infragistics.Win.UltraWinGrid.UltraGrid, written from the project's callers: a
 // DataGridView (unbound mode) that shows the rows of its data source (IList / IListSource /
-// IBindingList / ITypedList) with the columns of band 0, edits cells and writes the edited values
-// back to the items through their property descriptors, and raises the grid events the project
-// handles (row/cell activation, edit mode, row update, double click, selection, sort, filter).
+// IBindingList / ITypedList) with the columns of band 0 and an add-row under them, edits cells and
+// writes the edited values back to the items through their property descriptors, and raises the
+// grid events the project handles (row/cell activation, edit mode, row update, double click,
+// selection, sort, filter).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
         private UltraGridRow lastActiveRow;
         private UltraGridCell explicitActiveCell;
         private UltraGridRow pendingAddRow;
+        private bool addRowAllowed;
         internal UltraGridRow templateRow;
         private readonly EmbeddableEditorBase cellEditor = new EmbeddableEditorBase();
 
@@ -50,13 +52,13 @@ namespace Infragistics.Win.UltraWinGrid
             CurrentCellChanged += Grid_CurrentCellChanged;
             SelectionChanged += Grid_SelectionChanged;
             CellDoubleClick += Grid_CellDoubleClick;
+            MouseClick += Grid_MouseClick;
             RowHeaderMouseDoubleClick += (s, e) => { if (e.RowIndex >= 0) RaiseDoubleClickRow(e.RowIndex); };
             CellBeginEdit += Grid_CellBeginEdit;
             EditingControlShowing += (s, e) => { if (suspendEvents == 0) AfterEnterEditMode?.Invoke(this, EventArgs.Empty); };
             CellValidating += Grid_CellValidating;
             CellEndEdit += (s, e) => { if (suspendEvents == 0) OnAfterExitEditMode(); };
             DataError += Grid_DataError;
-            UserAddedRow += Grid_UserAddedRow;
             RowValidated += Grid_RowValidated;
             SortCompare += Grid_SortCompare;
             Sorted += (s, e) => { SyncRowOrder(); if (suspendEvents == 0 && layout.Bands.Count > 0) AfterSortChange?.Invoke(this, new BandEventArgs(layout.Bands[0])); };
@@ -151,7 +153,6 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 if (value == null) { TrySetCurrentCell(null); return; }
                 var vr = value.viewRow;
-                if (value == templateRow && NewRowIndex >= 0) vr = base.Rows[NewRowIndex];
                 if (vr == null || vr.Index < 0 || !vr.Visible) return;
                 if (CurrentCell != null && CurrentCell.RowIndex == vr.Index) return;
                 TrySetCurrentCell(FirstVisibleCell(vr));
@@ -173,7 +174,7 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 if (value == null) { explicitActiveCell = null; if (SelectionMode != DataGridViewSelectionMode.FullRowSelect) TrySetCurrentCell(null); return; }
-                var vr = value.Row == templateRow && NewRowIndex >= 0 ? base.Rows[NewRowIndex] : value.Row.viewRow;
+                var vr = value.Row.viewRow;
                 var dc = ViewColumnOf(value.Column);
                 if (vr == null || vr.Index < 0 || dc == null || !dc.Visible) return;
                 explicitActiveCell = value;
@@ -320,16 +321,23 @@ namespace Infragistics.Win.UltraWinGrid
             suspendEvents++;
             try { OnInitializeLayout(new InitializeLayoutEventArgs(layout)); }
             finally { suspendEvents--; }
-            BuildColumns();
-            BuildRows();
+            RebuildKeepingActiveRow();
         }
 
         internal void OnLayoutChanged()
         {
             if (suspendEvents > 0 || initCount > 0 || !columnsBuilt) return;
             if (updateCount > 0) { pendingRebind = true; return; }
+            RebuildKeepingActiveRow();
+        }
+
+        /// <summary>Builds columns and rows again; the row active before (the add-row too) stays active.</summary>
+        private void RebuildKeepingActiveRow()
+        {
+            var active = ActiveRow;
+            var column = CurrentCell == null ? null : base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn;
             BuildColumns();
-            BuildRows();
+            BuildRows(active, column);
         }
 
         private void BuildColumns()
@@ -405,7 +413,7 @@ namespace Infragistics.Win.UltraWinGrid
                 var st = band.SelectTypeRowResolved;
                 MultiSelect = st != SelectType.Single && st != SelectType.None && st != SelectType.SingleAutoDrag;
                 var aan = band.AllowAddNewResolved;
-                AllowUserToAddRows = allowUpdate && (aan == AllowAddNew.Yes || aan == AllowAddNew.TemplateOnBottom || aan == AllowAddNew.TemplateOnTop || aan == AllowAddNew.TemplateOnTopWithTabRepeat || aan == AllowAddNew.FixedAddRowOnTop || aan == AllowAddNew.FixedAddRowOnBottom) && CanAddToList();
+                addRowAllowed = allowUpdate && (aan == AllowAddNew.Yes || aan == AllowAddNew.TemplateOnBottom || aan == AllowAddNew.TemplateOnTop || aan == AllowAddNew.TemplateOnTopWithTabRepeat || aan == AllowAddNew.FixedAddRowOnTop || aan == AllowAddNew.FixedAddRowOnBottom) && CanAddToList();
                 AllowUserToOrderColumns = over.AllowColMoving != AllowColMoving.NotAllowed;
                 ApplyAutoFit();
                 columnsBuilt = true;
@@ -473,14 +481,15 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>Reloads the rows from the data list, keeping the active item active.</summary>
-        internal void BuildRows()
+        internal void BuildRows() { BuildRows(ActiveRow, CurrentCell == null ? null : base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn); }
+
+        private void BuildRows(UltraGridRow active, UltraGridColumn activeColumn)
         {
             pendingRebuild = false;
             if (!columnsBuilt) return;
             if (updateCount > 0) { pendingRebuild = true; return; }
-            object activeObject = ActiveRow?.ListObject;
-            int activeIndex = ActiveRow?.ListIndex ?? -1;
-            int activeCol = CurrentCell?.ColumnIndex ?? -1;
+            object activeObject = active?.ListObject;
+            bool addRowActive = active != null && active == templateRow;
             suspendEvents++;
             try
             {
@@ -506,19 +515,23 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (var r in RowList.ToArray()) OnInitializeRow(new InitializeRowEventArgs(r, false));
                 ApplyFilter();
                 ApplySortInternal();
-                UltraGridRow toActivate = null;
+                AddTemplateRow();
+                UltraGridRow toActivate = addRowActive ? templateRow : null;
                 if (activeObject != null) toActivate = RowList.Find(r => ReferenceEquals(r.ListObject, activeObject) || Equals(r.ListObject, activeObject));
                 if (toActivate != null && toActivate.viewRow.Visible)
                 {
-                    var cell = activeCol >= 0 && activeCol < base.Columns.Count && base.Columns[activeCol].Visible ? toActivate.viewRow.Cells[activeCol] : FirstVisibleCell(toActivate.viewRow);
-                    TrySetCurrentCell(cell);
+                    var dc = activeColumn == null ? null : ViewColumnOf(activeColumn);
+                    TrySetCurrentCell(dc != null && dc.Visible ? toActivate.viewRow.Cells[dc.Index] : FirstVisibleCell(toActivate.viewRow));
                 }
                 ClearSelection();
                 if (CurrentCell != null && SelectionMode == DataGridViewSelectionMode.FullRowSelect) base.Rows[CurrentCell.RowIndex].Selected = true;
             }
             finally { suspendEvents--; }
+            // a rebuild that keeps the same item active, or leaves no row active, activates nothing
             var now = ActiveRow;
-            if (now != lastActiveRow) { lastActiveRow = now; OnAfterRowActivate(); }
+            bool same = now != null && lastActiveRow != null && Equals(now.ListObject, lastActiveRow.ListObject);
+            lastActiveRow = now;
+            if (now != null && !same) OnAfterRowActivate();
             UpdateSummaries();
         }
 
@@ -680,17 +693,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         // ------------------------------------------------------------------ DataGridView event handling
-        private UltraGridRow RowOf(DataGridViewRow vr)
-        {
-            if (vr == null) return null;
-            var r = vr.Tag as UltraGridRow;
-            if (r == null && vr.IsNewRow)
-            {
-                if (templateRow == null) templateRow = new UltraGridRow(this, -1, null);
-                return templateRow;
-            }
-            return r;
-        }
+        private UltraGridRow RowOf(DataGridViewRow vr) { return vr?.Tag as UltraGridRow; }
 
         private DataGridViewColumn ViewColumnOf(UltraGridColumn col)
         {
@@ -726,8 +729,9 @@ namespace Infragistics.Win.UltraWinGrid
             var row = vr.Tag as UltraGridRow;
             var dc = base.Columns[e.ColumnIndex];
             var col = dc.Tag as UltraGridColumn;
-            if (row == null || col == null) return;
             object newValue = FromViewValue(dc, vr.Cells[e.ColumnIndex].Value);
+            if (row != null && row == templateRow) row = AddRowItem(vr, newValue);
+            if (row == null || col == null) return;
             CellChange?.Invoke(this, new CellEventArgs(row.Cells[col]));
             if (BeforeRowUpdate != null)
             {
@@ -741,16 +745,12 @@ namespace Infragistics.Win.UltraWinGrid
             }
             catch (Exception ex)
             {
-                var err = new CellDataErrorEventArgs(false);
-                CellDataError?.Invoke(this, err);
-                if (err.RestoreOriginalValue) BeginInvokeSafe(() => FillViewRow(row));
-                if (err.RaiseErrorEvent)
-                {
-                    var inner = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                    string title = Resources.Customizer.GetCustomizedString("DataErrorMessageTitle") ?? "Data Error";
-                    string text = Resources.Customizer.GetCustomizedString("DataErrorRowUpdateUnableToUpdateRow") ?? "Unable to update the data value:";
-                    MessageBox.Show(this, text + " " + inner.Message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
+                // the data refused the value: the grid says so and shows the stored value again
+                BeginInvokeSafe(() => FillViewRow(row));
+                var inner = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                string title = Resources.Customizer.GetCustomizedString("DataErrorMessageTitle") ?? "Data Error";
+                string text = Resources.Customizer.GetCustomizedString("DataErrorRowUpdateUnableToUpdateRow") ?? "Unable to update the data value:";
+                MessageBox.Show(this, text + " " + inner.Message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             BeginInvokeSafe(() => FillViewRow(row));
@@ -799,6 +799,16 @@ namespace Infragistics.Win.UltraWinGrid
             if (e.RowIndex >= 0) RaiseDoubleClickRow(e.RowIndex);
         }
 
+        /// <summary>A click on a row's selector makes it the active row, as a click on its cells does.</summary>
+        private void Grid_MouseClick(object sender, MouseEventArgs e)
+        {
+            var hit = HitTest(e.X, e.Y);
+            var row = hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex >= 0 && e.Button == MouseButtons.Left ? RowOf(base.Rows[hit.RowIndex]) : null;
+            if (row == null || row == ActiveRow) return;
+            ActiveRow = row;
+            if (ActiveRow == row) base.Rows[hit.RowIndex].Selected = true;
+        }
+
         private void RaiseDoubleClickRow(int index)
         {
             var row = RowOf(base.Rows[index]);
@@ -844,20 +854,42 @@ namespace Infragistics.Win.UltraWinGrid
             e.Cancel = err.StayInEditMode;
         }
 
-        private void Grid_UserAddedRow(object sender, DataGridViewRowEventArgs e)
+        /// <summary>The add-row (template) under the rows, when the band allows adding.</summary>
+        private void AddTemplateRow()
         {
-            if (suspendEvents > 0) return;
-            int index = e.Row.Index - 1;
-            if (index < 0) return;
-            var vr = base.Rows[index];
+            templateRow = null;
+            if (!addRowAllowed) return;
+            templateRow = new UltraGridRow(this, -1, null);
+            var vr = base.Rows[base.Rows.Add()];
+            vr.Tag = templateRow; templateRow.viewRow = vr;
+        }
+
+        /// <summary>The add-row gets a new item of the list when a value is first written to it (a
+        /// row only clicked into adds nothing); the row then stands for that item and stays the
+        /// active row, and a new add-row follows under it.</summary>
+        private UltraGridRow AddRowItem(DataGridViewRow vr, object value)
+        {
+            if (value == null || value is DBNull || "".Equals(value)) return null;
             object obj = CreateListItem();
-            if (obj == null) return;
+            if (obj == null) return null;
             var r = new UltraGridRow(this, list.IndexOf(obj), obj);
             RowList.Add(r);
             vr.Tag = r; r.viewRow = vr;
             pendingAddRow = r;
+            if (lastActiveRow == templateRow) lastActiveRow = r;
+            AddTemplateRow();
             OnInitializeRow(new InitializeRowEventArgs(r, false));
             AfterRowInsert?.Invoke(this, new RowEventArgs(r));
+            return r;
+        }
+
+        /// <summary>Adds a view row above the add-row, which stays the last row.</summary>
+        private int InsertViewRow()
+        {
+            int idx = templateRow?.viewRow != null && templateRow.viewRow.Index >= 0 ? templateRow.viewRow.Index : base.Rows.Count;
+            if (idx == base.Rows.Count) return base.Rows.Add();
+            base.Rows.Insert(idx, 1);
+            return idx;
         }
 
         private object CreateListItem()
@@ -901,8 +933,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 if (IsCurrentCellInEditMode) EndEdit();
                 RowList.Add(r);
-                int idx = base.Rows.Add();
-                var vr = base.Rows[idx];
+                var vr = base.Rows[InsertViewRow()];
                 vr.Tag = r; r.viewRow = vr;
             }
             finally { suspendEvents--; }
@@ -911,6 +942,7 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (var kv in templateRow.unboundValues)
                     if (r.Band.Columns.Exists(kv.Key)) { try { SetCellValue(r, r.Band.Columns[kv.Key], kv.Value, false); } catch (Exception) { } }
                 templateRow.unboundValues.Clear();
+                FillViewRow(templateRow);
             }
             FillViewRow(r);
             MoveSummaryRowLast();
@@ -922,10 +954,11 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void Grid_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
         {
-            bool s1 = base.Rows[e.RowIndex1].Tag == SummaryRowTag, s2 = base.Rows[e.RowIndex2].Tag == SummaryRowTag;
-            if (s1 || s2)
+            // the summary row and then the add-row stay under the data rows
+            int s1 = FooterRank(base.Rows[e.RowIndex1]), s2 = FooterRank(base.Rows[e.RowIndex2]);
+            if (s1 > 0 || s2 > 0)
             {
-                e.SortResult = (s1 == s2 ? 0 : s1 ? 1 : -1) * (SortOrder == SortOrder.Descending ? -1 : 1);
+                e.SortResult = s1.CompareTo(s2) * (SortOrder == SortOrder.Descending ? -1 : 1);
                 e.Handled = true;
                 return;
             }
@@ -937,6 +970,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (e.SortResult == 0) e.SortResult = r1.listIndex.CompareTo(r2.listIndex);
             e.Handled = true;
         }
+
+        private int FooterRank(DataGridViewRow vr) { return vr.Tag == SummaryRowTag ? 1 : vr.Tag != null && vr.Tag == templateRow ? 2 : 0; }
 
         private static int CompareValues(object a, object b)
         {
@@ -992,7 +1027,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void SyncRowOrder()
         {
             var ordered = new List<UltraGridRow>();
-            foreach (DataGridViewRow vr in base.Rows) { var r = vr.Tag as UltraGridRow; if (r != null) ordered.Add(r); }
+            foreach (DataGridViewRow vr in base.Rows) { var r = vr.Tag as UltraGridRow; if (r != null && r != templateRow) ordered.Add(r); }
             foreach (var r in RowList) if (!ordered.Contains(r)) ordered.Add(r);
             RowList.Clear();
             RowList.AddRange(ordered);
@@ -1081,7 +1116,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal List<UltraGridRow> GetSelectedRows()
         {
             var result = new List<UltraGridRow>();
-            foreach (DataGridViewRow vr in SelectedRows) { var r = vr.Tag as UltraGridRow; if (r != null) result.Add(r); }
+            foreach (DataGridViewRow vr in SelectedRows) { var r = vr.Tag as UltraGridRow; if (r != null && r != templateRow) result.Add(r); }
             result.Sort((a, b) => a.viewRow.Index.CompareTo(b.viewRow.Index));
             return result;
         }
@@ -1199,7 +1234,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void MoveSummaryRowLast()
         {
             if (summaryRow == null || summaryRow.Index < 0) return;
-            int last = base.Rows.Count - 1 - (AllowUserToAddRows ? 1 : 0);
+            int last = base.Rows.Count - 1 - (templateRow?.viewRow != null ? 1 : 0);
             if (summaryRow.Index == last) return;
             suspendEvents++;
             try { base.Rows.Remove(summaryRow); summaryRow = null; }
@@ -1229,8 +1264,7 @@ namespace Infragistics.Win.UltraWinGrid
                 }
                 if (summaryRow == null)
                 {
-                    int idx = base.Rows.Add();
-                    summaryRow = base.Rows[idx];
+                    summaryRow = base.Rows[InsertViewRow()];
                     summaryRow.Tag = SummaryRowTag;
                     summaryRow.ReadOnly = true;
                     summaryRow.DefaultCellStyle.BackColor = SystemColors.Control;
