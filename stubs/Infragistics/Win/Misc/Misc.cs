@@ -186,11 +186,11 @@ namespace Infragistics.Win.Misc
 
     /// <summary>The window a popup's control drops down in: borderless, in the font of the control
     /// that opens it (so the control keeps its scale), owned by that control's form (where the
-    /// control finds its form), sized to the control once laid out. It closes when another window
-    /// that is no dialog becomes active, on Escape, and with its owner; the control is kept.</summary>
-    internal class PopupWindow : Form
+    /// control finds its form), sized to the control once laid out. It closes on a click into that
+    /// form, on Escape and with the form; the control then goes back, hidden, to where it was.</summary>
+    internal class PopupWindow : Form, IMessageFilter
     {
-        private readonly Control control;
+        private readonly Control control, home;
         private readonly Form ownerForm;
 
         internal PopupWindow(Control c, Control owner)
@@ -202,7 +202,8 @@ namespace Infragistics.Win.Misc
             StartPosition = FormStartPosition.Manual;
             KeyPreview = true;
             Font = (owner ?? ownerForm)?.Font ?? Font;
-            c.Parent?.Controls.Remove(c);
+            home = c.Parent;
+            home?.Controls.Remove(c);
             c.Location = Point.Empty;
             c.Visible = true;
             // sized before the control comes in, so that its anchors keep it at its own size
@@ -218,16 +219,19 @@ namespace Infragistics.Win.Misc
         {
             var area = Screen.FromPoint(screenLocation).WorkingArea;
             Location = new Point(Math.Max(area.Left, Math.Min(screenLocation.X, area.Right - Width)), Math.Max(area.Top, Math.Min(screenLocation.Y, area.Bottom - Height)));
+            Application.AddMessageFilter(this);
             Show(ownerForm);
         }
 
         private void Control_SizeChanged(object sender, EventArgs e) { ClientSize = control.Size; }
         private void Owner_VisibleChanged(object sender, EventArgs e) { if (!ownerForm.Visible) Close(); }
 
-        protected override void OnDeactivate(EventArgs e)
+        bool IMessageFilter.PreFilterMessage(ref Message m)
         {
-            base.OnDeactivate(e);
-            BeginInvoke(new Action(() => { var a = ActiveForm; if (a == null || a == ownerForm || !a.Modal) Close(); }));
+            const int WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204;
+            if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN) && ownerForm != null && FromHandle(m.HWnd)?.FindForm() == ownerForm)
+                BeginInvoke(new Action(() => { if (!IsDisposed) Close(); }));
+            return false;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -238,10 +242,12 @@ namespace Infragistics.Win.Misc
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            Application.RemoveMessageFilter(this);
             control.SizeChanged -= Control_SizeChanged;
             if (ownerForm != null) ownerForm.VisibleChanged -= Owner_VisibleChanged;
             control.Visible = false;
             Controls.Remove(control);
+            home?.Controls.Add(control);
             base.OnFormClosed(e);
         }
     }
