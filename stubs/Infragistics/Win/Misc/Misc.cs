@@ -61,6 +61,8 @@ namespace Infragistics.Win.Misc
         public UIElementButtonStyle ButtonStyle { get; set; }
         /// <summary>Space between the border and the content: Width left and right, Height top and bottom.</summary>
         public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); } }
+        /// <summary>A disabled button is not clicked (a focused button that was disabled keeps the keyboard on Mono, and a space would click it).</summary>
+        protected override void OnClick(EventArgs e) { if (Enabled) base.OnClick(e); }
         public void BeginInit() { }
         public void EndInit() { }
     }
