@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the stand-in for the vendor's web services (UrlLocator + Common, see CommonWebService.cs)
 # in the background on 127.0.0.1:<port>, waits until it answers, and prints its pid (only that, on
-# stdout). Stop it with: kill <pid>
+# stdout). Stop it with: kill <pid>. Ends with an error when the port is in use already.
 #
 # Usage: stubs/CommonService/start.sh [port] [data-folder]
 #   port         default $COMMONSERVICE_PORT or 8765
@@ -14,6 +14,10 @@ set -euo pipefail
 
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 port="${1:-${COMMONSERVICE_PORT:-8765}}"
+if (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+  echo "127.0.0.1:$port is in use already (a stand-in started by ./run.sh or ./autoupgrade.sh?)" >&2
+  exit 1
+fi
 data="${2:-${COMMONSERVICE_DATA:-$here/data}}"
 mkdir -p "$data"
 data="$(cd "$data" && pwd)"
