@@ -16,8 +16,8 @@
 # release, StartInstallMessage when the setup is downloaded); the sample's are empty, so the
 # program asks its own questions.
 # With COMMONSERVICE_DATA set, the stand-in uses that data folder and the release is published into
-# its releases/ and kept there, so that the program (./run.sh with the same COMMONSERVICE_DATA)
-# offers it too.
+# its releases/ and kept there, so that the program, started afterwards against that data folder
+# (./run.sh's default is stubs/CommonService/data), offers it too.
 # Without DISPLAY it runs under xvfb-run and is ended after $AUTOUPGRADE_TIMEOUT seconds (default
 # 120), since nobody can close a message box there.
 set -euo pipefail
