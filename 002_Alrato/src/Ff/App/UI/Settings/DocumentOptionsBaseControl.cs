@@ -120,6 +120,19 @@ namespace Alrato.Ff.App.UI.Settings {
 			layoutDropDown.Reload();
 		}
 
+		/// <summary>
+		/// Mono scales the controls of this view from its 11x24 design to the screen font, but not
+		/// the absolute column widths of the table; they are scaled here. Left at their designed
+		/// width, they leave the column of the drop-downs no room at the width the document options
+		/// pages give this view, and Mono then stretches the drop-downs under their "change" links.
+		/// </summary>
+		protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified) {
+			base.ScaleControl(factor, specified);
+			foreach (ColumnStyle style in layoutPanel.ColumnStyles)
+				if (style.SizeType == SizeType.Absolute && (specified & BoundsSpecified.Width) != 0)
+					style.Width *= factor.Width;
+		}
+
 		private void changeEmailTemplates_LinkClicked(object sender, Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs e) {
 			// Stops the label from treating the "change" href as a real link to open or mark as
 			// visited; the click only opens the editor through the controller.
