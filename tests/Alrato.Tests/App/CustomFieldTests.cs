@@ -13,7 +13,7 @@ namespace Alrato.Tests.App
 {
 	/// <summary>
 	/// The company's own field of customers: its values are set up in the customer settings and one
-	/// of them is chosen on the customer's page.
+	/// of them is chosen on the customer's page, which offers values set up while it stays open.
 	/// </summary>
 	[Collection("App DataContext")]
 	public class CustomFieldTests
@@ -54,6 +54,36 @@ namespace Alrato.Tests.App
 			}
 
 			Assert.Equal("Horeca", customer.CustomField1.Value);
+		}
+
+		[Fact]
+		public void A_value_set_up_while_the_customer_is_selected_is_offered_when_the_page_is_shown_again()
+		{
+			Session session = DataContext.Session;
+			CreationService create = session.GetService<CreationService>();
+			Customer customer = null;
+			CustomField bakery = null;
+			session.ExecTransactionally(TransactionMode.Default, delegate {
+				customer = create.Customer(app.CompanyProfile, "Bakkerij Smit");
+			});
+
+			var details = app.BootStrapper.CreateView<ICustomerDetailsView>();
+			using (AppDataContextFixture.Show((Control) details))
+			{
+				details.Controller.SelectedObject = customer;
+				((Control) details).Visible = false;
+				session.ExecTransactionally(TransactionMode.Default, delegate {
+					bakery = create.CustomField(app.CompanyProfile.CustomField1Values, "Bakkerij");
+				});
+				((Control) details).Visible = true;
+
+				var choice = ((Control) details).Controls.Find("cmbCustomField", true).OfType<CustomFieldDropDown>().Single();
+				choice.Value = bakery;
+				CustomField offered = choice.Value;
+				session.ExecTransactionally(TransactionMode.Default, delegate { bakery.Remove(); });
+
+				Assert.Same(bakery, offered);
+			}
 		}
 	}
 }

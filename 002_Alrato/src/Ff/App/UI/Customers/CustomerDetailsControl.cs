@@ -51,16 +51,30 @@ namespace Alrato.Ff.App.UI.Customers
 
 		public void SetDataBinding(Customer customer)
 		{
-			// The company's own field: its title as caption and its values to choose from.
+			LoadCustomField(customer);
+			EditingObject = customer;
+			billingAddress.SetCustomer(customer);
+			deliveryAddress.SetCustomer(customer);
+		}
+
+		/// <summary>
+		/// The company's own field: its title as caption and its values to choose from, read again
+		/// each time the page is shown, as they are set up in the settings.
+		/// </summary>
+		private void LoadCustomField(Customer customer)
+		{
 			CompanyProfile companyProfile = customer != null ? customer.CompanyProfile : null;
 			string title = companyProfile != null ? companyProfile.CustomField1Title : null;
 			lblCustomField.Text = (string.IsNullOrEmpty(title) ? Dialogs.CustomField : title) + ":";
 			cmbCustomField.CustomFields = companyProfile != null ? companyProfile.CustomField1Values : null;
 			cmbCustomField.Reload();
+		}
 
-			EditingObject = customer;
-			billingAddress.SetCustomer(customer);
-			deliveryAddress.SetCustomer(customer);
+		protected override void OnVisibleChanged(System.EventArgs e)
+		{
+			if (Visible && EditingObject is Customer)
+				LoadCustomField((Customer) EditingObject);
+			base.OnVisibleChanged(e);
 		}
 
 		public void ClearTextBoxes()
