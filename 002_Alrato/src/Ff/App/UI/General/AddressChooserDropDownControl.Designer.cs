@@ -60,7 +60,7 @@ namespace Alrato.Ff.App.UI.General
 			this.cmbVatZone.Name = "cmbVatZone";
 			this.cmbVatZone.NoneSelectedText = null;
 			this.btnNew.Name = "btnNew";
-			this.btnNew.Text = "New";
+			this.btnNew.Text = Dialogs.ToolbarNewObject;
 			this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
 			this.btnChange.Name = "btnChange";
 			this.btnChange.Text = Dialogs.Change;

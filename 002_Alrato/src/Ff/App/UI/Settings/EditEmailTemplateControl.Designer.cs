@@ -33,7 +33,7 @@ namespace Alrato.Ff.App.UI.Settings
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.GeneralName + ":", this.nameEditor);
-			ViewLayout.AddRow(this.table, "Subject:", this.subjectEditor);
+			ViewLayout.AddRow(this.table, Dialogs.EmailSubject + ":", this.subjectEditor);
 			ViewLayout.AddRow(this.table, Dialogs.Text + ":", this.bodyEditor);
 			// 
 			// EditEmailTemplateControl
