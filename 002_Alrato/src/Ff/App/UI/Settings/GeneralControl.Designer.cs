@@ -518,7 +518,7 @@ namespace Alrato.Ff.App.UI.Settings
             this.groupOther.Controls.Add(this.ultraExpandableGroupBoxPanel10);
             this.groupOther.Dock = System.Windows.Forms.DockStyle.Top;
             this.groupOther.Expanded = false;
-            this.groupOther.ExpandedSize = new System.Drawing.Size(735, 120);
+            this.groupOther.ExpandedSize = new System.Drawing.Size(735, 140);
             this.groupOther.Location = new System.Drawing.Point(0, 449);
             this.groupOther.Name = "groupOther";
             this.groupOther.Size = new System.Drawing.Size(735, 21);
@@ -540,7 +540,7 @@ namespace Alrato.Ff.App.UI.Settings
             // usBackDating
             // 
             this.bm.SetBindingExpression(this.usBackDating, null);
-            this.usBackDating.Location = new System.Drawing.Point(3, 39);
+            this.usBackDating.Dock = System.Windows.Forms.DockStyle.Top;
             this.usBackDating.Margin = new System.Windows.Forms.Padding(4);
             this.usBackDating.Name = "usBackDating";
             this.usBackDating.Size = new System.Drawing.Size(513, 30);
@@ -550,7 +550,7 @@ namespace Alrato.Ff.App.UI.Settings
             // usFilenamePattern
             // 
             this.bm.SetBindingExpression(this.usFilenamePattern, null);
-            this.usFilenamePattern.Location = new System.Drawing.Point(3, 3);
+            this.usFilenamePattern.Dock = System.Windows.Forms.DockStyle.Top;
             this.usFilenamePattern.Margin = new System.Windows.Forms.Padding(4);
             this.usFilenamePattern.Name = "usFilenamePattern";
             this.usFilenamePattern.Size = new System.Drawing.Size(570, 30);
