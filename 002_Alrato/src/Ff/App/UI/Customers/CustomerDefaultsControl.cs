@@ -40,7 +40,7 @@ namespace Alrato.Ff.App.UI.Customers
 
             // The setting is read only once, at construction, so a change to it shows only in a
             // newly created control.
-            cancellationNoteOptionsControl1.Visible = UserSettings.Default.EnableCancellationNotes;
+            groupCancellationNoteOptions.Visible = UserSettings.Default.EnableCancellationNotes;
             // panel4 is a 5-pixel spacer docked among the groups, and it follows the same setting
             // as the cancellation note options.
             panel4.Visible = UserSettings.Default.EnableCancellationNotes;
