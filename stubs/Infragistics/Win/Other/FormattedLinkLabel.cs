@@ -233,6 +233,16 @@ namespace Infragistics.Win.FormattedLinkLabel
                 try { Process.Start(href); } catch (Exception) { }
             }
         }
+        /// <summary>Mono's LinkLabel clips padded text above where it draws it, cutting the text; text
+        /// without links is drawn here into the padded area instead.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (LinkArea.Length > 0 || base.Padding == System.Windows.Forms.Padding.Empty) { base.OnPaint(e); return; }
+            using (var back = new SolidBrush(BackColor)) e.Graphics.FillRectangle(back, e.ClipRectangle);
+            var p = base.Padding;
+            var r = new Rectangle(p.Left, p.Top, Width - p.Horizontal, Height - p.Vertical);
+            TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.WordBreak);
+        }
         public void BeginInit() { }
         public void EndInit() { }
     }
