@@ -55,10 +55,10 @@ namespace Alrato.Ff.App.UI.Documents
 			this.table = ViewLayout.CreateTable(this);
 			this.table.BringToFront();
 			this.bm.SetBindingExpression(this.table, null);
-			ViewLayout.AddRow(this.table, "Cost:", this.costEditor);
-			ViewLayout.AddRow(this.table, "Markup %:", this.markupPercentEditor);
-			ViewLayout.AddRow(this.table, "Markup:", this.markupAmountEditor);
-			ViewLayout.AddRow(this.table, "Sales price:", this.salesPriceEditor);
+			ViewLayout.AddRow(this.table, Dialogs.CalculationCosts + ":", this.costEditor);
+			ViewLayout.AddRow(this.table, Dialogs.ProfitMargin + ":", this.markupPercentEditor);
+			ViewLayout.AddRow(this.table, "Marge:", this.markupAmountEditor);
+			ViewLayout.AddRow(this.table, Dialogs.CalculationSalesPrice + ":", this.salesPriceEditor);
 			// 
 			// DocumentCostSummaryControl
 			// 

@@ -74,14 +74,14 @@ namespace Alrato.Ff.App.UI.Documents
 			this.table = ViewLayout.CreateTable(this);
 			this.table.BringToFront();
 			this.bm.SetBindingExpression(this.table, null);
-			ViewLayout.AddRow(this.table, "Unit cost:", this.unitCostEditor);
-			ViewLayout.AddRow(this.table, "Unit markup:", this.unitMarkupAmountEditor);
+			ViewLayout.AddRow(this.table, Dialogs.UnitCost + ":", this.unitCostEditor);
+			ViewLayout.AddRow(this.table, "Marge per eenheid:", this.unitMarkupAmountEditor);
 			ViewLayout.AddRow(this.table, Dialogs.GridUnitPrice + ":", this.unitSalesPriceEditor);
 			ViewLayout.AddRow(this.table, Dialogs.GridQuantity + ":", this.quantityEditor);
-			ViewLayout.AddRow(this.table, "Cost:", this.costEditor);
-			ViewLayout.AddRow(this.table, "Markup %:", this.markupPercentEditor);
-			ViewLayout.AddRow(this.table, "Markup:", this.markupAmountEditor);
-			ViewLayout.AddRow(this.table, "Sales price:", this.salesPriceEditor);
+			ViewLayout.AddRow(this.table, Dialogs.CalculationCosts + ":", this.costEditor);
+			ViewLayout.AddRow(this.table, Dialogs.ProfitMargin + ":", this.markupPercentEditor);
+			ViewLayout.AddRow(this.table, "Marge:", this.markupAmountEditor);
+			ViewLayout.AddRow(this.table, Dialogs.CalculationSalesPrice + ":", this.salesPriceEditor);
 			ViewLayout.AddRow(this.table, Dialogs.GridQuantity + ":", this.quantity2Editor);
 			// 
 			// SalesItemCalculationControl
