@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinGrid
         private IList list;
         private IBindingList bindingList;
         private int initCount, updateCount, suspendEvents, internalChange;
-        private bool pendingRebuild, pendingRebind, columnsBuilt;
+        private bool pendingRebuild, pendingRebind, columnsBuilt, drawn, activationDeferred;
         private UltraGridRow lastActiveRow;
         private UltraGridCell explicitActiveCell;
         private UltraGridRow pendingAddRow;
@@ -256,6 +256,18 @@ namespace Infragistics.Win.UltraWinGrid
 
         // ------------------------------------------------------------------ virtual hooks
         protected virtual void OnAfterRowActivate() { AfterRowActivate?.Invoke(this, EventArgs.Empty); }
+
+        /// <summary>Raises AfterRowActivate; a row activated before the grid is first drawn (while the
+        /// views around it still load and their controllers subscribe) is announced once after that.</summary>
+        private void RaiseAfterRowActivate()
+        {
+            if (drawn || !IsHandleCreated) { OnAfterRowActivate(); return; }
+            if (activationDeferred) return;
+            activationDeferred = true;
+            BeginInvoke(new Action(() => { activationDeferred = false; if (!IsDisposed && ActiveRow != null) OnAfterRowActivate(); }));
+        }
+
+        protected override void OnPaint(PaintEventArgs e) { drawn = true; base.OnPaint(e); }
         protected virtual void OnAfterCellActivate() { AfterCellActivate?.Invoke(this, EventArgs.Empty); }
         protected virtual void OnBeforeExitEditMode(BeforeExitEditModeEventArgs e) { BeforeExitEditMode?.Invoke(this, e); }
         protected virtual void OnAfterExitEditMode() { AfterExitEditMode?.Invoke(this, EventArgs.Empty); }
@@ -531,7 +543,7 @@ namespace Infragistics.Win.UltraWinGrid
             var now = ActiveRow;
             bool same = now != null && lastActiveRow != null && Equals(now.ListObject, lastActiveRow.ListObject);
             lastActiveRow = now;
-            if (now != null && !same) OnAfterRowActivate();
+            if (now != null && !same) RaiseAfterRowActivate();
             UpdateSummaries();
         }
 
@@ -783,7 +795,7 @@ namespace Infragistics.Win.UltraWinGrid
             else if (row != lastActiveRow && (row != templateRow || ContainsFocus))
             {
                 lastActiveRow = row;
-                OnAfterRowActivate();
+                RaiseAfterRowActivate();
             }
             OnAfterCellActivate();
         }
