@@ -308,11 +308,19 @@ namespace Infragistics.Win
         internal Func<Control> getControl;
         internal Func<object> getValue;
         internal Action<object> setValue;
-        public virtual bool SupportsSelectableText { get { return getControl != null && getControl() is TextBoxBase; } }
+        /// <summary>A drop-down that takes typed text, as a text box does.</summary>
+        private ComboBox TextCombo { get { var cb = getControl?.Invoke() as ComboBox; return cb != null && cb.DropDownStyle != ComboBoxStyle.DropDownList ? cb : null; } }
+        public virtual bool SupportsSelectableText { get { return getControl != null && (getControl() is TextBoxBase || TextCombo != null); } }
         public virtual string SelectedText
         {
             get { var tb = getControl?.Invoke() as TextBoxBase; return tb != null ? tb.SelectedText : ""; }
-            set { var tb = getControl?.Invoke() as TextBoxBase; if (tb != null) tb.SelectedText = value; else setSelectedText?.Invoke(value); }
+            set
+            {
+                var tb = getControl?.Invoke() as TextBoxBase;
+                if (tb != null) tb.SelectedText = value;
+                else if (TextCombo != null) TextCombo.SelectedText = value;
+                else setSelectedText?.Invoke(value);
+            }
         }
         public virtual int SelectionStart
         {

@@ -55,7 +55,7 @@ namespace Infragistics.Win.UltraWinGrid
             MouseClick += Grid_MouseClick;
             RowHeaderMouseDoubleClick += (s, e) => { if (e.RowIndex >= 0) RaiseDoubleClickRow(e.RowIndex); };
             CellBeginEdit += Grid_CellBeginEdit;
-            EditingControlShowing += (s, e) => { if (suspendEvents == 0) AfterEnterEditMode?.Invoke(this, EventArgs.Empty); };
+            EditingControlShowing += Grid_EditingControlShowing;
             CellValidating += Grid_CellValidating;
             CellEndEdit += (s, e) => { if (suspendEvents == 0) OnAfterExitEditMode(); };
             DataError += Grid_DataError;
@@ -574,7 +574,12 @@ namespace Infragistics.Win.UltraWinGrid
                     if (cell != null && cell.Hidden)
                         vr.Cells[dc.Index].Value = dc is DataGridViewCheckBoxColumn ? (object)false : dc is DataGridViewImageColumn ? null : "";
                     else
-                        vr.Cells[dc.Index].Value = ToViewValue(dc, col, GetCellValue(r, col));
+                    {
+                        var value = ToViewValue(dc, col, GetCellValue(r, col));
+                        var cc = dc as DataGridViewComboBoxColumn;
+                        if (cc != null && TakesTypedText(col) && !cc.Items.Contains(value)) cc.Items.Add(value);
+                        vr.Cells[dc.Index].Value = value;
+                    }
                     if (cell != null && cell.Appearance != null) ApplyAppearance(vr.Cells[dc.Index].Style, cell.Appearance);
                 }
             }
@@ -833,6 +838,21 @@ namespace Infragistics.Win.UltraWinGrid
             var ce = new CancelEventArgs();
             BeforeEnterEditMode?.Invoke(this, ce);
             if (ce.Cancel) e.Cancel = true;
+        }
+
+        /// <summary>A text column with a value list takes typed text besides the list's items (the
+        /// original's drop-down style), other drop-downs only their items.</summary>
+        private static bool TakesTypedText(UltraGridColumn col)
+        {
+            return col != null && col.DataType == typeof(string) && col.Style != ColumnStyle.DropDownList && col.Style != ColumnStyle.DropDownValidate;
+        }
+
+        private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            var combo = e.Control as ComboBox;
+            if (combo != null && CurrentCell != null)
+                combo.DropDownStyle = TakesTypedText(base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn) ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            if (suspendEvents == 0) AfterEnterEditMode?.Invoke(this, EventArgs.Empty);
         }
 
         private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -1109,6 +1129,27 @@ namespace Infragistics.Win.UltraWinGrid
             BuildRows();
             AfterRowsDeleted?.Invoke(this, EventArgs.Empty);
             return true;
+        }
+
+        /// <summary>Tab, Enter and Escape typed into a cell's editor are raised as the grid's key events
+        /// first, as the original grid raises the keys of its editors; what they leave unhandled the
+        /// grid does (next cell, leave edit mode).</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            var key = keyData & Keys.KeyCode;
+            if (IsCurrentCellInEditMode && (key == Keys.Tab || key == Keys.Enter || key == Keys.Escape))
+            {
+                var e = new KeyEventArgs(keyData);
+                OnKeyDown(e);
+                if (!e.Handled && key != Keys.Tab)
+                {
+                    var p = new KeyPressEventArgs(key == Keys.Enter ? '\r' : (char)27);
+                    OnKeyPress(p);
+                    e.Handled = p.Handled;
+                }
+                if (e.Handled) return true;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
