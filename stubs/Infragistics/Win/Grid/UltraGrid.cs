@@ -799,8 +799,12 @@ namespace Infragistics.Win.UltraWinGrid
             if (row == null) lastActiveRow = null;
             else if (row != lastActiveRow && (row != templateRow || ContainsFocus))
             {
+                // the row is activated before its cell, as in the original: a cell of the same row
+                // that a handler of AfterRowActivate activates gives way to the cell being activated
+                var target = CurrentCell;
                 lastActiveRow = row;
                 RaiseAfterRowActivate();
+                if (CurrentCell != null && CurrentCell != target && CurrentCell.RowIndex == target.RowIndex) TrySetCurrentCell(target);
             }
             OnAfterCellActivate();
         }
