@@ -1156,6 +1156,15 @@ namespace Infragistics.Win.UltraWinGrid
             return base.ProcessDialogKey(keyData);
         }
 
+        /// <summary>A click gives the grid the keyboard focus when it lacks it, as the original does: Mono
+        /// leaves it out when the grid became the active control while hidden (its group expanded while
+        /// another grid held the focus), and typing then went nowhere.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!ContainsFocus) Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
