@@ -328,7 +328,7 @@ namespace DataObjects.NET.Storage
             get
             {
                 if (connection == null) connection = new FbConnection(info.ConnectionString);
-                if (connection.State != ConnectionState.Open) lock (Gate) connection.Open();
+                if (connection.State != ConnectionState.Open) lock (Gate) { HoldEngine(); connection.Open(); }
                 return connection;
             }
         }
@@ -348,6 +348,23 @@ namespace DataObjects.NET.Storage
         /// <summary>Closes the connection between uses, so an open session does not hold the
         /// database file (gbak, run as its own process for the backup on exit, needs it free).</summary>
         private void Release() { if (connection != null) lock (Gate) connection.Close(); }
+
+        /// <summary>The embedded Firebird 3 engine unloads itself a minute after the last detach, and an attach at
+        /// that moment fails with "connection shutdown", as does every later one in the process (the program's
+        /// background work attaches about once a minute). An attachment to a small database of the process's own
+        /// keeps the engine loaded while the company's database stays free between uses.</summary>
+        private void HoldEngine()
+        {
+            var b = new FbConnectionStringBuilder(info.ConnectionString);
+            if (engineHold != null || b.ServerType != FbServerType.Embedded) return;
+            b.Database = Path.Combine(Path.GetTempPath(), "alrato-engine-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".fdb");
+            FbConnection.CreateDatabase(b.ConnectionString, overwrite: true);
+            engineHold = new FbConnection(b.ConnectionString);
+            engineHold.Open();
+            File.Delete(b.Database);
+        }
+
+        private static FbConnection engineHold;
 
         /// <summary>The embedded Firebird 3 engine can hang when two threads attach to or detach from the
         /// database at once (the last detach shuts the database down): connections open and close one at a time.</summary>
