@@ -355,8 +355,9 @@ namespace DataObjects.NET.Storage
         /// keeps the engine loaded while the company's database stays free between uses.</summary>
         private void HoldEngine()
         {
+            if (engineHold != null) return;
             var b = new FbConnectionStringBuilder(info.ConnectionString);
-            if (engineHold != null || b.ServerType != FbServerType.Embedded) return;
+            if (b.ServerType != FbServerType.Embedded) return;
             b.Database = Path.Combine(Path.GetTempPath(), "alrato-engine-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".fdb");
             FbConnection.CreateDatabase(b.ConnectionString, overwrite: true);
             engineHold = new FbConnection(b.ConnectionString);

@@ -347,7 +347,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void RebuildKeepingActiveRow()
         {
             var active = ActiveRow;
-            var column = CurrentCell == null ? null : base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn;
+            var column = CurrentColumn;
             BuildColumns();
             BuildRows(active, column);
         }
@@ -493,7 +493,10 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>Reloads the rows from the data list, keeping the active item active.</summary>
-        internal void BuildRows() { BuildRows(ActiveRow, CurrentCell == null ? null : base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn); }
+        internal void BuildRows() { BuildRows(ActiveRow, CurrentColumn); }
+
+        /// <summary>The column of the current cell, if any.</summary>
+        private UltraGridColumn CurrentColumn { get { return CurrentCell == null ? null : base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn; } }
 
         private void BuildRows(UltraGridRow active, UltraGridColumn activeColumn)
         {
@@ -855,7 +858,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             var combo = e.Control as ComboBox;
             if (combo != null && CurrentCell != null)
-                combo.DropDownStyle = TakesTypedText(base.Columns[CurrentCell.ColumnIndex].Tag as UltraGridColumn) ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                combo.DropDownStyle = TakesTypedText(CurrentColumn) ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             if (suspendEvents == 0) AfterEnterEditMode?.Invoke(this, EventArgs.Empty);
         }
 
