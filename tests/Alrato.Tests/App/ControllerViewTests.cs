@@ -2,9 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DataObjects.NET;
+using Alrato.Common.CommonService;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Customers;
 using Alrato.Ff.App.Logic.Settings;
+using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.App.UI.General;
 using Infragistics.Win.UltraWinGrid;
 using Alrato.Ff.Core.Entities;
@@ -110,6 +112,15 @@ namespace Alrato.Tests.App
 				Assert.True(added.AllowUsage(NumberSeriesType.Quote));
 				Assert.False(added.AllowUsage(NumberSeriesType.Invoice));
 			}
+		}
+
+		[Fact]
+		public void The_first_licence_offer_is_chosen_once_the_list_is_loaded()
+		{
+			var view = app.BootStrapper.CreateView<IAvailableLicenseTemplatesView>();
+			var offer = new LicenseTemplateData { Name = "Jaarlicentie" };
+			view.LoadTemplates(new[] { offer, new LicenseTemplateData { Name = "Maandlicentie" } });
+			Assert.Same(offer, view.SelectedLicenseTemplate);
 		}
 	}
 }

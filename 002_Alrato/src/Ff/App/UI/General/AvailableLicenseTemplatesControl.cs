@@ -34,6 +34,7 @@ namespace Alrato.Ff.App.UI.General
 				foreach (LicenseTemplateData item in templates)
 					list.Items.Add(item);
 			}
+			SelectFirst();
 		}
 
 		public LicenseTemplateData SelectedLicenseTemplate
