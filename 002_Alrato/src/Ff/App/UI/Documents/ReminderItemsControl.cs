@@ -15,10 +15,10 @@ namespace Alrato.Ff.App.UI.Documents
 
 			var columns = grid.DisplayLayout.Bands[0].Columns;
 			columns["AccountEntry.Name"].Header.Caption = Localization.Dialogs.GridDescription;
-			columns["FirstInterestDay"].Header.Caption = "Interest from";
-			columns["InterestDays"].Header.Caption = "Days";
+			columns["FirstInterestDay"].Header.Caption = Localization.Dialogs.GridDateDue;
+			columns["InterestDays"].Header.Caption = Localization.Dialogs.Days;
 			columns["Claim"].Header.Caption = Localization.Dialogs.Amount;
-			columns["Interest"].Header.Caption = "Interest";
+			columns["Interest"].Header.Caption = Localization.Dialogs.Interest;
 			columns["Fee"].Header.Caption = Localization.Dialogs.Fee;
 			columns["Total"].Header.Caption = Localization.Dialogs.GridTotal;
 		}

@@ -43,7 +43,7 @@ namespace Alrato.Ff.App.UI.General
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.BankName + ":", this.txtBankName);
-			ViewLayout.AddRow(this.table, "Account holder:", this.txtAccountHolder);
+			ViewLayout.AddRow(this.table, Strings.BankAccountOwner + ":", this.txtAccountHolder);
 			ViewLayout.AddRow(this.table, Dialogs.AccountNumber + ":", this.txtAccountNumber);
 			ViewLayout.AddRow(this.table, Strings.BankCode + ":", this.txtBankCode);
 			ViewLayout.AddRow(this.table, Dialogs.IBAN + ":", this.txtIban);
