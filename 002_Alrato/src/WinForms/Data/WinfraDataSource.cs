@@ -310,17 +310,31 @@ namespace Alrato.WinForms.Data
 			SuspendBindingNotifications();
 			try
 			{
-				Rows.Clear();
+				// The rows of objects still shown are kept (read anew), so that a grid keeps its
+				// active row on the same object; rows of objects no longer shown are dropped.
+				HashSet<long> ids = new HashSet<long>();
+				if (dataObjects != null)
+					foreach (DataObject obj in dataObjects)
+						if (obj != null)
+							ids.Add(obj.ID);
+				foreach (UltraDataRow row in Rows)
+					if (!(row.Tag is long) || !ids.Contains((long)row.Tag))
+						Rows.Remove(row, false);
+				int index = 0;
 				if (dataObjects != null)
 				{
 					foreach (DataObject obj in dataObjects)
 					{
 						if (obj == null)
 							continue;
-						UltraDataRow row = Rows.Add();
+						UltraDataRow row = index < Rows.Count && obj.ID.Equals(Rows[index].Tag) ? Rows[index] : Rows.Insert(index, null);
 						row.Tag = obj.ID;
+						row.ClearCachedData();
+						index++;
 					}
 				}
+				while (Rows.Count > index)
+					Rows.Remove(Rows[index], false);
 			}
 			finally
 			{

@@ -505,6 +505,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (updateCount > 0) { pendingRebuild = true; return; }
             object activeObject = active?.ListObject;
             bool addRowActive = active != null && active == templateRow;
+            bool hadRows = RowList.Count > 0;
             suspendEvents++;
             try
             {
@@ -538,6 +539,9 @@ namespace Infragistics.Win.UltraWinGrid
                     var dc = activeColumn == null ? null : ViewColumnOf(activeColumn);
                     TrySetCurrentCell(dc != null && dc.Visible ? toActivate.viewRow.Cells[dc.Index] : FirstVisibleCell(toActivate.viewRow));
                 }
+                // rows that had no active row get none on a reload (Mono makes the first row
+                // current as rows are added); a first fill keeps that first row active
+                else if (active == null && hadRows) TrySetCurrentCell(null);
                 ClearSelection();
                 if (CurrentCell != null && SelectionMode == DataGridViewSelectionMode.FullRowSelect) base.Rows[CurrentCell.RowIndex].Selected = true;
             }
