@@ -37,6 +37,7 @@ namespace Alrato.WinForms.Data
 		private Session session;
 		private bool allowAdd = true, allowDelete = true, readOnly;
 		private int initializing;
+		private bool addingRow;
 
 		private static readonly List<WeakReference> listeners = new List<WeakReference>();
 		private static bool listening;
@@ -58,7 +59,8 @@ namespace Alrato.WinForms.Data
 
 		/// <summary>
 		/// Committed changes of objects shown by a data source refresh their rows; deleted objects
-		/// leave. With IgnoreAutoEvents the automatic (per property) change events are passed over.
+		/// leave, and a new object of the band's type runs SelectCommand again. With
+		/// IgnoreAutoEvents the automatic (per property) change events are passed over.
 		/// </summary>
 		private static void OnAfterChanges(BatchEventsArgs e)
 		{
@@ -75,7 +77,7 @@ namespace Alrato.WinForms.Data
 			}
 			foreach (WinfraDataSource ds in alive)
 			{
-				if (ds.Rows.Count == 0)
+				if (ds.Rows.Count == 0 && string.IsNullOrEmpty(ds.selectCommand))
 					continue;
 				WinfraDataSource target = ds;
 				if (ds.grid != null && ds.grid.IsHandleCreated && ds.grid.InvokeRequired)
@@ -87,13 +89,21 @@ namespace Alrato.WinForms.Data
 
 		private void ApplyChanges(BatchEventsArgs e)
 		{
+			bool reload = false;
 			foreach (ChangeEventArgs change in e.Events)
 			{
 				if (IgnoreAutoEvents && change.IsAutoEvent)
 					continue;
 				UltraDataRow row = GetDataRowByObjectId(change.DataObjectID, Rows);
 				if (row == null)
+				{
+					// A new object of the kind shown (not the one of a row being added) may be one
+					// the query finds, so the query runs again.
+					if (change.ChangeType == ChangeType.Create && !addingRow && !string.IsNullOrEmpty(selectCommand)
+						&& winfraBand.ObjectType != null && winfraBand.ObjectType.IsAssignableFrom(change.DataObjectType.SourceType))
+						reload = true;
 					continue;
+				}
 				if (change.ChangeType == ChangeType.Delete)
 				{
 					Rows.Remove(row, false);
@@ -110,6 +120,8 @@ namespace Alrato.WinForms.Data
 						RefreshRow(this, new RefreshRowEventArgs(row));
 				}
 			}
+			if (reload)
+				Reload();
 		}
 
 		public WinfraDataSource(IContainer container) : this()
@@ -389,11 +401,20 @@ namespace Alrato.WinForms.Data
 			base.OnRowAdded(e);
 			Session s = Session;
 			CreateDataObjectArgs args = new CreateDataObjectArgs(winfraBand.ObjectType, e.Row, s);
-			if (CreateDataObject != null)
-				CreateDataObject(this, args);
-			DataObject obj = args.DataObject;
-			if (obj == null && s != null && winfraBand.ObjectType != null)
-				Alrato.Data.Utils.ExecTransactionally(s, delegate { obj = s.CreateObject(winfraBand.ObjectType); });
+			DataObject obj;
+			addingRow = true;
+			try
+			{
+				if (CreateDataObject != null)
+					CreateDataObject(this, args);
+				obj = args.DataObject;
+				if (obj == null && s != null && winfraBand.ObjectType != null)
+					Alrato.Data.Utils.ExecTransactionally(s, delegate { obj = s.CreateObject(winfraBand.ObjectType); });
+			}
+			finally
+			{
+				addingRow = false;
+			}
 			if (obj == null)
 				return;
 			e.Row.Tag = obj.ID;

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DataObjects.NET;
 using Infragistics.Win;
+using Alrato.Data;
+using Alrato.Data.Services;
 using Alrato.WinForms.Editors;
 
 namespace Alrato.Ff.App.Logic
@@ -26,6 +28,34 @@ namespace Alrato.Ff.App.Logic
 		protected EntityDropDownBase()
 		{
 			DropDownStyle = DropDownStyle.DropDownList;
+			EventService.AfterChanges += OnAfterChanges;
+		}
+
+		/// <summary>
+		/// A filled list is filled again when objects of its kind were added, changed or removed.
+		/// </summary>
+		private void OnAfterChanges(BatchEventsArgs e)
+		{
+			if (!loaded || IsDisposed)
+				return;
+			foreach (ChangeEventArgs change in e.Events)
+			{
+				if (typeof(T).IsAssignableFrom(change.DataObjectType.SourceType))
+				{
+					if (InvokeRequired)
+						BeginInvoke(new System.Windows.Forms.MethodInvoker(Reload));
+					else
+						Reload();
+					return;
+				}
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				EventService.AfterChanges -= OnAfterChanges;
+			base.Dispose(disposing);
 		}
 
 		/// <summary>
