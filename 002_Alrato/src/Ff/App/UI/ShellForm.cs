@@ -131,6 +131,16 @@ namespace Alrato.Ff.App.UI
 				LoadToolbar();
 		}
 
+		/// <summary>
+		/// Mono does not validate the active control of a closing form, so the field being edited
+		/// is left here: its Leave stores the value before the exit path runs.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			ActiveControl = this.cmbCompanyProfiles;
+			base.OnFormClosing(e);
+		}
+
 		#endregion
 
 		#region Sections
