@@ -54,6 +54,30 @@ namespace Alrato.Tests.App
 				Assert.Equal("Jansen & Zn.", customer.Name);
 			}
 		}
+
+		[Fact]
+		public void A_template_body_still_being_edited_is_written_to_it_when_the_next_template_is_bound()
+		{
+			Session session = DataContext.Session;
+			EmailTemplate first = null, second = null;
+			session.ExecTransactionally(TransactionMode.Default, delegate {
+				first = session.GetService<CreationService>().EmailTemplate(app.CompanyProfile.EmailTemplates, "Eerste", "Onderwerp", "Tekst");
+				second = session.GetService<CreationService>().EmailTemplate(app.CompanyProfile.EmailTemplates, "Tweede", "Onderwerp", "Tekst");
+			});
+			var view = app.BootStrapper.CreateView<IEditEmailTemplateView>();
+			using (AppDataContextFixture.Show((Control) view))
+			{
+				view.SetDataBinding(first);
+				var body = Find<FormattedTextEditor>((Control) view, "bodyEditor");
+				body.Focus();
+				body.Value = "Getypte tekst";
+
+				// As Nieuw does: it takes no focus, so the body is not left first.
+				view.SetDataBinding(second);
+
+				Assert.Equal("Getypte tekst", first.Body);
+			}
+		}
 	
 		[Fact]
 		public void Number_series_view_shows_and_changes_the_next_invoice_number()

@@ -28,6 +28,9 @@ namespace Alrato.Ff.App.UI.Settings
 
 		public void SetDataBinding(EmailTemplate emailTemplate)
 		{
+			// An edit still in progress (Nieuw takes no focus) is written to the template being left.
+			if (ContainsFocus)
+				Save();
 			EditingObject = emailTemplate;
 		}
 
