@@ -11,8 +11,8 @@
 #
 # Builds the solution first when bin/Alrato.Ff.App.exe is missing or older than a source. Starts the
 # stand-in for the vendor's web services (stubs/CommonService, port 8765, which bin/Alrato.Ff.App.exe.config
-# points the program at) and stops it again when the program ends. Without DISPLAY the program runs
-# under xvfb-run.
+# points the program at) and stops it again when the program ends, or when the AutoUpgrade.exe that the
+# program started has ended. Without DISPLAY the program runs under xvfb-run.
 set -euo pipefail
 cd "$(dirname "$0")"
 root="$(pwd)"
@@ -49,4 +49,6 @@ if [ -n "${DISPLAY:-}" ]; then
 else
   xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe" "$@" || status=$?
 fi
+# AutoUpgrade.exe, started by the program for a database of a newer version, needs the stand-in too.
+while pgrep -f "$root/bin/AutoUpgrade.exe" >/dev/null; do sleep 1; done
 exit "$status"
