@@ -64,6 +64,7 @@ namespace Infragistics.Win.UltraWinGrid
             Sorted += (s, e) => { SyncRowOrder(); if (suspendEvents == 0 && layout.Bands.Count > 0) AfterSortChange?.Invoke(this, new BandEventArgs(layout.Bands[0])); };
             ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
             CellPainting += Grid_CellPainting;
+            CellFormatting += Grid_CellFormatting;
             Enter += (s, e) => { if (suspendEvents == 0 && ActiveRow != null && ActiveRow != lastActiveRow) { lastActiveRow = ActiveRow; OnAfterRowActivate(); } };
         }
 
@@ -394,7 +395,7 @@ namespace Infragistics.Win.UltraWinGrid
                     else
                     {
                         if (vl != null) WatchValueList(vl);
-                        dc = new DataGridViewTextBoxColumn { MaxInputLength = col.MaxLength > 0 ? col.MaxLength : 32767 };
+                        dc = new DataGridViewTextBoxColumn { CellTemplate = new ValueCell(), MaxInputLength = col.MaxLength > 0 ? col.MaxLength : 32767 };
                     }
                     dc.Name = col.Key;
                     dc.HeaderText = col.Header.Caption;
@@ -575,7 +576,7 @@ namespace Infragistics.Win.UltraWinGrid
                     if (col == null) continue;
                     var cell = r.Cells.Existing(col);
                     if (cell != null && cell.Hidden)
-                        vr.Cells[dc.Index].Value = dc is DataGridViewCheckBoxColumn ? (object)false : dc is DataGridViewImageColumn ? null : "";
+                        vr.Cells[dc.Index].Value = dc is DataGridViewCheckBoxColumn ? (object)false : dc is DataGridViewComboBoxColumn ? "" : null;
                     else
                     {
                         var value = ToViewValue(dc, col, GetCellValue(r, col));
@@ -606,7 +607,35 @@ namespace Infragistics.Win.UltraWinGrid
                 return false;
             }
             if (dc is DataGridViewImageColumn) return value as Image;
-            return FormatCellValue(col, value);
+            return dc is DataGridViewComboBoxColumn ? FormatCellValue(col, value) : value;
+        }
+
+        /// <summary>Text cells and summaries hold values; their text is made here when a cell is drawn or
+        /// edited, on the UI thread in the culture the program set there, as the original grid formats a
+        /// value when it draws it. Rows built by a refresh invoked from a timer thread (a delayed search)
+        /// are built in that thread's culture.</summary>
+        private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var vr = base.Rows[e.RowIndex];
+            var col = base.Columns[e.ColumnIndex].Tag as UltraGridColumn;
+            var summary = vr.Cells[e.ColumnIndex].Tag as SummarySettings;
+            if (summary != null)
+            {
+                try { e.Value = string.Format(CultureInfo.CurrentCulture, string.IsNullOrEmpty(summary.DisplayFormat) ? "{0}" : summary.DisplayFormat, e.Value); }
+                catch (FormatException) { e.Value = Convert.ToString(e.Value, CultureInfo.CurrentCulture); }
+            }
+            else if (col != null && vr.Tag is UltraGridRow && base.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn) e.Value = FormatCellValue(col, e.Value);
+            else return;
+            e.FormattingApplied = true;
+        }
+
+        /// <summary>A cell of a text column: the typed text is committed as it is, and the grid reads it
+        /// (ConvertValue) on the UI thread in the culture it is shown in; Mono's own parse would use the
+        /// converter of the value's type.</summary>
+        private class ValueCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter) { return formattedValue; }
         }
 
         /// <summary>The text a cell shows for a value (value list text, Format applied).</summary>
@@ -1344,19 +1373,17 @@ namespace Infragistics.Win.UltraWinGrid
                         if (dc is DataGridViewCheckBoxColumn || dc is DataGridViewImageColumn || dc is DataGridViewComboBoxColumn)
                             summaryRow.Cells[dc.Index] = new DataGridViewTextBoxCell();
                 }
-                foreach (DataGridViewColumn dc in base.Columns) summaryRow.Cells[dc.Index].Value = "";
+                foreach (DataGridViewColumn dc in base.Columns) { summaryRow.Cells[dc.Index].Value = ""; summaryRow.Cells[dc.Index].Tag = null; }
                 foreach (var kv in summaryValues)
                 {
                     var col = kv.Key.SourceColumn;
                     var dc = col == null ? null : ViewColumnOf(col);
                     if (dc == null || kv.Key.Hidden) continue;
-                    string text;
-                    try { text = string.Format(CultureInfo.CurrentCulture, string.IsNullOrEmpty(kv.Key.DisplayFormat) ? "{0}" : kv.Key.DisplayFormat, kv.Value); }
-                    catch (FormatException) { text = Convert.ToString(kv.Value, CultureInfo.CurrentCulture); }
-                    summaryRow.Cells[dc.Index].Value = text;
+                    summaryRow.Cells[dc.Index].Value = kv.Value;
+                    summaryRow.Cells[dc.Index].Tag = kv.Key;
                 }
                 var first = FirstVisibleColumn();
-                if (first != null && !string.IsNullOrEmpty(band.SummaryFooterCaption) && string.IsNullOrEmpty(summaryRow.Cells[first.Index].Value as string))
+                if (first != null && !string.IsNullOrEmpty(band.SummaryFooterCaption) && summaryRow.Cells[first.Index].Tag == null)
                     summaryRow.Cells[first.Index].Value = band.SummaryFooterCaption;
             }
             finally { suspendEvents--; }
