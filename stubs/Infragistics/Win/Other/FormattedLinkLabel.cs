@@ -180,7 +180,8 @@ namespace Infragistics.Win.FormattedLinkLabel
     {
         private object value;
         private Appearance appearance;
-        public UltraFormattedLinkLabel() { AutoSize = false; LinkBehavior = LinkBehavior.HoverUnderline; }
+        /// <summary>An ampersand in the text is shown: it marks no shortcut key.</summary>
+        public UltraFormattedLinkLabel() { AutoSize = false; LinkBehavior = LinkBehavior.HoverUnderline; UseMnemonic = false; }
         /// <summary>Space between the border and the text: Width left and right, Height top and bottom.</summary>
         public new Size Padding { get { return new Size(base.Padding.Left, base.Padding.Top); } set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); } }
         public object Value
@@ -241,7 +242,7 @@ namespace Infragistics.Win.FormattedLinkLabel
             using (var back = new SolidBrush(BackColor)) e.Graphics.FillRectangle(back, e.ClipRectangle);
             var p = base.Padding;
             var r = new Rectangle(p.Left, p.Top, Width - p.Horizontal, Height - p.Vertical);
-            TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.WordBreak);
+            TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix);
         }
         public void BeginInit() { }
         public void EndInit() { }
