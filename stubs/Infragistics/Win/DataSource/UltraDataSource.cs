@@ -114,7 +114,8 @@ namespace Infragistics.Win.UltraWinDataSource
                 // a value the source refuses is not kept
                 try { src.RaiseCellDataUpdated(new CellDataUpdatedEventArgs(this, column, value)); }
                 catch { if (had) values[column] = old; else values.Remove(column); throw; }
-                owner.RaiseItemChanged(this);
+                // a handler of the update may have reloaded the rows and dropped this one
+                owner?.RaiseItemChanged(this);
             }
         }
         /// <summary>Sets a value without raising the update events (loading data).</summary>

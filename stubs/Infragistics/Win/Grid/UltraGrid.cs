@@ -1081,7 +1081,13 @@ namespace Infragistics.Win.UltraWinGrid
         // ------------------------------------------------------------------ data list changes
         private void List_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (internalChange > 0) return;
+            if (internalChange > 0)
+            {
+                // the data reloaded in the middle of the grid's own change (a handler of the written
+                // value reloads the list): the rows are built again once that change is done
+                if (e.ListChangedType == ListChangedType.Reset) BeginInvokeSafe(BuildRows);
+                return;
+            }
             if (InvokeRequired) { try { BeginInvoke(new Action(() => List_ListChanged(sender, e))); } catch (InvalidOperationException) { } return; }
             switch (e.ListChangedType)
             {
