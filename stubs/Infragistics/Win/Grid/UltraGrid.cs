@@ -1172,6 +1172,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (!ContainsFocus) Focus();
             base.OnMouseDown(e);
+            // a click that puts a drop-down list cell into edit mode opens its list, as the original's editor does
+            var combo = EditingControl as ComboBox;
+            if (e.Button == MouseButtons.Left && IsCurrentCellInEditMode && combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList) combo.DroppedDown = true;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
