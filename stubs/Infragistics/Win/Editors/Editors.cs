@@ -174,7 +174,8 @@ namespace Infragistics.Win.UltraWinEditors
                     return;
                 }
                 var it = value == null ? null : valueList.ValueListItems.FindByDataValue(value);
-                if (it != null) base.SelectedItem = it;
+                // the item's text is shown, also over a text set before that names no item (the designer's "None")
+                if (it != null) { base.SelectedItem = it; if (base.Text != it.DisplayText) base.Text = it.DisplayText; }
                 else
                 {
                     base.SelectedIndex = -1;
