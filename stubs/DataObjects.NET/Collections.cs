@@ -48,6 +48,8 @@ namespace DataObjects.NET
                 owner.session.Watchers.ForEach(w => w.OnDataObjectPropertyContentChanging(owner, ownerField.Name, null, item));
                 owner.CallOnPropertyContentChanging(ownerField.Name, item);
                 RawAdd(item, true);
+                // an item of a collection that holds its references itself (no [PairTo]) is referenced by the owner
+                if (ownerField.PairTo == null && ownerField.PairedBy.Count == 0) item.CallOnReference(owner, ownerField.Name);
                 owner.CallOnPropertyContentChanged(ownerField.Name, item);
                 owner.session.Watchers.ForEach(w => w.OnDataObjectPropertyContentChanged(owner, ownerField.Name, null, item));
             });
@@ -61,6 +63,7 @@ namespace DataObjects.NET
                 owner.session.Watchers.ForEach(w => w.OnDataObjectPropertyContentChanging(owner, ownerField.Name, null, item));
                 owner.CallOnPropertyContentChanging(ownerField.Name, item);
                 RawRemove(item, true);
+                if (ownerField.PairTo == null && ownerField.PairedBy.Count == 0) item.CallOnDereference(owner, ownerField.Name);
                 owner.CallOnPropertyContentChanged(ownerField.Name, item);
                 owner.session.Watchers.ForEach(w => w.OnDataObjectPropertyContentChanged(owner, ownerField.Name, null, item));
                 if (ownerField.IsContained && item.state != DataObjectState.Removed && !item.isRemoving && !owner.isRemoving) item.RemoveCore();

@@ -69,6 +69,8 @@ namespace DataObjects.NET
         internal void CallOnLoad() { OnLoad(false); }
         internal void CallOnPropertyContentChanging(string n, object v) { OnPropertyContentChanging(n, null, v); }
         internal void CallOnPropertyContentChanged(string n, object v) { OnPropertyContentChanged(n, null, v); }
+        internal void CallOnReference(DataObject referer, string n) { OnReference(referer, n, null); }
+        internal void CallOnDereference(DataObject referer, string n) { OnDereference(referer, n, null); }
 
         // ---- security ------------------------------------------------------------------
         public IDisposable CreateSecurityDisabler() { return session.CreateSecurityDisabler(); }
