@@ -1114,7 +1114,13 @@ namespace Infragistics.Win.UltraWinGrid
         // ------------------------------------------------------------------ data list changes
         private void List_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (internalChange > 0) return;
+            if (internalChange > 0)
+            {
+                // the data reloaded in the middle of the grid's own change (a handler of the written
+                // value reloads the list): the rows are built again once that change is done
+                if (e.ListChangedType == ListChangedType.Reset) BeginInvokeSafe(BuildRows);
+                return;
+            }
             if (InvokeRequired) { try { BeginInvoke(new Action(() => List_ListChanged(sender, e))); } catch (InvalidOperationException) { } return; }
             switch (e.ListChangedType)
             {
@@ -1199,6 +1205,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (!ContainsFocus) Focus();
             base.OnMouseDown(e);
+            // a click that puts a drop-down list cell into edit mode opens its list, as the original's editor does
+            var combo = EditingControl as ComboBox;
+            if (e.Button == MouseButtons.Left && IsCurrentCellInEditMode && combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList) combo.DroppedDown = true;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
