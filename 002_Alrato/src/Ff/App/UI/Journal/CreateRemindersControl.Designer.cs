@@ -40,7 +40,7 @@ namespace Alrato.Ff.App.UI.Journal
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.Date + ":", this.dtDate);
-			ViewLayout.AddRow(this.table, "Reminder terms:", this.cmbTerms);
+			ViewLayout.AddRow(this.table, Dialogs.ReminderTerms + ":", this.cmbTerms);
 			ViewLayout.CreateButtonPanel(this, this.btnCancel, this.btnOK);
 			// 
 			// CreateRemindersControl

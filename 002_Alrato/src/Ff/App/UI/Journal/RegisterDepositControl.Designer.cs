@@ -34,7 +34,7 @@ namespace Alrato.Ff.App.UI.Journal
 			this.btnCancel.Text = Dialogs.CancelButton;
 			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			this.btnClearSelected.Name = "btnClearSelected";
-			this.btnClearSelected.Text = "Clear selection";
+			this.btnClearSelected.Text = Dialogs.ClearSelectedButton;
 			this.btnClearSelected.Click += new System.EventHandler(this.btnClearSelected_Click);
 			// 
 			// RegisterDepositControl

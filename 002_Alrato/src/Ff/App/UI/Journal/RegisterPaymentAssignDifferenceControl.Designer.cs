@@ -61,7 +61,7 @@ namespace Alrato.Ff.App.UI.Journal
 			this.lblCorrectionAmount.Name = "lblCorrectionAmount";
 			this.chkCreateCorrectionEntry.AutoSize = true;
 			this.chkCreateCorrectionEntry.Name = "chkCreateCorrectionEntry";
-			this.chkCreateCorrectionEntry.Text = "Book the difference as a correction";
+			this.chkCreateCorrectionEntry.Text = Dialogs.RegisterPaymentCreateCorrectionEntry;
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Text = Dialogs.OkButton;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
@@ -77,7 +77,7 @@ namespace Alrato.Ff.App.UI.Journal
 			this.table = ViewLayout.CreateTable(this);
 			this.table.Dock = DockStyle.Bottom;
 			this.bm.SetBindingExpression(this.table, null);
-			ViewLayout.AddRow(this.table, "Difference:", this.lblCorrectionAmount);
+			ViewLayout.AddRow(this.table, Strings.Correction + ":", this.lblCorrectionAmount);
 			ViewLayout.AddRow(this.table, "", this.chkCreateCorrectionEntry);
 			ViewLayout.CreateButtonPanel(this, this.btnCancel, this.btnOK);
 			this.grid.BringToFront();

@@ -84,7 +84,7 @@ namespace Alrato.Ff.App.UI.Settings
 			this.logoAlignmentDropDown.Name = "logoAlignmentDropDown";
 			this.bm.SetBindingExpression(this.printBackgroundCheck, "EditingObject.PrintBackgroundImage");
 			this.printBackgroundCheck.Name = "printBackgroundCheck";
-			this.printBackgroundCheck.Text = "Print background image";
+			this.printBackgroundCheck.Text = Dialogs.PrintBackgroundImage;
 			this.bm.SetBindingExpression(this.footer1Editor, "EditingObject.Footer1");
 			this.footer1Editor.Name = "footer1Editor";
 			this.footer1Editor.Height = 50;
@@ -136,7 +136,7 @@ namespace Alrato.Ff.App.UI.Settings
 			this.backgroundPanel.Name = "backgroundPanel";
 			this.btnPreview.AutoSize = true;
 			this.btnPreview.Name = "btnPreview";
-			this.btnPreview.Text = "Preview";
+			this.btnPreview.Text = Strings.ShowLayoutPreview;
 			this.btnPreview.Click += new System.EventHandler(this.btnPreview_Click);
 			// 
 			// table
@@ -144,19 +144,19 @@ namespace Alrato.Ff.App.UI.Settings
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.GeneralName + ":", this.nameEditor);
-			ViewLayout.AddRow(this.table, "Based on:", this.basedOnDropDown);
-			ViewLayout.AddRow(this.table, "Template:", this.templateCombo);
-			ViewLayout.AddRow(this.table, "Page header:", this.headerCombo);
-			ViewLayout.AddRow(this.table, "Style:", this.styleCombo);
+			ViewLayout.AddRow(this.table, Dialogs.BasedOn + ":", this.basedOnDropDown);
+			ViewLayout.AddRow(this.table, Dialogs.LayoutTemplate + ":", this.templateCombo);
+			ViewLayout.AddRow(this.table, Dialogs.LayoutHeaderTemplate + ":", this.headerCombo);
+			ViewLayout.AddRow(this.table, Dialogs.LayoutStyle + ":", this.styleCombo);
 			ViewLayout.AddRow(this.table, Dialogs.Logo + ":", this.logoPanel);
-			ViewLayout.AddRow(this.table, "Logo text:", this.logoTextEditor);
-			ViewLayout.AddRow(this.table, "Logo alignment:", this.logoAlignmentDropDown);
+			ViewLayout.AddRow(this.table, Dialogs.LogoText + ":", this.logoTextEditor);
+			ViewLayout.AddRow(this.table, Dialogs.Align + ":", this.logoAlignmentDropDown);
 			ViewLayout.AddRow(this.table, Dialogs.Background + ":", this.backgroundPanel);
 			ViewLayout.AddRow(this.table, "", this.printBackgroundCheck);
-			ViewLayout.AddRow(this.table, "Footer 1:", this.footer1Editor);
-			ViewLayout.AddRow(this.table, "Footer 2:", this.footer2Editor);
-			ViewLayout.AddRow(this.table, "Footer 3:", this.footer3Editor);
-			ViewLayout.AddRow(this.table, "Footer 4:", this.footer4Editor);
+			ViewLayout.AddRow(this.table, Dialogs.Footer + " 1:", this.footer1Editor);
+			ViewLayout.AddRow(this.table, Dialogs.Footer + " 2:", this.footer2Editor);
+			ViewLayout.AddRow(this.table, Dialogs.Footer + " 3:", this.footer3Editor);
+			ViewLayout.AddRow(this.table, Dialogs.Footer + " 4:", this.footer4Editor);
 			ViewLayout.AddRow(this.table, "", this.btnPreview);
 			this.btnPreview.Anchor = AnchorStyles.Left;
 			// 

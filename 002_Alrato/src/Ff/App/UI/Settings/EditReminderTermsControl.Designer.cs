@@ -83,7 +83,7 @@ namespace Alrato.Ff.App.UI.Settings
 			this.table = ViewLayout.CreateTable(this);
 			this.bm.SetBindingExpression(this.table, null);
 			ViewLayout.AddRow(this.table, Dialogs.GeneralName + ":", this.nameEditor);
-			ViewLayout.AddRow(this.table, "Title:", this.titleEditor);
+			ViewLayout.AddRow(this.table, Dialogs.DocumentTitle + ":", this.titleEditor);
 			ViewLayout.AddRow(this.table, Dialogs.NumberSeries + ":", this.numberSeriesDropDown);
 			ViewLayout.AddRow(this.table, Dialogs.Fee + ":", this.feeEditor);
 			ViewLayout.AddRow(this.table, Dialogs.InterestRate + ":", this.interestEditor);
