@@ -417,6 +417,15 @@ namespace Infragistics.Win.FormattedLinkLabel
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        /// <summary>After a modal dialog has closed no control holds Mono's focus, and Mono's click then only
+        /// makes the editor its container's active control; unlike a TextBox, a RichTextBox isn't focused
+        /// on its click, so typing went nowhere. The click focuses the editor here.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!Focused) Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
