@@ -113,7 +113,7 @@ namespace Alrato.Ff.App.UI.Statistics
 				vat[entry.Date.Month - 1] += entry.TurnoverVat;
 			}
 			chart.Clear(MonthNames());
-			chart.AddSeries("Net " + year.ToString(CultureInfo.InvariantCulture), net);
+			chart.AddSeries(Localization.Dialogs.TurnoverChartPositiveNet + " " + year.ToString(CultureInfo.InvariantCulture), net);
 			chart.AddSeries(GetTaxName() + " " + year.ToString(CultureInfo.InvariantCulture), vat);
 		}
 
