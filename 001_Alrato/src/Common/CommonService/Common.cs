@@ -106,7 +106,7 @@ namespace Alrato.Common.CommonService {
         [System.Diagnostics.DebuggerStepThroughAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3056.0")]
         public Common() {
-            this.Url = "http://services.pridelin.com/v1/Services/Common.asmx";
+            this.Url = "https://services.pridelin.com/v1/Services/Common.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
