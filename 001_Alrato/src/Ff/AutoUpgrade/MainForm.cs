@@ -59,6 +59,7 @@ namespace Alrato.Ff.AutoUpgrade
                 }
                 catch (Exception ex)
                 {
+                    this.timer.Enabled = false;
                     MessageBox(string.Format(Localization.Strings.AnErrorOccured, ex), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
