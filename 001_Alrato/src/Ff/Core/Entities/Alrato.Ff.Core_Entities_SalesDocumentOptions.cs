@@ -453,7 +453,7 @@ namespace Alrato.Ff.Core.Entities
     {
       // A private snapshot may have at most one referer. Adding a second one throws, so two
       // documents never share a private copy.
-      if (name == "Referers" && this.IsPrivateSnapshot && this.Referers > 0) {
+      if (name == "Referers" && this.IsPrivateSnapshot && this.Referers > 0 && Convert.ToInt64(value) > this.Referers) {
         throw new PrivateSnapshotIsAlreadyInUseException();
       }
 
