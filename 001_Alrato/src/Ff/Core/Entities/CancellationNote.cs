@@ -248,10 +248,13 @@ namespace Alrato.Ff.Core.Entities
             }
 
             // The transfer is recorded on both entries so each side's transfer list shows the
-            // settlement of AccountAmount against the original invoice. This runs on every status
-            // change, and OriginalInvoice must not be null here.
-            AddTransfer(this, OriginalInvoice, AccountAmount);
-            OriginalInvoice.AddTransfer(this, OriginalInvoice, AccountAmount);
+            // settlement of AccountAmount against the original invoice. It is booked only while the
+            // note is not yet closed by that invoice, and OriginalInvoice must not be null here.
+            if (ClosingEntry != OriginalInvoice)
+            {
+                AddTransfer(this, OriginalInvoice, AccountAmount);
+                OriginalInvoice.AddTransfer(this, OriginalInvoice, AccountAmount);
+            }
             // The note is always closed by the invoice it cancels.
             this.SetClosingItem(OriginalInvoice);
             // The invoice is closed by this note only once nothing is left outstanding; a partial
