@@ -67,7 +67,7 @@ namespace Alrato.Ff.Core.Entities
 		protected override void OnPropertyChanged(string name, DataObjects.NET.Culture culture, object value)
 		{
 			// Update itself assigns properties, and each assignment raises this hook again.
-			if (!IsCreating) 
+			if (!IsCreating && name != "FormatString" && name != "EditMask" && name != "EditMaskDetailed") 
 				Update();
 			base.OnPropertyChanged(name, culture, value);
 		}
