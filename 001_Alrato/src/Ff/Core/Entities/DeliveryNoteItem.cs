@@ -19,10 +19,31 @@ namespace Alrato.Ff.Core.Entities
     {
         public abstract DateTime Date { get; set; }
 
+        private SalesOrderItem previousSource;
+
+        protected override void OnSetProperty(string name, Culture culture, object value)
+        {
+            if (name == "Source")
+            {
+                previousSource = Source as SalesOrderItem;
+            }
+
+            base.OnSetProperty(name, culture, value);
+        }
+
         protected override void OnPropertyChanged(string name, Culture culture, object value)
         {
             // The sales order's outstanding quantity depends on this item's quantity and source,
             // so both changes trigger a recount.
+            if (name == "Source" && previousSource != null)
+            {
+                if (previousSource != Source)
+                {
+                    previousSource.UpdateOutstanding();
+                }
+                previousSource = null;
+            }
+
             if (Source is SalesOrderItem)
             {
                 if (name == "Quantity" || name == "Source")

@@ -10,11 +10,28 @@ namespace Alrato.Ff.Core.Entities
   /// </summary>
   public abstract class InvoiceItem : SalesItem
   {
+    private SalesOrderItem previousSource;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void OnSetProperty(string name, Culture culture, object value)
+    {
+      if (name == "Source") {
+        previousSource = Source as SalesOrderItem;
+      }
+      base.OnSetProperty(name, culture, value);
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnPropertyChanged(string name, Culture culture, object value)
     {
       // Changing quantity or source recalculates what remains outstanding on the linked order
-      // line.
+      // line; a changed source recounts the order line it left as well.
+      if (name == "Source" && previousSource != null) {
+        if (previousSource != Source) {
+          previousSource.UpdateOutstanding();
+        }
+        previousSource = null;
+      }
       if (Source is SalesOrderItem) {
         if (name == "Quantity" || name == "Source") {
           ((SalesOrderItem)Source).UpdateOutstanding();

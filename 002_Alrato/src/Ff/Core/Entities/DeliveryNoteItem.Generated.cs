@@ -16,6 +16,7 @@ namespace Alrato.Ff.Core.Entities {
 		#region Type fields
 		#endregion
 		#region Fields
+		private SalesOrderItem previousSource;
 		#endregion
 
 
@@ -27,10 +28,24 @@ namespace Alrato.Ff.Core.Entities {
 
 		#region Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnSetProperty(string name, Culture culture, object value) {
+			if (name=="Source") {
+				previousSource = Source as SalesOrderItem;
+			}
+			base.OnSetProperty(name, culture, value);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPropertyChanged(string name, Culture culture, object value) {
 			// When the item comes from a sales order item, a change of quantity or source makes
-			// that order item recompute its outstanding amount. This happens before the base
-			// change handling.
+			// that order item recompute its outstanding amount; a changed source recounts the
+			// order item it left as well. This happens before the base change handling.
+			if (name=="Source" && previousSource != null) {
+				if (previousSource != Source) {
+					previousSource.UpdateOutstanding();
+				}
+				previousSource = null;
+			}
 			if (Source is SalesOrderItem) {
 				if (name=="Quantity" || name=="Source") {
 					((SalesOrderItem)Source).UpdateOutstanding();
