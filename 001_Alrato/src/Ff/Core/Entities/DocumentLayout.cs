@@ -460,11 +460,11 @@ namespace Alrato.Ff.Core.Entities
       // Only a non-null BasedOn needs checking, because clearing the link cannot create a cycle.
       if (name == "BasedOn" && value != null)
       {
-        // The walk starts at the new parent's own BasedOn and climbs upward. If it reaches this
+        // The walk starts at the new parent itself and climbs upward. If it reaches this
         // layout, setting the link would close a loop. For example, if B is based on this layout
-        // and we try to set this.BasedOn = A where A is based on B, the walk goes B and then this,
+        // and we try to set this.BasedOn = A where A is based on B, the walk goes A, B and then this,
         // and the set throws. The walk ends at the first layout whose BasedOn is null.
-        for (DocumentLayout l = ((DocumentLayout)value).BasedOn; l != null; l = l.BasedOn)
+        for (DocumentLayout l = (DocumentLayout)value; l != null; l = l.BasedOn)
         {
           if (l == this)
             throw new CircularBasedOnException();
