@@ -5,18 +5,18 @@ namespace Alrato.Ff.Core.Entities
 	[Flags]
 	public enum NounOptions
 		{
-		Single,
+		Single = 1,
 
-		Plural,
-
-
-		InSentence,
-
-		BeginSentence,
+		Plural = 2,
 
 
-		Specific,
+		InSentence = 4,
 
-		Unspecific
+		BeginSentence = 8,
+
+
+		Specific = 16,
+
+		Unspecific = 32
 		}
 	}
