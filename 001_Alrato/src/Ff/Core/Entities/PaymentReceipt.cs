@@ -139,10 +139,10 @@ namespace Alrato.Ff.Core.Entities
             // Defaults depend on Customer, so they are set after the payment-derived values.
             DocumentLayout = GetDefaultDocumentLayout(Customer);
             Language = GetDefaultLanguage(Customer);
-            // Missing messages are stored as empty strings, never null; the third message is left
-            // unset.
+            // Missing messages are stored as empty strings, never null.
             Message1 = GetDefaultMessage1(Customer) ?? string.Empty;
             Message2 = GetDefaultMessage2(Customer) ?? string.Empty;
+            Message3 = GetDefaultMessage3(Customer) ?? string.Empty;
         }
 
         protected PaymentReceipt()

@@ -90,6 +90,7 @@ namespace Alrato.Ff.Core.Entities {
 			// A missing default message is stored as an empty string rather than null.
 			Message1 = GetDefaultMessage1(Customer) ?? string.Empty;
 			Message2 = GetDefaultMessage2(Customer) ?? string.Empty;
+			Message3 = GetDefaultMessage3(Customer) ?? string.Empty;
 		}
 		#endregion
 
