@@ -40,6 +40,24 @@ namespace Alrato.Tests.Core
 		}
 
 		[Fact]
+		public void WritingBackAProductsOwnCodeIsAccepted()
+		{
+			CompanyProfile profile = NewCompanyProfile(4714, "Kaashandel Gouda");
+			Product cheese = null;
+			Session.ExecTransactionally(TransactionMode.Default, delegate {
+				cheese = Create.Product(profile, "KAAS-01");
+				Create.Product(profile, "KAAS-02");
+			});
+			Session.ExecTransactionally(TransactionMode.Default, delegate {
+				cheese.Code = "KAAS-01";
+			});
+			Assert.Equal("KAAS-01", cheese.Code);
+			Assert.NotNull(Record.Exception(() => Session.ExecTransactionally(TransactionMode.Default, delegate {
+				cheese.Code = "KAAS-02";
+			})));
+		}
+
+		[Fact]
 		public void NumberSeriesGivesTheNextFreeNumber()
 		{
 			CompanyProfile profile = NewCompanyProfile(4712, "Fietsenmakerij Spaak");

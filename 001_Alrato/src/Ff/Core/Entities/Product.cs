@@ -271,14 +271,16 @@ namespace Alrato.Ff.Core.Entities
 		/// <summary>
 		/// Rejects a non-empty code already used by another product of the same type in the same
 		/// company. The value is quoted by the session before it enters the query text.
-		/// Re-assigning a product its own current code also counts as a match and throws.
+		/// Re-assigning a product its own current code is not counted as a match.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void OnSetProperty(String name, Culture culture, Object value) {
 			if (name == "Code") { 
                 if (!String.IsNullOrEmpty((String)value)) { 
-                    String queryText = "Select " + Type.Name + " Where {CompanyProfile} = " + CompanyProfile.ID + " and {Code} = " + Session.Utils.QuoteString((String)value); 
-                    if (Session.CreateQuery(queryText).ExecuteCount() > 0) 
+                    String queryText = "Select " + Type.Name + " Where {CompanyProfile} = " + CompanyProfile.ID + " and {Code} = " + Session.Utils.QuoteString((String)value) + " and {ID} <> @id"; 
+                    Query query = Session.CreateQuery(queryText); 
+                    query.Parameters.Add("@id", ID); 
+                    if (query.ExecuteCount() > 0) 
                         throw new NumberAlreadyInUseException(value); 
                 } 
             } 

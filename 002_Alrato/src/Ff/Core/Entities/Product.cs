@@ -295,9 +295,11 @@ namespace Alrato.Ff.Core.Entities
       if (name == "Code" && !String.IsNullOrEmpty((string)value))
       {
         // The value is quoted through the session's QuoteString. The query counts existing
-        // products of this type in the same company that already have this code.
+        // products of this type in the same company, other than this one, that already have this
+        // code.
         var query = Session.CreateQuery("Select " + Type.Name +
-          " Where {CompanyProfile} = " + CompanyProfile.ID + " and {Code} = " + Session.Utils.QuoteString((string)value));
+          " Where {CompanyProfile} = " + CompanyProfile.ID + " and {Code} = " + Session.Utils.QuoteString((string)value) + " and {ID} <> @id");
+        query.Parameters.Add("@id", ID);
         if (query.ExecuteCount() > 0)
         {
           throw new NumberAlreadyInUseException(value);
