@@ -21,7 +21,7 @@ En offert är en uppskattning av en produkt eller tjänst som ska säljas, förb
 SELECT
 d.[Number] AS DocumentNumber,
 d.Project.Number AS ProjectNumber,
-Format(d.[Date], '<yyyy>-<mm>-<dd>') AS Date,
+Format(d.[Date], 'yyyy-MM-dd') AS Date,
 a.Company As Address_BillingCompany,
 va.Company As Address_DeliveryCompany,
 a.[Address] As Address_BillingAddress,
