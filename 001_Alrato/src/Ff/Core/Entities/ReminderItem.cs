@@ -183,7 +183,7 @@ t.ex. förfallodatum, antal dagar över förfallodatum, förfallet belopp, ränt
 			if (AccountEntry is Alrato.Ff.Core.Entities.Reminder) {
 				SetProtectedProperty("Claim", 0M);
 				SetProtectedProperty("Fee", ((Alrato.Ff.Core.Entities.Reminder) AccountEntry).Terms.Fee);
-				SetProtectedProperty("InterestDays", 0M);
+				SetProtectedProperty("InterestDays", 0);
 				interest = Calc.RoundMoney(Claim*this.Reminder.Terms.InterestRate*((decimal) InterestDays/360));
 			} else if (this.AccountEntry is Alrato.Ff.Core.Entities.Payment) {
 				SetProtectedProperty("Fee", 0M);
