@@ -355,9 +355,9 @@ namespace Alrato.Ff.Core.Entities
             bool distinctVatGroupInvalid = false;
             VatGroup distinctVatGroup = null;
 
-            // The per-VAT-group cache is not cleared here and relies on the VersionID check alone.
             vatSpecificationCache = null;
             vatSpecificationPerSalesAccountCache = null;
+            vatSpecificationPerVatGroupCache = null;
 
             Items.Preload();
 
