@@ -385,11 +385,14 @@ namespace Alrato.Ff.Core.Entities
 
             product.UnitCost = UnitCost;
             product.UnitCostIsGross = UnitCostIsGross;
-            // Needs the document to have a price list; the item's price and gross flag are written
+            // When the document has a price list, the item's price and gross flag are written
             // to the product's price in that list.
-            ProductPrice price = ((SalesDocument)Document).PriceList.GetOrCreatePrice(product);
-            price.UnitPrice = UnitPrice;
-            price.UnitPriceIsGross = UnitPriceIsGross;
+            if (((SalesDocument)Document).PriceList != null)
+            {
+                ProductPrice price = ((SalesDocument)Document).PriceList.GetOrCreatePrice(product);
+                price.UnitPrice = UnitPrice;
+                price.UnitPriceIsGross = UnitPriceIsGross;
+            }
 
             return product;
         }
