@@ -88,6 +88,8 @@ namespace Alrato.Tests.Core
 			Assert.NotNull(high);
 			Assert.Equal("19% BTW", vat.GetCode(zone, high, new DateTime(2012, 9, 30), false).Label);
 			Assert.Equal("21% BTW", vat.GetCode(zone, high, new DateTime(2012, 10, 1), false).Label);
+			// a credit note's gross amount converts to a net amount in cents, as an invoice's does
+			Assert.Equal(-8.26m, vat.GetCode(zone, high, new DateTime(2012, 10, 1), false).GrossToNet(-10m));
 			Assert.Same(high, vat.FindVatGroup(zone, vat.GetCode(zone, high, new DateTime(2020, 1, 1), false), new DateTime(2020, 1, 1)));
 			VatZone zone2;
 			Assert.True(vat.TryGetVatZone(nl, new Guid("076BECC7-C5AD-41AD-832D-1606D60787E0"), out zone2));

@@ -174,8 +174,8 @@ namespace Alrato.Ff.Core.Entities
 		{
 			decimal netPrice = (grossPrice / (1 + Rate));
 
-			// Results below 0.01, including all negative values, are returned unrounded.
-			if (netPrice < 0.01m)
+			// Results closer to zero than 0.01 are returned unrounded.
+			if (Math.Abs(netPrice) < 0.01m)
 			{
 				return netPrice;
 			}

@@ -125,9 +125,9 @@ namespace Alrato.Ff.Core.Entities
     public virtual decimal GrossToNet(decimal grossPrice)
     {
       decimal netPrice = grossPrice / (1 + Rate);
-      // Results below 0.01 are returned unrounded, because rounding them would turn them into
-      // zero.
-      if (netPrice < 0.01M)
+      // Results closer to zero than 0.01 are returned unrounded, because rounding them would turn
+      // them into zero.
+      if (Math.Abs(netPrice) < 0.01M)
       {
         //precision loss due to rounding to evaluate net price less than 0.01
         return netPrice;
