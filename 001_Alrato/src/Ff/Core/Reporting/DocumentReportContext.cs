@@ -64,6 +64,9 @@ namespace Alrato.Ff.Core.Reporting
 				Value = _styleTemplate
 			});
 
+			if (_styleTemplate == null)
+				return;
+
 			var styleParameters = _styleTemplate.Parameters;
 			foreach (Parameter parameter in args.Parameters)
 			{
