@@ -75,11 +75,12 @@ namespace Alrato.Ff.Core.Reporting
 
 			// A repeated HeaderName or BasedOn element overwrites the earlier value, so the last
 			// one wins. A missing element leaves that field null.
-			while (reader.Read())
+			while (!reader.EOF)
 			{
 				if (reader.Name == "HeaderName") _headerName = reader.ReadElementString();
 				else if (reader.Name == "CompatibleTemplates") _compatibleTemplates.Add(reader.ReadElementString());
 				else if (reader.Name == "BasedOn") _basedOn = reader.ReadElementString();
+				else reader.Read();
 			}
 		}
 	}
