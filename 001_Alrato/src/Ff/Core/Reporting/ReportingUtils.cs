@@ -54,6 +54,7 @@ namespace Alrato.Ff.Core.Reporting
 			if (xhtml == null) throw new ArgumentNullException("xhtml");
 
 			var doc = new XmlDocument();
+			doc.PreserveWhitespace = true;
 			// The text is wrapped in one root element so that a fragment with several top-level
 			// nodes still parses. Both named spaces are replaced first because XmlDocument rejects
 			// entities it does not know. Input that is not well-formed throws.
@@ -74,7 +75,7 @@ namespace Alrato.Ff.Core.Reporting
 		{
 			foreach (XmlNode node in nodes)
 			{
-				if (node is XmlText) result.Append(node.OuterXml);
+				if (node is XmlText || node is XmlWhitespace || node is XmlSignificantWhitespace) result.Append(node.OuterXml);
 				else if (node is XmlElement)
 				{
 					// tag check
@@ -146,6 +147,7 @@ namespace Alrato.Ff.Core.Reporting
 			if (xhtml == null) throw new ArgumentNullException("xhtml");
 
 			var doc = new XmlDocument();
+			doc.PreserveWhitespace = true;
 			doc.LoadXml("<xhtml>" + xhtml.Replace("&edsp;", " ").Replace("&nbsp;", " ") + "</xhtml>");
 
 			var result = new StringBuilder(xhtml.Length);
@@ -162,7 +164,7 @@ namespace Alrato.Ff.Core.Reporting
 			{
 				// InnerText writes the text with entities unescaped, while the advanced format
 				// uses OuterXml, which keeps them escaped.
-				if (node is XmlText) result.Append(node.InnerText);
+				if (node is XmlText || node is XmlWhitespace || node is XmlSignificantWhitespace) result.Append(node.InnerText);
 				else if (node is XmlElement)
 				{
 					if (node.ChildNodes.Count > 0) ConvertToPlainTextResolveNodes(result, node.ChildNodes);
@@ -362,6 +364,8 @@ namespace Alrato.Ff.Core.Reporting
 		public static void MergePDFs(string outputFilePath, params string[] filepaths)
 		{
 			var pdfReaders = new List<PdfReader>();
+			try
+			{
 			foreach (var path in filepaths)
 			{
 				var reader = new PdfReader(path);
@@ -369,8 +373,9 @@ namespace Alrato.Ff.Core.Reporting
 			}
 
 			var document = new iTextSharp.text.Document(PageSize.A4, 0, 0, 0, 0);
+			using (var stream = new FileStream(outputFilePath, FileMode.Create))
 			{
-				var writer = PdfWriter.GetInstance(document, new FileStream(outputFilePath, FileMode.Create));
+				var writer = PdfWriter.GetInstance(document, stream);
 				{
 					document.Open();
 					foreach (var reader in pdfReaders)
@@ -389,6 +394,11 @@ namespace Alrato.Ff.Core.Reporting
 					}
 					document.Close();
 				}
+			}
+			}
+			finally
+			{
+				foreach (var pdfReader in pdfReaders) pdfReader.Close();
 			}
 		}
 
