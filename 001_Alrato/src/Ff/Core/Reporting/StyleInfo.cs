@@ -57,7 +57,7 @@ namespace Alrato.Ff.Core.Reporting
             // No resolver, so external entities and DTDs referenced by the XML are not fetched.
             reader.XmlResolver = null;
             _compatibleTemplates = new List<string>();
-            while (reader.Read())
+            while (!reader.EOF)
             {
                 // Elements are matched by local name anywhere in the document; a later StyleName
                 // overwrites an earlier one.
@@ -70,6 +70,10 @@ namespace Alrato.Ff.Core.Reporting
                     // Each CompatibleTemplates element adds one entry, so repeated elements list
                     // several templates; with none the list is empty, not null.
                     _compatibleTemplates.Add(reader.ReadElementString());
+                }
+                else
+                {
+                    reader.Read();
                 }
             }
         }
