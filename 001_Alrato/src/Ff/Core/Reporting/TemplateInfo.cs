@@ -54,7 +54,7 @@ namespace Alrato.Ff.Core.Reporting
         {            
             // No resolver, so external references in the XML are not loaded.
             reader.XmlResolver = null;
-            while (reader.Read())
+            while (!reader.EOF)
             {
                 // Matched anywhere in the document; if repeated, the last element wins, and if
                 // absent the property stays null.
@@ -65,6 +65,10 @@ namespace Alrato.Ff.Core.Reporting
                 else if (reader.Name == "BasedOn")
                 {
                     _basedOn = reader.ReadElementString();
+                }
+                else
+                {
+                    reader.Read();
                 }
             }
         }
