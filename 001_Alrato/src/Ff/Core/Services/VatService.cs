@@ -274,7 +274,7 @@ namespace Alrato.Ff.Core.Services
             // earlier dates still resolve.
             if (TryGetVatGroup(lu, new Guid("C5850B19-49B7-4169-B3FD-A4FD9ECB3ACC"), out luGroup3) && TryGetVatCode(lu, new Guid("DDF4EB93-A96A-479B-A0E4-EC35E304CB6F"), out luVatCode3))
             foreach (VatCodeReference reference in luVatCode3.References)
-                if (reference.Group == luGroup3 && reference.Zone == luNormal)
+                if (reference.Group == luGroup3 && reference.Zone == luNormal && reference.ActiveUntil == null)
                     reference.ActiveUntil = DateTime.Now;
 
             // Group 4 gets 12% up to the change date and 14% from it, with the same

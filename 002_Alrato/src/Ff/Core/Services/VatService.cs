@@ -307,7 +307,7 @@ namespace Alrato.Ff.Core.Services
             new Guid("DDF4EB93-A96A-479B-A0E4-EC35E304CB6F"),
             out tenCode))
         foreach (VatCodeReference reference in tenCode.References)
-          if (reference.Group == tenGroup && reference.Zone == defaultVatZone)
+          if (reference.Group == tenGroup && reference.Zone == defaultVatZone && reference.ActiveUntil == null)
             reference.ActiveUntil = DateTime.Now;
 
       // 12% to 14% and, below, 15% to 17% switch on the same date as the 6% to 8% step.
