@@ -89,6 +89,10 @@ namespace Alrato.Data.Entities {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Insert(int index, T item) {
             this.c.Add(item);
+            for (int i = (this.c.Count - 1); (i > index); i = (i - 1)) {
+                this.c[i].Value = this.c[(i - 1)].Value;
+            }
+            this.c[index].Value = item;
             Changed();
         }
         
