@@ -21,13 +21,13 @@ namespace Alrato.Data.Permissions
 		/// Returns instance of a "generic" permission specified by permission type
 		/// parameter and object type.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
+		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public static GenericPermission GetPermission(Type permission, 
 			Type objectType)
 		{
 			// The cache is keyed first by the open generic permission type and then by the object
 			// type. Each pair gets exactly one instance, which later calls then reuse. The
-			// dictionary is static and has no locking.
+			// dictionary is static, and this method is synchronized to guard access to it.
 			if (!cache.ContainsKey(permission))
 				cache.Add(permission, new Dictionary<Type, GenericPermission>());
 
