@@ -60,5 +60,25 @@ namespace Alrato.Tests.Data
 			Assert.Same(query, query.Conditions[0].Owner);
 			Assert.Equal(new[] { i2.ID, i1.ID }, query.Execute().GetIDs());
 		}
+
+		[Fact]
+		public void NavigatorOnEmptyAndSingleRowResults()
+		{
+			Fill();
+			var none = new Alrato.Data.Query.Query(Session, typeof(TestInvoice));
+			none.AddCondition<IQueryFieldCondition>("Amount", Operator.GreaterThan, 1000m);
+			var navigator = new QueryNavigator(none);
+			Assert.True(navigator.RunQuery());
+			Assert.Empty(navigator.GetCurrentPage());
+
+			var one = new Alrato.Data.Query.Query(Session, typeof(TestInvoice));
+			one.AddCondition<IQueryFieldCondition>("Amount", Operator.Equal, 250m);
+			navigator = new QueryNavigator(one);
+			navigator.PagingEnabled = true;
+			navigator.PageSize = 10;
+			navigator.GroupBy = "Amount";
+			Assert.True(navigator.RunQuery());
+			Assert.Equal(1, navigator.PageCount);
+		}
 	}
 }

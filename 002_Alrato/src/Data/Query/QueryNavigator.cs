@@ -383,7 +383,7 @@ namespace Alrato.Data.Query {
 			// When there is no result, the loop is skipped and an empty read-only list is
 			// returned.
 			if (RunQuery(false))
-				for (int index = FirstVisibleIndex; index <= LastVisibleIndex; index++)
+				for (int index = FirstVisibleIndex; index >= 0 && index <= LastVisibleIndex; index++)
 					res.Add(queryResult[index]);
 			return res.AsReadOnly();
 		}
@@ -672,6 +672,8 @@ namespace Alrato.Data.Query {
 			int lastIndex = Count - 1;
 			// With zero or one result there is nothing to split. The result is returned as the
 			// start index: -1 when empty (or when the query did not run), 0 for a single row.
+			if (lastIndex == 0)
+				pageCount = 1;
 			if (lastIndex <= 0)
 				return lastIndex;
 			int index = 0;
