@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using DataObjects.NET;
+using Alrato.Data;
 using Alrato.Data.Query;
 using Alrato.Data.Services;
 using Xunit;
@@ -80,5 +82,33 @@ namespace Alrato.Tests.Data
 			Assert.True(navigator.RunQuery());
 			Assert.Equal(1, navigator.PageCount);
 		}
+
+
+		[Fact]
+		public void DeletingAnEarlierRowKeepsTheSelection()
+		{
+			Fill();
+			var navigator = new QueryNavigator(Session, typeof(TestInvoice));
+			bool allow = QueryNavigatorManager.AllowAutoRefresh;
+			QueryNavigatorManager.AllowAutoRefresh = true;
+			navigator.AutoRefresh = true;
+			try
+			{
+				Assert.True(navigator.RunQuery());
+				navigator.SelectedObject = i2;
+				using (var tc = Session.CreateTransactionController())
+				{
+					i1.Remove();
+					tc.Commit();
+				}
+				Assert.Same(i2, navigator.SelectedObject);
+			}
+			finally
+			{
+				navigator.AutoRefresh = false;
+				QueryNavigatorManager.AllowAutoRefresh = allow;
+			}
+		}
+
 	}
 }

@@ -105,9 +105,12 @@ namespace Alrato.Data.Query
                         {
                             // Only when the deleted row is selected and is the last one does the
                             // index step back; e.g. 3 IDs with index 2 selected gives index 1.
-                            // With a single row it becomes -1. Otherwise the same index now points
-                            // at the next row.
+                            // With a single row it becomes -1. A row deleted before the selected
+                            // one also steps the index back, so the same object stays selected.
+                            // Otherwise the same index now points at the next row.
                             if (Index > -1 && e.DataObjectID == IDs[Index] && Index >= IDs.Count - 1)
+                                Index--;
+                            else if (Index > -1 && IDs.IndexOf(e.DataObjectID) < Index)
                                 Index--;
 
                             IDs.Remove(e.DataObjectID);
@@ -175,8 +178,8 @@ namespace Alrato.Data.Query
                         Event.DataObjectType.IsDescendantOf(qn.Query.ObjectType))
                     {
                         // Only the first event per object in a batch is acted on; later events for
-                        // the same ID are skipped.
-                        if (!(Processed.Contains(Event.DataObjectID)))
+                        // the same ID are skipped, except deletes.
+                        if (!(Processed.Contains(Event.DataObjectID)) || Event.ChangeType == ChangeType.Delete)
                         {
                             if (!(qn is Entities.QueryNavigator) || Event.DataObjectID != ((Entities.QueryNavigator)qn).ID)
                             {
