@@ -110,5 +110,32 @@ namespace Alrato.Tests.Data
 			}
 		}
 
+		[Fact]
+		public void ChangeOfAnObjectRemovedInTheSameTransactionIsNotDelivered()
+		{
+			Fill();
+			long id = i1.ID;
+			var seen = new List<ChangeType>();
+			BatchEventsHandler handler = e =>
+			{
+				foreach (ChangeEventArgs change in e.Events)
+					if (change.DataObjectID == id) seen.Add(change.ChangeType);
+			};
+			EventService.AfterChanges += handler;
+			try
+			{
+				using (var tc = Session.CreateTransactionController())
+				{
+					i1.Amount = 110m;
+					i1.Remove();
+					tc.Commit();
+				}
+			}
+			finally
+			{
+				EventService.AfterChanges -= handler;
+			}
+			Assert.Equal(ChangeType.Delete, Assert.Single(seen));
+		}
 	}
 }

@@ -358,7 +358,7 @@ namespace Alrato.Data.Services
 						// Walks backwards so that RemoveAt does not shift entries still to be
 						// visited. Changes to objects that no longer exist are dropped, except
 						// deletions.
-						for (int i = eventsCol.Count - 1; i >= 1; i--)
+						for (int i = eventsCol.Count - 1; i >= 0; i--)
 						{
 						    var eventArg = eventsCol[i];
                             var dataObject = eventArg.DataObject;
