@@ -83,6 +83,17 @@ namespace Alrato.Tests.Data
 			Assert.Equal(1, navigator.PageCount);
 		}
 
+		[Fact]
+		public void SearchFilterWithOrAndPageBeyondTheEnd()
+		{
+			Fill();
+			var query = new Alrato.Data.Query.Query(Session, typeof(TestInvoice));
+			query.AddCondition<IQueryFieldCondition>("Amount", Operator.GreaterThanOrEqual, 100m);
+			var service = Session.GetService<QueryService>();
+			Assert.Equal(new[] { i2.ID }, service.ExecuteSearch(query, "{Amount} = 75 Or {Amount} = 250").GetIDs());
+			int count;
+			Assert.Equal(0, query.Execute(5, 1, false, out count).Count);
+		}
 
 		[Fact]
 		public void DeletingAnEarlierRowKeepsTheSelection()

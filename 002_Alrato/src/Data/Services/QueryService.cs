@@ -178,7 +178,7 @@ namespace Alrato.Data.Services
                 }
 				List<IQueryCondition> notSkipCachedConditions = new List<IQueryCondition>();
 				foreach (IQueryCondition condition in query.Conditions)
-					if (condition.NeedsValidation)
+					if (!condition.Disabled && condition.NeedsValidation)
 						notSkipCachedConditions.Add(condition);
 				bool singleNSC = (singleCondition != null) ? singleCondition.NeedsValidation : false;
 				QueryResult finalResult = new QueryResult(this.Session);
@@ -221,7 +221,7 @@ namespace Alrato.Data.Services
 						}
 					}
 				}
-				for (int index = 0; index < startIndex; index++)
+				for (int index = 0; index < startIndex && finalResult.Count > 0; index++)
 					finalResult.RemoveAt(0);
 				if (count > -1)
 					while (finalResult.Count > count)
@@ -267,7 +267,7 @@ namespace Alrato.Data.Services
 			bool bFirst = true;
 			if (!string.IsNullOrEmpty(filter))
 			{
-				oql = oql + " Where " + filter;
+				oql = oql + " Where (" + filter + ")";
 				bFirst = false;
 			}
 			if (singleCondition != null)
