@@ -86,11 +86,11 @@ namespace Alrato.Ff.App.Logic {
           view.Invoke(new VoidDelegate(UpdateWarnings));
         }
         catch (InvalidOperationException e) {
-          // A failed Invoke, for example when the view's handle is gone, is swallowed. It is
-          // rethrown only when its message starts with "Invoke or BeginInvoke" and AllowQuit is
+          // A failed Invoke, for example when the view's handle is gone, is swallowed, also when
+          // its message starts with "Invoke or BeginInvoke" and AllowQuit is
           // true.
           if (e.Message.StartsWith("Invoke or BeginInvoke") && Application.AllowQuit)
-            throw;
+            return;
         }
       });
     }
