@@ -116,6 +116,8 @@ namespace Alrato.Ff.App.Logic
                         if (canceledEx.Message.Equals("SQL Server upgrade cancelled by user."))
                         {
                             Application.Exit();
+                            dataConnectionBase = null;
+                            throw;
                         }
                         else
                         {
