@@ -58,7 +58,7 @@ namespace Alrato.Ff.App.Logic {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
 				if (isDisposingInThreadSlot == null) return false;
-				return (bool)Thread.GetData(isDisposingInThreadSlot);
+				return Thread.GetData(isDisposingInThreadSlot) as bool? == true;
 			}
 		}
 
@@ -131,17 +131,21 @@ namespace Alrato.Ff.App.Logic {
 				isDisposing = true;
 
 				try {
-					if (disposing)
-						RunDisposers(safeDisposers);
-					// Unmanaged disposers run even when disposing is false, so they must not touch
-					// other managed objects.
-					if (unmanagedDisposers != null)
-						RunDisposers(unmanagedDisposers);
+					try {
+						if (disposing)
+							RunDisposers(safeDisposers);
+					}
+					finally {
+						// Unmanaged disposers run even when disposing is false, so they must not touch
+						// other managed objects.
+						if (unmanagedDisposers != null)
+							RunDisposers(unmanagedDisposers);
+					}
 				}
 				finally {
-					// RunDisposers empties both stacks even when handlers throw, so a leftover
+					// RunDisposers empties each stack it runs even when handlers throw, so a leftover
 					// entry means a disposer was registered while disposal was running.
-					if (safeDisposers.Count > 0 || (unmanagedDisposers != null && unmanagedDisposers.Count > 0)) {
+					if ((disposing && safeDisposers.Count > 0) || (unmanagedDisposers != null && unmanagedDisposers.Count > 0)) {
 						// This should never happen.
 						throw new InvalidOperationException("Not all disposers were run.");
 					}
