@@ -171,6 +171,7 @@ namespace Alrato.Ff.App.Logic.Documents {
 										mergedDocument != null ? ReportingUtils.MergePDFs(mergedDocument) : ReportingUtils.GetPdf(document), savename);
 								}
 								else {
+									File.WriteAllBytes(savename, mergedDocument != null ? ReportingUtils.MergePDFs(mergedDocument) : ReportingUtils.GetPdf(document));
 									foreach (var attachment in SelectedObject.Attachments) {
 										var attachmentFile = DocumentAttachmentHelper.GetAttachment(Context, attachment.Guid, true);
 										// A missing attachment file aborts the whole export, even
