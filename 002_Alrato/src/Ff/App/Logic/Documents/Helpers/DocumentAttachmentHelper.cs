@@ -72,6 +72,7 @@ namespace Alrato.Ff.App.Logic.Documents.Helpers {
 					var bytes = context.OnlineService.GetAttachmentData(
 						context.CompanyProfile.FsAccount.GetCredentials(),
 						context.CompanyProfile.Number, guid);
+					Directory.CreateDirectory(AttachmentsFolder);
 					File.WriteAllBytes(path, bytes);
 					// Cached copies are made read-only, so deleting them later first clears that
 					// attribute.
