@@ -79,7 +79,7 @@ namespace Alrato.Ff.App.Logic.Journal
                         queryString += " and ({AccountStatus} = " + (int)AccountEntryStatus.Open + " or {AccountStatus} = " + (int)AccountEntryStatus.Open + ")";
                         break;
                     case AccountEntryStatus.Closed:
-                        queryString += " and {AccountStatus} = " + (int)AccountEntryStatus.Open;
+                        queryString += " and {AccountStatus} = " + (int)AccountEntryStatus.Closed;
                         break;
                     default:
                         queryString += " and {AccountStatus} = " + (int)this.entryStatusFilter.Value;
