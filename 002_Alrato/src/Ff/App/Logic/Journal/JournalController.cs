@@ -275,9 +275,9 @@ namespace Alrato.Ff.App.Logic.Journal
             {
                 TrackerbirdHelper.FeatureTrack("Journal", "Sendprovider");
                 var previousStatus = DocumentStatus.Draft;
-                // Assumes every selected item is an IAccountEntry. A selected voucher of another
-                // type becomes null here.
-                var containsDraftDocument = View.SelectedItems.Select(x => x as IAccountEntry).Any(x => x.AccountStatus == AccountEntryStatus.Draft);
+                // A selected voucher that is not an IAccountEntry becomes null here and is
+                // skipped.
+                var containsDraftDocument = View.SelectedItems.Select(x => x as IAccountEntry).Any(x => x != null && x.AccountStatus == AccountEntryStatus.Draft);
                 if (!containsDraftDocument)
                 {
                     // The warning dialog is told "Draft" when any selection is a draft, because
