@@ -188,12 +188,13 @@ namespace Alrato.Ff.App.Logic.Journal
                     accountService.CloseEntries(entries, true);
                 });
 
-                // isClosing is set only when the transaction succeeds. CloseForm still runs either
-                // way, so no selection-change recalculation runs while the form is closing after a
+                // isClosing is set and the form closed only when the transaction succeeds, so no
+                // selection-change recalculation runs while the form is closing after a
                 // successful save.
-                if (TryExecTransactionally(transOp, true))
-                    isClosing = true;
+                if (!TryExecTransactionally(transOp, true))
+                    return;
 
+                isClosing = true;
                 CloseForm();
             }
             else
