@@ -6,6 +6,7 @@ using DataObjects.NET;
 using Alrato.Common.CommonService;
 using Alrato.Ff.App.Api;
 using Alrato.Ff.App.Logic;
+using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
@@ -14,8 +15,9 @@ using Xunit;
 namespace Alrato.Tests.App
 {
 	/// <summary>
-	/// The company's market-research answers, its VAT set-up in a new database, the plug-in wrapper of
-	/// the company and the password of the online backup, on the program's DataContext.
+	/// The company's market-research answers, its VAT set-up in a new database, the plug-in wrappers of
+	/// the company and of the print preview, and the password of the online backup, on the program's
+	/// DataContext.
 	/// </summary>
 	[Collection("App DataContext")]
 	public class CompanyAndBackupPasswordTests
@@ -64,6 +66,21 @@ namespace Alrato.Tests.App
 			var company = (ICompany) app.BootStrapper.PluginBridge.Wrap(app.CompanyProfile);
 
 			Assert.Equal("Bakkerij De Korenschoof", company.Name);
+		}
+
+		[Fact]
+		public void A_plugin_hears_when_the_print_preview_it_opened_is_closed()
+		{
+			IPrintPreviewView preview;
+			IControlFormView window = app.BootStrapper.CreateViewInWindow(out preview);
+			window.Show();
+			IPrintPreviewDialog dialog = new Alrato.Ff.App.Logic.PluginModel.PrintPreviewDialogWrapper(preview.Controller);
+			bool closed = false;
+			dialog.Closed += delegate { closed = true; };
+
+			window.Close();
+
+			Assert.True(closed);
 		}
 
 		[Fact]

@@ -174,7 +174,7 @@ namespace Alrato.Ff.App.Logic.PluginModel {
 
     public IPrintPreviewDialog ShowPrintPreview(Document reportDocument) {
       // The target passed by the preview is ignored, and the same report document is always
-      // returned. The wrapper only relays the controller's Exported and Printed events.
+      // returned. The wrapper relays the controller's Exported and Printed events and its window's Closed.
       var printPreviewController = bootStrapper.Shell.Controller.ShowPrintPreview(target => reportDocument, null);
       return new PrintPreviewDialogWrapper(printPreviewController);
     }

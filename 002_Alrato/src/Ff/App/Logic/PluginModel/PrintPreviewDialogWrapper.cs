@@ -16,6 +16,14 @@ namespace Alrato.Ff.App.Logic.PluginModel {
       // controller lives.
       _printPreviewController.Exported += OnExported;
       _printPreviewController.Printed += OnPrinted;
+      _printPreviewController.View.FormController.View.Closed += OnClosed;
+    }
+
+    void OnClosed(object sender, EventArgs e) {
+      var handler = Closed;
+      if (handler != null) {
+        handler(this, e);
+      }
     }
 
     void OnExported(object sender, EventArgs e) {
