@@ -51,6 +51,34 @@ namespace Alrato.Tests.App
 		}
 
 		[Fact]
+		public void A_search_that_takes_in_the_notes_lists_no_product_of_another_company()
+		{
+			Session session = DataContext.Session;
+			session.ExecTransactionally(TransactionMode.Default, delegate {
+				var create = session.GetService<CreationService>();
+				create.Product(app.CompanyProfile, "RG01").Notes = "Roggebrood";
+				CompanyProfile other = create.CompanyProfile(session.GetService<LocalizationService>().Netherlands, 1, "Bakkerij Smit");
+				create.Product(other, "RG02").Notes = "Roggebrood";
+			});
+			var view = app.BootStrapper.CreateView<IProductsView>();
+			using (AppDataContextFixture.Show((Control) view))
+			{
+				DataGridView grid = ((Control) view).Controls.Find("grid", true).OfType<UltraGrid>().Single();
+				view.NotesEnabled = true;
+				try
+				{
+					view.Controller.OnSearchChanged("Rogge", false);
+
+					Assert.Equal(new[] { "RG01" }, ((UltraGrid) grid).Rows.All.Select(r => (string) r.Cells["Code"].Value).Where(c => c != null));
+				}
+				finally
+				{
+					view.NotesEnabled = false;
+				}
+			}
+		}
+
+		[Fact]
 		public void Switching_the_phone_numbers_to_another_company_shows_that_company_s_numbers()
 		{
 			Session session = DataContext.Session;

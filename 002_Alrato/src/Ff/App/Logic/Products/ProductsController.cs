@@ -147,13 +147,14 @@ namespace Alrato.Ff.App.Logic.Products
             string query = "Select Product Where {CompanyProfile} = " + Context.CompanyProfile.ID;
             if (!string.IsNullOrEmpty(this.search))
             {
-                query += " And ({Description} " + DataContext.DataConnection.GetContainingSql(search) + " or {Code} " + DataContext.DataConnection.GetContainingSql(search) + ")";
+                query += " And ({Description} " + DataContext.DataConnection.GetContainingSql(search) + " or {Code} " + DataContext.DataConnection.GetContainingSql(search);
                 if (View.NotesEnabled)
                 {
-                    // The Notes condition is appended with a bare Or, so by precedence it can
-                    // match notes across the whole query and not only inside the search group.
+                    // The Notes condition is appended inside the search group, so it only widens
+                    // the search and not the company, category or supplier filters.
                     query += " Or {Notes} " + DataContext.DataConnection.GetContainingSql(search);
                 }
+                query += ")";
             }
 
             // Filter on Product Category
@@ -480,10 +481,9 @@ namespace Alrato.Ff.App.Logic.Products
                                 product.Description = System.Text.RegularExpressions.Regex.Replace(product.Description, "&(?!(amp|apos|quot|lt|gt|edsp);)", "&amp;");
 
                                 s = row.Cells[columnIndex++].Value?.ToString() ?? String.Empty;
-                                // Each tax group name is queried at most once per import; the
-                                // cache also holds the empty string as a key, so a blank cell is
-                                // looked up by an empty name like any other value.
-                                if (!vatGroupLookup.ContainsKey(s))
+                                // Each tax group name is queried at most once per import; a
+                                // blank cell is not looked up and keeps the current tax group.
+                                if (s.Length > 0 && !vatGroupLookup.ContainsKey(s))
                                 {
                                     try
                                     {
@@ -506,7 +506,10 @@ namespace Alrato.Ff.App.Logic.Products
                                         throw new Exception(Strings.ProductImportFailedToSetVatGroup, ex);
                                     }
                                 }
-                                product.VatGroup = vatGroupLookup[s];
+                                if (s.Length > 0)
+                                {
+                                    product.VatGroup = vatGroupLookup[s];
+                                }
 
                                 s = row.Cells[columnIndex++].Value?.ToString() ?? String.Empty;
                                 if (s.Length > 0)
