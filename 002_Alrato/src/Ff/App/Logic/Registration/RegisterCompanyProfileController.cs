@@ -331,7 +331,7 @@ namespace Alrato.Ff.App.Logic.Registration {
             } else {
                 CurrentView = MarketResearchRegistrationView;
 
-                RegisterBackHandler(new ClickHandler(ActivateCompanyInfoView));
+                RegisterBackHandler(new ClickHandler(ActivateSelectCompanyProfilesView));
                 RegisterNextHandler(null);
                 RegisterFinishHandler(new ClickHandler(FinishCompanyProfileSelected));
                 RegisterCancelHandler();
