@@ -72,7 +72,7 @@ namespace Alrato.Ff.App.Logic
             var dlg = new SaveFileDialog();
             dlg.Filter = string.Format("{0} (*{1})|*{1}", Strings.GalsarixFakturaDatabase, ".ffnl");
 
-            string path = View.CreatePath;
+            string path = !string.IsNullOrEmpty(View.CreatePath) ? View.CreatePath : defaultPath;
 
             // Overwrite prompting is off because OnOk refuses existing files itself.
             dlg.OverwritePrompt = false;
