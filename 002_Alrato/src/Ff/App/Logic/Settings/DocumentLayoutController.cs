@@ -100,9 +100,14 @@ namespace Alrato.Ff.App.Logic.Settings
                     // ObjectIsInUseException. Nothing has been removed or reselected at that
                     // point.
                     if (selected.Referers > 1) throw new ObjectIsInUseException(selected);
-                    // Move the selection to the first layout before removing the selected one, so
-                    // the list never points at a removed object.
-                    View.List.View.SelectLayout(Context.CompanyProfile.DocumentLayouts[0]);
+                    // Move the selection to another general layout, if there is one, before
+                    // removing the selected one, so the list does not point at a removed object.
+                    DocumentLayout other = null;
+                    foreach (DocumentLayout candidate in Context.CompanyProfile.DocumentLayouts)
+                    {
+                        if (candidate != selected) { other = candidate; break; }
+                    }
+                    if (other != null) View.List.View.SelectLayout(other);
                     selected.Remove();
                 }
                 break;
