@@ -149,6 +149,9 @@ namespace Alrato.Ff.App.Logic.Settings
             // The progress range is one step per template. One increment happens before the loop
             // and one after each template except the last, so for 3 templates it reaches 3.
             progress.Show(1, templates.Count);
+            var originalDocTemplate = doc.DocumentLayout.Template;
+            var originalPageHeaderTemplate = doc.DocumentLayout.PageHeaderTemplate;
+            var originalStyleSheet = doc.DocumentLayout.StyleSheet;
             doc.DocumentLayout.Template = templates[0];
             View.ChangeTemplateTo(templates[0]);
 
@@ -197,6 +200,9 @@ namespace Alrato.Ff.App.Logic.Settings
                 }
                
             }
+            doc.DocumentLayout.StyleSheet = originalStyleSheet;
+            doc.DocumentLayout.PageHeaderTemplate = originalPageHeaderTemplate;
+            doc.DocumentLayout.Template = originalDocTemplate;
             progress.Body = "Finished";
             // Reports are kept in memory until the user picks a file; cancelling the dialog
             // discards all of them.
@@ -241,6 +247,7 @@ namespace Alrato.Ff.App.Logic.Settings
         public InlineReportSlot PreviewDocument()
         {
             Document doc = GetExampleDocument();
+            if (doc == null) return null;
             DocumentLayout docLayout = doc.DocumentLayout;
             // The current layout is swapped in only for this render and the document's own layout
             // is put back afterwards; an exception from rendering skips the restore.
