@@ -353,7 +353,7 @@ body {{
                 }
 
                 // When no recipient is specified, it is likely that a message does not reach its destination.
-                if (!String.IsNullOrEmpty(name.Trim()))
+                if (name != null && !String.IsNullOrEmpty(name.Trim()))
                 {
                     email.AddRecipient(name, null, RecipientMode.Normal);
                 }
