@@ -125,9 +125,9 @@ namespace Alrato.Ff.App.Logic.Statistics
                     // R2 is the first data row and R[-1] the empty row just above the totals, so
                     // the sum covers every data row; with no data rows the range only spans the
                     // header and the blank row.
-                    Formula.Parse("=Sum(R2C3:R[-1]C3)", CellReferenceMode.A1).ApplyTo(row.Cells[2]);
-                    Formula.Parse("=Sum(R2C4:R[-1]C4)", CellReferenceMode.A1).ApplyTo(row.Cells[3]);
-                    Formula.Parse("=Sum(R2C5:R[-1]C5)", CellReferenceMode.A1).ApplyTo(row.Cells[4]);
+                    Formula.Parse("=Sum(R2C3:R[-1]C3)", CellReferenceMode.R1C1).ApplyTo(row.Cells[2]);
+                    Formula.Parse("=Sum(R2C4:R[-1]C4)", CellReferenceMode.R1C1).ApplyTo(row.Cells[3]);
+                    Formula.Parse("=Sum(R2C5:R[-1]C5)", CellReferenceMode.R1C1).ApplyTo(row.Cells[4]);
                     row.Cells[2].CellFormat.FormatString = halfCellFormat;
                     row.Cells[3].CellFormat.FormatString = halfCellFormat;
                     row.Cells[4].CellFormat.FormatString = halfCellFormat;
@@ -197,9 +197,9 @@ namespace Alrato.Ff.App.Logic.Statistics
                     var row = sheet.Rows[rowIndex + 2];
                     row.CellFormat.Font.Bold = Infragistics.Documents.Excel.ExcelDefaultableBoolean.True;
                     row.Cells[0].Value = Alrato.Ff.Localization.Dialogs.GridTotal;
-                    Formula.Parse("=Sum(R2C2:R[-1]C2)", CellReferenceMode.A1).ApplyTo(row.Cells[1]);
-                    Formula.Parse("=Sum(R2C3:R[-1]C3)", CellReferenceMode.A1).ApplyTo(row.Cells[2]);
-                    Formula.Parse("=Sum(R2C4:R[-1]C4)", CellReferenceMode.A1).ApplyTo(row.Cells[3]);
+                    Formula.Parse("=Sum(R2C2:R[-1]C2)", CellReferenceMode.R1C1).ApplyTo(row.Cells[1]);
+                    Formula.Parse("=Sum(R2C3:R[-1]C3)", CellReferenceMode.R1C1).ApplyTo(row.Cells[2]);
+                    Formula.Parse("=Sum(R2C4:R[-1]C4)", CellReferenceMode.R1C1).ApplyTo(row.Cells[3]);
                     row.Cells[1].CellFormat.FormatString = halfCellFormat;
                     row.Cells[2].CellFormat.FormatString = halfCellFormat;
                     row.Cells[3].CellFormat.FormatString = halfCellFormat;
