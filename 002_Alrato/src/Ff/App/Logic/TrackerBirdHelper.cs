@@ -113,7 +113,7 @@ namespace Alrato.Ff.App.Logic
             if (attributes.Length > 0 && attributes[0] is AssemblyCompanyAttribute)
             {
                 companyPath = ((AssemblyCompanyAttribute)attributes[0]).Company;
-                companyPath = companyPath.Substring(0,25).Replace(' ', '_');
+                companyPath = companyPath.Substring(0, Math.Min(25, companyPath.Length)).Replace(' ', '_');
             }
 
             companyPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), companyPath);
