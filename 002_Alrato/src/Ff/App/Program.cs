@@ -50,7 +50,7 @@ namespace Alrato.Ff.App {
         private static void EnsureSingleApplicationExecution() {
             try
             {
-                if (!SingleApplication.Run()) return;
+                if (!SingleApplication.Run()) Environment.Exit(0);
             }
             catch (Exception exception)
             {
