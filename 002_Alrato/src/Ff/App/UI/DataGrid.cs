@@ -148,7 +148,7 @@ namespace Alrato.Ff.App.UI
 			// A click edits only a cell that was already active and editable, or a drop-down cell.
 			activateCellOnClick = (cell != null && ((cell == ActiveCell && IsEditable(cell)) || cell.StyleResolved == ColumnStyle.DropDownValidate || cell.StyleResolved == ColumnStyle.DropDown));
 			
-			if (cell != null && cell.StyleResolved == ColumnStyle.CheckBox)
+			if (cell != null && cell.StyleResolved == ColumnStyle.CheckBox && e.Button == MouseButtons.Left && IsEditable(cell))
 			{
 				activateCellOnClick = false;
 				// Null or any other non-bool value becomes true; a bool is inverted.
@@ -198,6 +198,7 @@ namespace Alrato.Ff.App.UI
 			{
 				if (ActiveCell.Column.Style != ColumnStyle.FormattedText)
 				{
+					isInEditMode = false;
 					PerformAction(UltraGridAction.ExitEditMode);
 					e.Handled = true;
 				}
@@ -209,7 +210,7 @@ namespace Alrato.Ff.App.UI
 					activeRow.Height += 17;
 				}
 			}
-			else if (e.KeyChar == ' ' && ActiveCell != null && ActiveCell.StyleResolved == ColumnStyle.CheckBox)
+			else if (e.KeyChar == ' ' && ActiveCell != null && ActiveCell.StyleResolved == ColumnStyle.CheckBox && IsEditable(ActiveCell))
 			{
 				ActiveCell.Value = !(ActiveCell.Value is bool) || !((bool)ActiveCell.Value);
 				UpdateData();
