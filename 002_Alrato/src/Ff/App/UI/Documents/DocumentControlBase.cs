@@ -675,7 +675,7 @@ namespace Alrato.Ff.App.UI.Documents
                 // The parent menu is looked up by its "Action_" + Id key. If no menu has that key,
                 // the tool goes on the standard toolbar. A parent menu becomes visible once it
                 // receives a child.
-                PopupMenuTool parentTool = this.utm.Tools["Action_" + parent.Id] as PopupMenuTool;
+                PopupMenuTool parentTool = this.utm.Tools.Exists("Action_" + parent.Id) ? this.utm.Tools["Action_" + parent.Id] as PopupMenuTool : null;
                 if (parentTool != null)
                 {
                     toolsCollection = parentTool.Tools;
@@ -711,7 +711,7 @@ namespace Alrato.Ff.App.UI.Documents
         {
             base.FillControls();
 
-            Document document = (Document)this.EditingObject;
+            Document document = this.EditingObject as Document;
             if (document != null)
             {
                 this.documentLayout.Value = document.DocumentLayout;
@@ -752,7 +752,7 @@ namespace Alrato.Ff.App.UI.Documents
             // document by hand here.
             if (control == this.documentLayout)
             {
-                Document document = (Document)this.EditingObject;
+                Document document = this.EditingObject as Document;
                 if (document != null)
                 {
                     document.DocumentLayout = this.documentLayout.Value;
@@ -761,7 +761,7 @@ namespace Alrato.Ff.App.UI.Documents
 
             if (control == this.languageDropDown1)
             {
-                Document document = (Document)this.EditingObject;
+                Document document = this.EditingObject as Document;
                 if (document != null)
                 {
                     document.Language = this.languageDropDown1.Value;
