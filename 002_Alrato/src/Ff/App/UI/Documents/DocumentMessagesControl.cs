@@ -101,7 +101,7 @@ namespace Alrato.Ff.App.UI.Documents
             }
 
             DocumentAttachmentsController.LoadAttachments(document.Attachments);
-            ShowAttachmentsOrSettings(Controller.Context.CompanyProfile.AttachmentsEnabled);
+            ShowAttachmentsOrSettings(Controller.Context.CompanyProfile != null && Controller.Context.CompanyProfile.AttachmentsEnabled);
         }
 
         public void RegisterTemplateFunction(string functionName, string caption)
