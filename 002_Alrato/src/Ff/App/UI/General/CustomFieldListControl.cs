@@ -72,13 +72,13 @@ public class CustomFieldListControl : ControlBase, ICustomFieldListView
 			if (customField == null)
 				return;
 
-			// Row index equals the position in the bound result; this holds only while the grid is
-			// unsorted, since header clicks sort rows.
+			// The position in the bound result is the row's list index, which stays the same when
+			// header clicks sort rows.
 			int index = customValues.DataObjects.IndexOf(customField);
 			// A field not in the loaded set gives a negative index and is ignored, leaving the
 			// current row active.
 			if (index >= 0)
-				grid.Rows[index].Cells[0].Activate();
+				grid.Rows.GetRowWithListIndex(index).Cells[0].Activate();
 		}
 
 		/// <summary>
