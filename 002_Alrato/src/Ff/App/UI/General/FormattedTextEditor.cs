@@ -125,9 +125,8 @@ namespace Alrato.Ff.App.UI.General
             get
             {
                 // Inverse of the setter's mapping: stored text always carries "&nbsp;", the editor
-                // only ever sees "&edsp;". A null editor value makes the cast yield null and
-                // Replace throw.
-                return ((string)this.editor.Value).Replace("&edsp;", "&nbsp;");
+                // only ever sees "&edsp;". A null editor value is returned as null.
+                return this.editor.Value != null ? ((string)this.editor.Value).Replace("&edsp;", "&nbsp;") : null;
             }
             set
             {
