@@ -94,7 +94,7 @@ namespace Alrato.Ff.App.UI.General
             // The grid puts a fixed add row on top, so an active row can sit past the loaded
             // objects; only indexes inside the data list are passed to the controller as the
             // selection.
-            if (grid.ActiveRow.Index < ds.DataObjects.Count)
+            if (grid.ActiveRow.Index >= 0 && grid.ActiveRow.Index < ds.DataObjects.Count)
                 Controller.SelectedPhoneNumber = (PhoneNumber)ds.DataObjects[grid.ActiveRow.Index];
         }
 
