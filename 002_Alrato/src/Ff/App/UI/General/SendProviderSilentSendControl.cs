@@ -9,6 +9,7 @@ using Alrato.Ff.Localization;
 namespace Alrato.Ff.App.UI.General {
 	public class SendProviderSilentSendControl : ProgressControl, ISendProviderSilentProgressView {
 		private readonly CompanyProfile companyProfile;
+		private bool sendStarted;
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label lblCompanyProfile;
@@ -31,10 +32,14 @@ namespace Alrato.Ff.App.UI.General {
 		}
 
 		/// <summary>
-		/// Wired to Enter, not Load, despite the name, so it runs again each time focus comes back
+		/// Wired to Enter, not Load, despite the name; the send starts only on the first entry
 		/// into the control.
 		/// </summary>
 		private void SendProviderSilentSendControl_Load(object sender, EventArgs e) {
+			if (sendStarted) {
+				return;
+			}
+			sendStarted = true;
 			this.FormController.View.Text = Dialogs.SendProviderSilent_Title;
 			this.pnlProgress.Visible = true;
 			// Lets the progress panel paint before PerformOnOk blocks the UI thread with the send.
