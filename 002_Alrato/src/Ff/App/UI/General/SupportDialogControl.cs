@@ -66,6 +66,7 @@ namespace Alrato.Ff.App.UI.General
 
 			System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
 			bw.DoWork += new System.ComponentModel.DoWorkEventHandler(bw_DoWork);
+			bw.RunWorkerCompleted += (s, args) => { if (args.Error != null) Program.BootStrapper.ShowErrorMessage(args.Error.Message, MessageBoxIcon.Error); };
 			bw.RunWorkerAsync();
 		}
 
