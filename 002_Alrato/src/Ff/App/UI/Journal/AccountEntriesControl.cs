@@ -318,7 +318,7 @@ namespace Alrato.Ff.App.UI.Journal {
             // The image column is used when every provider has an icon; otherwise the names column
             // is used. At most one of the two is ever visible.
             bool existsAtLeastOneWithActions = Controller.ExistsAtLeastOneDocumentWithSendProviderActions(accountEntries.DataObjects);
-            bool areAllSendProvidersWithIcon = Controller.Context.CompanyProfile.SendProviders.All((sp) => sp.Icon != null);
+            bool areAllSendProvidersWithIcon = Controller.Context.CompanyProfile == null || Controller.Context.CompanyProfile.SendProviders.All((sp) => sp.Icon != null);
 
             grid.DisplayLayout.Bands[0].Columns["SendProviderActionsNames"].Hidden = (!existsAtLeastOneWithActions) || areAllSendProvidersWithIcon;
             grid.DisplayLayout.Bands[0].Columns["SendProviderActionsImages"].Hidden = (!existsAtLeastOneWithActions) || !areAllSendProvidersWithIcon;

@@ -394,7 +394,7 @@ namespace Alrato.Ff.App.UI.Journal
 			// one of them is shown: images when every provider has an icon, names otherwise. For
 			// example, with three providers and one lacking an icon, the names column is used.
 			bool existsAtLeastOneDocumentWithSendProviderActions = Controller.ExistsAtLeastOneDocumentWithSendProviderActions(documents.DataObjects);
-			bool allSendProviderHasIcons = Controller.Context.CompanyProfile.SendProviders.All(sp => sp.Icon != null);
+			bool allSendProviderHasIcons = Controller.Context.CompanyProfile == null || Controller.Context.CompanyProfile.SendProviders.All(sp => sp.Icon != null);
 			grid.DisplayLayout.Bands [0].Columns ["SendProviderActionsNames"].Hidden = !existsAtLeastOneDocumentWithSendProviderActions || allSendProviderHasIcons;
 			grid.DisplayLayout.Bands [0].Columns ["SendProviderActionsImages"].Hidden = !existsAtLeastOneDocumentWithSendProviderActions || !allSendProviderHasIcons;
 		}

@@ -372,7 +372,7 @@ namespace Alrato.Ff.App.UI.Journal {
 
         private void documents_AfterReload(object sender, EventArgs e) {
             var existsAtLeastOneDocumentWithSendProviderActions = Controller.ExistsAtLeastOneDocumentWithSendProviderActions(this.documents.DataObjects);
-            var allSendProvidersHaveIcon = Controller.Context.CompanyProfile.SendProviders.All(
+            var allSendProvidersHaveIcon = Controller.Context.CompanyProfile == null || Controller.Context.CompanyProfile.SendProviders.All(
                 sendProvider => sendProvider.Icon != null);
 
             var columns = this.grid.DisplayLayout.Bands[0].Columns;
