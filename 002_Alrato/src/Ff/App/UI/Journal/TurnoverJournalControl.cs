@@ -398,9 +398,9 @@ namespace Alrato.Ff.App.UI.Journal {
         }
 
         private void grid_InitializeRow(object sender, InitializeRowEventArgs e) {
-            // This assumes the grid row index matches the position in DataObjects. Rows that are
+            // The row's list index gives its position in DataObjects, whatever the grid sorting. Rows that are
             // not sales documents, or that have zero rounding, show a blank cell instead of 0.
-            var salesDocument = this.documents.DataObjects[e.Row.Index] as SalesDocument;
+            var salesDocument = this.documents.DataObjects[e.Row.ListIndex] as SalesDocument;
             if (salesDocument == null || salesDocument.RoundingAmount == 0) {
                 e.Row.Cells["TurnoverRoundingAmount"].Hidden = true;
             }
