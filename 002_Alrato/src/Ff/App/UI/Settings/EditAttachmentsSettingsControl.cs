@@ -185,6 +185,11 @@ namespace Alrato.Ff.App.UI.Settings
 
         private void btnEnableAttachments_Click(object sender, EventArgs e)
         {
+            if (Controller.Context.CompanyProfile == null)
+            {
+                return;
+            }
+
             Controller.Context.CompanyProfile.AttachmentsEnabled = true;
 
             // activate preselection for storing attachments
