@@ -139,6 +139,25 @@ namespace Alrato.Tests.App
 		}
 
 		[Fact]
+		public void Showing_a_customer_s_options_keeps_the_send_method_it_takes_from_the_company()
+		{
+			Session session = DataContext.Session;
+			Customer customer = null;
+			session.ExecTransactionally(TransactionMode.Default, delegate {
+				app.CompanyProfile.DocumentOptions.PreferredSendMethod = "[Email]";
+				customer = session.GetService<CreationService>().Customer(app.CompanyProfile, "Van Dam");
+			});
+			var view = app.BootStrapper.CreateView<IGeneralOptionsView>();
+			using (AppDataContextFixture.Show((Control) view))
+			{
+				view.Controller.Customer = customer;
+
+				Assert.Equal("[Email]", view.PreferredSendMethod);
+				Assert.Null(customer.DocumentOptions.PreferredSendMethod);
+			}
+		}
+
+		[Fact]
 		public void The_first_licence_offer_is_chosen_once_the_list_is_loaded()
 		{
 			var view = app.BootStrapper.CreateView<IAvailableLicenseTemplatesView>();

@@ -83,9 +83,16 @@ namespace Alrato.Ff.App.UI.Settings
                 useDefaultsLanguage.SetState(documentOptions.Language == null);
                 this.useCompanyProfileDefault.SetState(documentOptions.PreferredSendMethod == null);
                 // Shows the resolved value after the checkbox state is set; the handler is
-                // attached again here, so this also writes the resolved value to the editing
-                // object unless IsChangingCustomer is true.
-                this.PreferredSendMethod = documentOptions.PreferredSendMethodResolved;
+                // detached around it, so the resolved value is not written to the editing object.
+                try
+                {
+                    cmbSendMethods.ValueChanged -= cmbSendMethods_ValueChanged;
+                    this.PreferredSendMethod = documentOptions.PreferredSendMethodResolved;
+                }
+                finally
+                {
+                    cmbSendMethods.ValueChanged += cmbSendMethods_ValueChanged;
+                }
             }
         }
 
