@@ -746,6 +746,8 @@ namespace Alrato.Ff.Core
 				anonymousUser = (UserAccount)session.CreateObject(typeof(UserAccount), domain.SystemObjectNames.AnonymousUserName);
 				anonymousUser.SetPassword("", HashingMethod.Plain);
 			}
+			if( administratorsRole == null )
+				administratorsRole = (Role)session.CreateObject(typeof(Role), domain.SystemObjectNames.AdministratorsRoleName);
 			if( usersRole == null )
 				usersRole = (Role)session.CreateObject(typeof(Role), domain.SystemObjectNames.UsersRoleName);
 
