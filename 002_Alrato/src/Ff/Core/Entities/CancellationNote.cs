@@ -170,11 +170,14 @@ namespace Alrato.Ff.Core.Entities
 				Document.UnscheduleDocumentForSendProvidersOnExit(this);
 			}
 
+			if (newStatus != DocumentStatus.Sent || AccountEntryTransfers.Count > 0)
+				return;
+
 			// Create transfer
 			AddTransfer(this, OriginalInvoice, AccountAmount);
 			OriginalInvoice.AddTransfer(this, OriginalInvoice, AccountAmount);
 
-			// This note is always closed by the original invoice; the invoice is closed by this
+			// Once sent, this note is closed by the original invoice; the invoice is closed by this
 			// note only once nothing remains outstanding on it.
 			SetClosingItem(OriginalInvoice);
 
