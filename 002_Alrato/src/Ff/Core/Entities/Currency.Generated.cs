@@ -43,8 +43,8 @@ namespace Alrato.Ff.Core.Entities {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPropertyChanged(string name, Culture culture, object value) {
 			// Once the object exists, every persistent change rebuilds the format strings,
-			// including changes that Update makes itself.
-			if (!IsCreating) {
+			// except changes to the format strings themselves, which Update makes.
+			if (!IsCreating && name != "FormatString" && name != "EditMask" && name != "EditMaskDetailed") {
 				Update();
 			}
 			base.OnPropertyChanged(name, culture, value);
