@@ -115,10 +115,9 @@ namespace Alrato.Ff.Core.Entities
 
             foreach (Item origin in SortedItems)
             {
-                origin.CopyTo(document, negatives);
-                // The copy is looked up by the origin's Index, so each copied item must take the
-                // same Index in the target. The copy then starts with MaximumQuantity set to zero.
-                document.SortedItems[origin.Index].MaximumQuantity = 0;
+                Item copy = origin.CopyTo(document, negatives);
+                // The copy starts with MaximumQuantity set to zero.
+                copy.MaximumQuantity = 0;
             }
         }
     }

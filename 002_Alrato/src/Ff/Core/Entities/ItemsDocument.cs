@@ -156,10 +156,10 @@ namespace Alrato.Ff.Core.Entities
 			foreach (Item item in SortedItems)
 			{
 				// copy the item
-				item.CopyTo(document, negatives);
+				Item copiedItem = item.CopyTo(document, negatives);
 
 				// remove maximal quantity
-				document.SortedItems[item.Index].MaximumQuantity = 0;
+				copiedItem.MaximumQuantity = 0;
 			}
 		}
 	}
