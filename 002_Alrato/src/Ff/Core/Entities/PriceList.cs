@@ -338,9 +338,9 @@ namespace Alrato.Ff.Core.Entities
             //Checks if we're trying to create a circular BasedOn relation
             if ((name == "BasedOn") && (value != null))
             {
-                // The walk starts at the new base's own base, so setting a list as its own BasedOn
-                // is not caught by this loop.
-                PriceList basedOn = ((PriceList)value).BasedOn;
+                // The walk starts at the new base itself, so setting a list as its own BasedOn
+                // is caught by this loop too.
+                PriceList basedOn = (PriceList)value;
                 while (basedOn != null)
                 {
                     if (basedOn == this) throw new CircularBasedOnException();
