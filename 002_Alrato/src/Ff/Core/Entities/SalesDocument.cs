@@ -484,10 +484,10 @@ namespace Alrato.Ff.Core.Entities
 			bool isDistinct = false;
 			VatGroup distinctVatGroup = null;
 
-			// Only these two caches are cleared here; the per VAT group cache is left as is and
-			// relies on its VersionID check alone to be rebuilt.
+			// All three VAT specification caches are cleared here.
 			vatSpecificationCache = null;
 			vatSpecificationPerSalesAccountCache = null;
+			vatSpecificationPerVatGroupCache = null;
 
 			Items.Preload();
 
