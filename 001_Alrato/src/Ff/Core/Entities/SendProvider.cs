@@ -142,8 +142,9 @@ namespace Alrato.Ff.Core.Entities
 					// Icon data that cannot be read as an image is ignored and leaves the current
 					// icon unchanged.
 					using (var stream = new MemoryStream(sendProviderInfo.Icon.Data))
+					using (var loaded = new Bitmap(stream))
 					{
-						Icon = new Bitmap(stream);
+						Icon = new Bitmap(loaded);
 					}
 				}
 				catch

@@ -127,7 +127,10 @@ namespace Alrato.Ff.Core.Entities
           using (MemoryStream ms = new MemoryStream(sendProviderInfo.Icon.Data))
           {
             // Bad image data throws here. The error is swallowed and the old icon stays.
-            Icon = new Bitmap(ms);
+            using (Bitmap loaded = new Bitmap(ms))
+            {
+              Icon = new Bitmap(loaded);
+            }
           }
         }
         catch
