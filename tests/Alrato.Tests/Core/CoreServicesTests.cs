@@ -108,6 +108,23 @@ namespace Alrato.Tests.Core
 		}
 
 		[Fact]
+		public void PrivateSnapshotIsReleasedByItsOnlyReferer()
+		{
+			CompanyProfile profile = NewCompanyProfile(4714, "Drukkerij Het Blad");
+			InvoiceOptions options = profile.InvoiceOptions;
+			PaymentTerms terms = null;
+			Session.ExecTransactionally(TransactionMode.Default, delegate {
+				terms = options.PaymentTerms.CreatePrivateSnapshot();
+				options.PaymentTerms = terms;
+			});
+			Assert.Equal(1, terms.Referers);
+			Session.ExecTransactionally(TransactionMode.Default, delegate {
+				options.PaymentTerms = (PaymentTerms)terms.Original;
+			});
+			Assert.Equal(0, terms.Referers);
+		}
+
+		[Fact]
 		public void CreatingAnInvoiceWithoutACurrentLicenceIsRefused()
 		{
 			CompanyProfile profile = NewCompanyProfile(4713, "Zonder Licentie BV");

@@ -149,7 +149,7 @@ namespace Alrato.Ff.Core.Entities
     protected override void OnSetProperty(string name, Culture culture, object value)
     {
       // A private snapshot may have only one referer. A second one throws.
-      if (name == PropertyNames.Referers && IsPrivateSnapshot && Referers > 0)
+      if (name == PropertyNames.Referers && IsPrivateSnapshot && Referers > 0 && Convert.ToInt32(value) > Referers)
       {
         throw new Exceptions.PrivateSnapshotIsAlreadyInUseException();
       }
