@@ -519,11 +519,14 @@ namespace Alrato.Ff.Core.Reporting
 			if (dynamicTemplateGuidString != template.DocumentGuid.ToString())
 			{
 				Guid dynamicTemplateGuid;
-				// DynamicTemplateGuids is a static Dictionary shared by every instance, and this
-				// lookup-then-Add has no lock. The entries are never removed, so the map grows
-				// with each distinct template, style and header combination.
-				if (!DynamicTemplateGuids.TryGetValue(dynamicTemplateGuidString, out dynamicTemplateGuid))
-					DynamicTemplateGuids.Add(dynamicTemplateGuidString, dynamicTemplateGuid = Guid.NewGuid());
+				// DynamicTemplateGuids is a static Dictionary shared by every instance. The entries
+				// are never removed, so the map grows with each distinct template, style and header
+				// combination.
+				lock (DynamicTemplateGuids)
+				{
+					if (!DynamicTemplateGuids.TryGetValue(dynamicTemplateGuidString, out dynamicTemplateGuid))
+						DynamicTemplateGuids.Add(dynamicTemplateGuidString, dynamicTemplateGuid = Guid.NewGuid());
+				}
 				template.DocumentGuid = dynamicTemplateGuid;
 			}
 		}

@@ -62,7 +62,7 @@ namespace Alrato.Ff.Core.Reporting
 
 		private void ReportManagerOnGetReportParameter(object sender, GetReportParameterEventArgs args)
 		{
-			var styleParametersSource = _styleTemplate.Parameters;
+			var styleParametersSource = _styleTemplate != null ? _styleTemplate.Parameters : null;
 
 			var parameters = args.Parameters;
 			// The style document is passed as a parameter so templates can reach it while
@@ -77,7 +77,7 @@ namespace Alrato.Ff.Core.Reporting
 			// keep their value.
 			foreach (Parameter parameter in args.Parameters)
 			{
-				clone = styleParametersSource[parameter.Name];
+				clone = styleParametersSource != null ? styleParametersSource[parameter.Name] : null;
 				if (clone != null)
 					parameter.Value = clone.GetValue();
 			}
@@ -386,8 +386,11 @@ namespace Alrato.Ff.Core.Reporting
                 Guid guid;
                 // The dictionary is static and shared by every context, so it grows by one entry
                 // per distinct combination for the life of the process.
-                if (!DynamicTemplateGuids.TryGetValue(templateGuid, out guid))
-                    DynamicTemplateGuids.Add(templateGuid, guid = Guid.NewGuid());
+                lock (DynamicTemplateGuids)
+                {
+                    if (!DynamicTemplateGuids.TryGetValue(templateGuid, out guid))
+                        DynamicTemplateGuids.Add(templateGuid, guid = Guid.NewGuid());
+                }
                 template.DocumentGuid = guid; 
             } 
         }
