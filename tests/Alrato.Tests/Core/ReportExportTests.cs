@@ -1,3 +1,4 @@
+using System.IO;
 using DataObjects.NET;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Reporting;
@@ -56,6 +57,16 @@ namespace Alrato.Tests.Core
 			// a layout that has no document of its own falls back to the one it is based on
 			Assert.NotNull(source.GetTemplate("NEW6", false, "Invoice"));
 			Assert.Equal("Turnover", source.GetDefaultTurnoverTemplate().Name);
+		}
+
+
+
+
+		[Fact]
+		public void HeaderInfoReadsBasedOnRightAfterTheName()
+		{
+			var xml = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<Header><HeaderName>Eigen</HeaderName><BasedOn>NEW</BasedOn></Header>"));
+			Assert.Equal("NEW", new HeaderInfo(xml, "EIG").BasedOn);
 		}
 	}
 }

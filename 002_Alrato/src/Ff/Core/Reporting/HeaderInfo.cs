@@ -75,7 +75,8 @@ namespace Alrato.Ff.Core.Reporting
             _compatibleTemplates = new List<string>();
             // Elements are matched by name at any depth. A repeated HeaderName or BasedOn keeps
             // the last value, and each CompatibleTemplates element adds one entry.
-            while (reader.Read())
+            reader.Read();
+            while (!reader.EOF)
             {
                 if(reader.Name == "HeaderName")
                 {
@@ -88,6 +89,10 @@ namespace Alrato.Ff.Core.Reporting
                 else if (reader.Name == "BasedOn")
                 {
                     _basedOn = reader.ReadElementString();
+                }
+                else
+                {
+                    reader.Read();
                 }
             }
         }
