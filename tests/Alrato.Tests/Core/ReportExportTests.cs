@@ -68,5 +68,13 @@ namespace Alrato.Tests.Core
 			var xml = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<Header><HeaderName>Eigen</HeaderName><BasedOn>NEW</BasedOn></Header>"));
 			Assert.Equal("NEW", new HeaderInfo(xml, "EIG").BasedOn);
 		}
+
+		[Fact]
+		public void SpaceBetweenFormattedWordsIsKept()
+		{
+			Assert.Equal("Beste klant", ReportingUtils.ConvertToPlainText("<b>Beste</b> <i>klant</i>"));
+			Assert.Equal("<b>Beste</b> <i>klant</i>", ReportingUtils.ConvertToAdvancedTextFormat(
+				"<span style=\"font-weight:bold\">Beste</span>&nbsp;<span style=\"font-style:italic\">klant</span>"));
+		}
 	}
 }

@@ -27,6 +27,7 @@ namespace Alrato.Ff.Core.Reporting
                 throw new ArgumentNullException("xhtml");
 
             XmlDocument doc = new XmlDocument();
+            doc.PreserveWhitespace = true;
             // The fragment gets one root element so that text with several top-level nodes parses.
             // The two named entities become spaces beforehand because the XML parser does not
             // define them and would reject the text.
@@ -50,7 +51,7 @@ namespace Alrato.Ff.Core.Reporting
             {
                 // OuterXml keeps text escaped, so text such as "a < b" is not read as a tag. The
                 // final replace in the caller undoes the escaping.
-                if (node is XmlText) result.Append(node.OuterXml);
+                if (node is XmlText || node is XmlWhitespace || node is XmlSignificantWhitespace) result.Append(node.OuterXml);
                 else if (node is XmlElement)
                 {
                     if (node.Name.ToLowerInvariant() == "span")
@@ -117,6 +118,7 @@ namespace Alrato.Ff.Core.Reporting
             if (xhtml == null) throw new ArgumentNullException("xhtml");
 
             XmlDocument doc = new XmlDocument();
+            doc.PreserveWhitespace = true;
             doc.LoadXml("<xhtml>" + xhtml.Replace("&edsp;", " ").Replace("&nbsp;", " ") + "</xhtml>");
 
             StringBuilder result = new StringBuilder(xhtml.Length);
@@ -133,7 +135,7 @@ namespace Alrato.Ff.Core.Reporting
             {
                 // Only text content is kept; element tags are dropped. An empty br element becomes
                 // a line break, and other empty elements produce nothing.
-                if (node is XmlText) result.Append(node.InnerText);
+                if (node is XmlText || node is XmlWhitespace || node is XmlSignificantWhitespace) result.Append(node.InnerText);
                 else if (node is XmlElement)
                 {
                     if (node.ChildNodes.Count > 0) ConvertToPlainTextResolveNodes(result, node.ChildNodes);
@@ -359,33 +361,42 @@ namespace Alrato.Ff.Core.Reporting
         public static void MergePDFs(string outputFilePath, params string[] filepaths)
         {
             List<PdfReader> readers = new List<PdfReader>();
-            foreach (string filepath in filepaths)
+            try
             {
-                PdfReader reader = new PdfReader(filepath);
-                readers.Add(reader);
-            }
-
-            // Margins are zero and the page size is reset before each imported page, so every
-            // output page keeps its source dimensions. A4 applies only until the first page is
-            // added.
-            iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.A4, 0f, 0f, 0f, 0f);
-            PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(outputFilePath, FileMode.Create));
-            document.Open();
-
-            foreach (PdfReader reader in readers)
-            {
-                // PdfReader page numbers start at 1.
-                for (int i = 1; i <= reader.NumberOfPages; i++)
+                foreach (string filepath in filepaths)
                 {
-                    PdfImportedPage page = writer.GetImportedPage(reader, i);
-                    document.SetPageSize(new Rectangle(0, 0, page.Width, page.Height));
-                    document.NewPage();
-                    document.Add(iTextSharp.text.Image.GetInstance(page));
+                    PdfReader reader = new PdfReader(filepath);
+                    readers.Add(reader);
+                }
+
+                // Margins are zero and the page size is reset before each imported page, so every
+                // output page keeps its source dimensions. A4 applies only until the first page is
+                // added.
+                iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.A4, 0f, 0f, 0f, 0f);
+                using (FileStream stream = new FileStream(outputFilePath, FileMode.Create))
+                {
+                    PdfWriter writer = PdfWriter.GetInstance(document, stream);
+                    document.Open();
+
+                    foreach (PdfReader reader in readers)
+                    {
+                        // PdfReader page numbers start at 1.
+                        for (int i = 1; i <= reader.NumberOfPages; i++)
+                        {
+                            PdfImportedPage page = writer.GetImportedPage(reader, i);
+                            document.SetPageSize(new Rectangle(0, 0, page.Width, page.Height));
+                            document.NewPage();
+                            document.Add(iTextSharp.text.Image.GetInstance(page));
+                        }
+                    }
+                    // Closing the document writes the PDF and closes the output file.
+                    document.Close();
                 }
             }
-            // Closing the document writes the PDF and closes the output file.
-            document.Close();
-
+            finally
+            {
+                foreach (PdfReader reader in readers) reader.Close();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
