@@ -56,7 +56,7 @@ namespace Alrato.Ff.Core.Reporting
             // Reset per read, so each element named CompatibleTemplates adds one entry; a file
             // without them yields an empty list, never null.
             _compatibleTemplates = new List<string>();
-            while (reader.Read())
+            while (!reader.EOF)
             {
                 // Matches by element name at any depth; if StyleName occurs more than once, the
                 // last value wins, and a missing one leaves StyleName null.
@@ -66,9 +66,13 @@ namespace Alrato.Ff.Core.Reporting
                 }
                 else if (reader.Name == "CompatibleTemplates")
                 {
-                    // ReadElementString moves past the element, so the next Read continues after
-                    // it.
+                    // ReadElementString moves past the element, so the loop continues at the node
+                    // that follows it.
                     _compatibleTemplates.Add(reader.ReadElementString());
+                }
+                else
+                {
+                    reader.Read();
                 }
             }
         }
