@@ -76,5 +76,12 @@ namespace Alrato.Tests.Core
 			Assert.Equal("<b>Beste</b> <i>klant</i>", ReportingUtils.ConvertToAdvancedTextFormat(
 				"<span style=\"font-weight:bold\">Beste</span>&nbsp;<span style=\"font-style:italic\">klant</span>"));
 		}
+
+		[Fact]
+		public void TemplateInfoReadsBasedOnRightAfterTheName()
+		{
+			var xml = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<Template><TemplateName>Eigen</TemplateName><BasedOn>NEW</BasedOn></Template>"));
+			Assert.Equal("NEW", new TemplateInfo(xml, "EIG").BasedOn);
+		}
 	}
 }

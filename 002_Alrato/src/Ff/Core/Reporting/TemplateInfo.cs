@@ -44,7 +44,7 @@ namespace Alrato.Ff.Core.Reporting
 		{
 			// Disabling the resolver stops the reader from loading external entities or DTDs.
 			reader.XmlResolver = null;
-			while (reader.Read())
+			while (!reader.EOF)
 			{
 				// Matching is by name at any depth; repeated elements overwrite earlier values,
 				// and missing ones leave the property null.
@@ -56,6 +56,10 @@ namespace Alrato.Ff.Core.Reporting
 				{
 					// BasedOn stays null when the file has no such element.
 					_basedOn = reader.ReadElementString();
+				}
+				else
+				{
+					reader.Read();
 				}
 			}
 		}
