@@ -159,6 +159,18 @@ namespace Alrato.Tests.Firebird
 		}
 
 		[Fact]
+		public void BackupWithoutAnOnlineAccountIsMadeLocally()
+		{
+			var connection = Open(path, true);
+			InSession(connection, s => NewCompanyProfile(s, 4711, "Bakkerij De Korenschoof"));
+			Assert.Empty(connection.GetCredentials());
+
+			connection.BackupDatabase("Back-ups", 5, false, null);
+			Assert.Single(Directory.GetFiles(Path.Combine(folder, "Back-ups"), "*.fbk"));
+			Close(connection);
+		}
+
+		[Fact]
 		public void UpgradeHelperSavesTheDeliveryTermsToFiles()
 		{
 			var connection = Open(path, true);

@@ -678,7 +678,7 @@ namespace Alrato.Ff.Firebird
             var databaseDetails = new List<DatabaseBackup>();
             var credentialsList = GetCredentials();
             var companyProfileIdDictionary = GetCompanyProfileIds();
-            credentials = credentialsList[0];
+            credentials = credentialsList.FirstOrDefault() ?? new Credentials();
             foreach (var userAccountId in companyProfileIdDictionary.Keys)
             {
                 foreach (var companyProfileId in companyProfileIdDictionary[userAccountId])
