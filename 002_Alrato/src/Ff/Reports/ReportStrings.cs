@@ -29,7 +29,7 @@ namespace Alrato.Ff.Reports
       // Lookup order is the session language, then English, then the missing-string text, so the
       // result is never null.
       var result = ResourceMananger.GetString( key ) ?? ReportStringsEnglish.ResourceManager.GetString( key ) ?? Strings.StringIsMissingText;
-      if( result.IndexOf( Dialogs.Vat, StringComparison.CurrentCultureIgnoreCase ) > -1 && !ReportContext.Current.TaxName.Equals( Dialogs.Vat, StringComparison.CurrentCultureIgnoreCase ) )
+      if( result.IndexOf( Dialogs.Vat, StringComparison.CurrentCultureIgnoreCase ) > -1 && ReportContext.Current != null && !ReportContext.Current.TaxName.Equals( Dialogs.Vat, StringComparison.CurrentCultureIgnoreCase ) )
       {
         // The VAT term is a regular expression pattern here, replaced case-insensitively by the
         // current tax name.
@@ -71,6 +71,8 @@ namespace Alrato.Ff.Reports
             ? Domain.AvailableDomains[ 0 ].Cultures.DefaultCulture.Title 
             : "Dutch" ) );
         ResourceManager result;
+        lock( ResourceManagerCache )
+        {
         if( !ResourceManagerCache.TryGetValue( cultureName, out result ) )
         {
           // A missing language type falls back to English, and that fallback is cached under the
@@ -80,6 +82,7 @@ namespace Alrato.Ff.Reports
             ? new ResourceManager( type ) 
             : ReportStringsEnglish.ResourceManager;
           ResourceManagerCache.Add( cultureName, result );
+        }
         }
         return result;
       }
