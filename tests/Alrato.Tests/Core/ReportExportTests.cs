@@ -59,14 +59,28 @@ namespace Alrato.Tests.Core
 			Assert.Equal("Turnover", source.GetDefaultTurnoverTemplate().Name);
 		}
 
-
-
-
 		[Fact]
-		public void HeaderInfoReadsBasedOnRightAfterTheName()
+		public void LayoutFilesOnDiskReplaceTheBuiltInOnes()
 		{
-			var xml = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<Header><HeaderName>Eigen</HeaderName><BasedOn>NEW</BasedOn></Header>"));
-			Assert.Equal("NEW", new HeaderInfo(xml, "EIG").BasedOn);
+			string baseFolder = System.AppDomain.CurrentDomain.BaseDirectory;
+			string styles = Path.Combine(baseFolder, "Styles"), templates = Path.Combine(baseFolder, "Templates");
+			Directory.CreateDirectory(styles);
+			Directory.CreateDirectory(Path.Combine(templates, "DEF", "Headers"));
+			try
+			{
+				File.WriteAllText(Path.Combine(styles, "BLU.xml"), "<Style>\n  <StyleName>Eigen blauw</StyleName>\n</Style>");
+				File.WriteAllText(Path.Combine(templates, "DEF", "Template.xml"), "<Template>\n  <TemplateName>Eigen</TemplateName>\n</Template>");
+				File.WriteAllText(Path.Combine(templates, "DEF", "Headers", "Template.xml"), "<Header>\n  <HeaderName>Eigen kop</HeaderName>\n</Header>");
+				var source = new Alrato.Ff.Reports.ReportTemplateSource();
+				Assert.Equal("Eigen blauw", source.GetStyles()["BLU"].StyleName);
+				Assert.Equal("Eigen", source.GetTemplates()["DEF"].TemplateName);
+				Assert.Equal("Eigen kop", source.GetHeaderTemplates()["DEF"].HeaderName);
+			}
+			finally
+			{
+				Directory.Delete(styles, true);
+				Directory.Delete(templates, true);
+			}
 		}
 
 		[Fact]
@@ -82,6 +96,13 @@ namespace Alrato.Tests.Core
 		{
 			var xml = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<Template><TemplateName>Eigen</TemplateName><BasedOn>NEW</BasedOn></Template>"));
 			Assert.Equal("NEW", new TemplateInfo(xml, "EIG").BasedOn);
+		}
+
+		[Fact]
+		public void HeaderInfoReadsBasedOnRightAfterTheName()
+		{
+			var xml = new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<Header><HeaderName>Eigen</HeaderName><BasedOn>NEW</BasedOn></Header>"));
+			Assert.Equal("NEW", new HeaderInfo(xml, "EIG").BasedOn);
 		}
 	}
 }

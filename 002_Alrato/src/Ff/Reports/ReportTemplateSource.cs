@@ -46,7 +46,7 @@ namespace Alrato.Ff.Reports {
                         if (System.IO.File.Exists(templateFile))
                         {
                             Alrato.Ff.Core.Reporting.TemplateInfo newTemplate = new Alrato.Ff.Core.Reporting.TemplateInfo(templateFile, System.IO.Path.GetFileName(directory));
-                            this._templates.Add(newTemplate.CodeName, newTemplate);
+                            this._templates[newTemplate.CodeName] = newTemplate;
                         }
                     }
                 }
@@ -88,7 +88,7 @@ namespace Alrato.Ff.Reports {
                         // Only subfolders whose name matches HeaderTemplatesFolderName are
                         // searched, and the header is registered under the name of the template
                         // folder above it, not the header folder. A folder with the same name as a
-                        // built-in header code makes Add throw.
+                        // built-in header code replaces that entry.
                         string[] headerTemplateRoots = System.IO.Directory.GetDirectories(directory, Alrato.Ff.Reports.Properties.Resources.HeaderTemplatesFolderName);
                         for (int j = 0; (j < headerTemplateRoots.Length); j++)
                         {
@@ -97,7 +97,7 @@ namespace Alrato.Ff.Reports {
                             if (System.IO.File.Exists(templateFile))
                             {
                                 Alrato.Ff.Core.Reporting.HeaderInfo newTemplate = new Alrato.Ff.Core.Reporting.HeaderInfo(templateFile, System.IO.Path.GetFileName(directory));
-                                this._headers.Add(newTemplate.CodeName, newTemplate);
+                                this._headers[newTemplate.CodeName] = newTemplate;
                             }
                         }
                     }
@@ -134,7 +134,7 @@ namespace Alrato.Ff.Reports {
                     {
                         string directory = directories[i];
                         Alrato.Ff.Core.Reporting.StyleInfo newTemplate = new Alrato.Ff.Core.Reporting.StyleInfo(directory, System.IO.Path.GetFileNameWithoutExtension(directory));
-                        this._styles.Add(newTemplate.CodeName, newTemplate);
+                        this._styles[newTemplate.CodeName] = newTemplate;
                     }
                 }
             }
