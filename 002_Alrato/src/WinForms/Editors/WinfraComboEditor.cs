@@ -74,7 +74,7 @@ namespace Alrato.WinForms.Editors
             }
             // Values are written back only when the control is not read-only and the binding
             // manager holds no errors for this control.
-            if (e.BindingManager.Stage == BindingStage.Finalization && !ReadOnly)
+            if (e.BindingManager.Stage == BindingStage.Finalization && !ReadOnly && DataEnabled)
                 if (e.BindingManager.GetErrors(e.Control).Length == 0)
                     try
                     {

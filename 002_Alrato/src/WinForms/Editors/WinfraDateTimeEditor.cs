@@ -233,7 +233,7 @@ namespace Alrato.WinForms.Editors
             }
             // Write-back needs the control writable and no binding errors; a DataObject owner is
             // written through SetProperty by name.
-            if (e.BindingManager.Stage == BindingStage.Finalization && !ReadOnly)
+            if (e.BindingManager.Stage == BindingStage.Finalization && !ReadOnly && !DataReadOnly)
                 if (e.BindingManager.GetErrors(e.Control).Length == 0)
                     if (e.BindingDescriptor.PropertyOwner is DataObject)
                     {
