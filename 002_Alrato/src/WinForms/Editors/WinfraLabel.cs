@@ -37,9 +37,8 @@ namespace Alrato.WinForms.Editors {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
-				// Only strings or null may be assigned here. Any other type throws
-				// InvalidCastException on the cast.
-				Text = (string)value;
+				// Non-string values are shown through their string form; a database null shows as empty.
+				Text = value == null ? null : Convert.ToString( value );
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
