@@ -209,6 +209,8 @@ namespace Alrato.WinForms.Editors
             get
             {
                 // The getter hides the base Value and converts to the configured numeric type.
+                if (Nullable && base.Value == null)
+                    return null;
                 switch (NumericType)
                 {
                     case NumericType.@Integer:
