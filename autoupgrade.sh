@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Runs the AutoUpgrade program (bin/AutoUpgrade.exe, 001_Alrato/src/Ff/AutoUpgrade) against the
+# Runs the AutoUpgrade program (bin/AutoUpgrade.exe, src/Ff/AutoUpgrade) against the
 # stand-in for the vendor's web services (stubs/CommonService), which AutoUpgrade.exe.config points
 # it at (127.0.0.1:8765). The program asks for the newest release; with none it says so and ends,
 # otherwise it downloads the release's setup through the BITS stand-in into $TMPDIR (a fresh folder

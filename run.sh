@@ -18,7 +18,7 @@ cd "$(dirname "$0")"
 root="$(pwd)"
 
 exe="$root/bin/Alrato.Ff.App.exe"
-if [ ! -f "$exe" ] || [ -n "$(find 001_Alrato 002_Alrato projects stubs -newer "$exe" \
+if [ ! -f "$exe" ] || [ -n "$(find src projects stubs -newer "$exe" \
        \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.config' \) \
        -not -path '*/obj/*' -not -path '*/bin/*' -print -quit 2>/dev/null)" ]; then
   log="$(mktemp /tmp/alrato-build.XXXXXX.log)"

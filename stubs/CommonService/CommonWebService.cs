@@ -1,5 +1,5 @@
 // Stand-in for the vendor's Common web service (https://services.pridelin.example/v1/Services/Common.asmx),
-// whose client proxy is Alrato.Common.CommonService.Common (002_Alrato/src/Common/CommonService/Common.cs),
+// whose client proxy is Alrato.Common.CommonService.Common (src/Common/CommonService/Common.cs),
 // used through Alrato.Ff.Core.Services.OnlineService.Server. Same SOAP actions, element names and XML
 // namespaces as the proxy, with the proxy's own data types (Alrato.Common.dll).
 // Accounts and company profiles are kept in memory and in store.xml of the data folder (Store); licences are always refused (no

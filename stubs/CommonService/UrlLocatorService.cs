@@ -1,5 +1,5 @@
 // Stand-in for the vendor's UrlLocator web service (http://services.vendor.example/v1/Services/UrlLocator.asmx),
-// whose client proxy is Alrato.Common.UrlLocator.UrlLocator (001_Alrato/src/Common/UrlLocator/Reference.cs).
+// whose client proxy is Alrato.Common.UrlLocator.UrlLocator (src/Common/UrlLocator/Reference.cs).
 // It answers the address of the stand-in Common service on this machine.
 using System.Web.Services;
 using System.Web.Services.Description;
