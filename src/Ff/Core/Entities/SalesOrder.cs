@@ -94,7 +94,7 @@ namespace Alrato.Ff.Core.Entities
         public virtual DeliveryNote CreateDeliveryNote(NumberSeries numberSeries)
         {
             //we have to create the note before copying the items
-            //otherwise they'll be notified incorrectly, see ticket 0005196
+            //otherwise they'll be notified incorrectly
             var result = (DeliveryNote)CreateEmptyCopy(numberSeries, typeof(DeliveryNote));
             //these fields must be copied regardless of message settings
             CopyFields(result, false, result.ResolveDeliveryNoteSetting<bool>(this.Customer, o => o.CopyMessagesResolved));
@@ -130,7 +130,7 @@ namespace Alrato.Ff.Core.Entities
         public virtual Invoice CreateInvoice(NumberSeries numberSeries)
         {
             //we have to create docs before copying the items
-            //otherwise those will be notified incorrectly, see ticket 0005196
+            //otherwise those will be notified incorrectly
             var result = (Invoice)CreateEmptyCopy(numberSeries, typeof(Invoice));
             //these fields must be copied regardless of message settings
             CopyFields(result, false, result.ResolveInvoiceSetting<bool>(this.Customer, o => o.CopyMessagesResolved));

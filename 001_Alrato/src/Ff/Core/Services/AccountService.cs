@@ -607,7 +607,7 @@ namespace Alrato.Ff.Core.Services
                     // whose reminder date is no later than the credit and where the credit is no
                     // later than date. It is then taken out of restList so that no other group
                     // adds it again.
-                    if (restItem.AccountAmount < 0 && restItem.Date >= p.Key.Date && restItem.Date <= date /*#2493 stop adding items when later reminded, reminders are not allowed to overlap*/)
+                    if (restItem.AccountAmount < 0 && restItem.Date >= p.Key.Date && restItem.Date <= date /*stop adding items when later reminded, reminders are not allowed to overlap*/)
                     {
                         if (!currEntriesList.Contains(restItem))
                         {
