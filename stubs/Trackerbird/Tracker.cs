@@ -105,12 +105,3 @@ namespace Trackerbird.Tracker
     {
     }
 }
-
-namespace TrackerbirdChimp
-{
-    /// <summary>The project imports this namespace without using a type from it.</summary>
-    public static class ChimpInfo
-    {
-        public const string Name = "TrackerbirdChimp";
-    }
-}

@@ -1,6 +1,5 @@
 using DataObjects.NET.Attributes;
 using Alrato.Ff.Core.Services;
-using IDENTITY = System.Runtime.InteropServices.GuidAttribute;
 
 namespace Alrato.Ff.Core.Entities
 {

@@ -1,5 +1,4 @@
 using DataObjects.NET.Attributes;
-using IDENTITY = System.Runtime.InteropServices.GuidAttribute;
 
 namespace Alrato.Ff.Core.Entities
 {

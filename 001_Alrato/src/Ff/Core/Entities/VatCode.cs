@@ -3,7 +3,6 @@ using DataObjects.NET;
 using DataObjects.NET.Attributes;
 using Alrato.Common.Exceptions;
 using Alrato.Data.Entities;
-using IDENTITY = System.Runtime.InteropServices.GuidAttribute;
 using Alrato.Ff.Core.Services;
 
 namespace Alrato.Ff.Core.Entities

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using Alrato.Ff.Core;
 using Alrato.Ff.Localization;
 using Alrato.Data;
-using TrackerbirdChimp;
 using Infragistics.Documents.Excel;
 using PerpetuumSoft.Reporting.DOM;
 using Utils = Alrato.Data.Utils;
