@@ -36,7 +36,7 @@ namespace Alrato.Ff.App.UI
 	public class ControlBase : WinfraUserControl, IView, IControlView
 	{
 		private IContainer components;
-		private bool go = false;
+		private bool enableBindingManager = false;
 		private ControlControllerBase controller;
 		private bool isFixingExpanded = true;
 		InboxControlStyler inboxControlStyler;
@@ -65,10 +65,10 @@ namespace Alrato.Ff.App.UI
 		[DesignOnly(true), DefaultValue(false)]
 		public new bool EnableBindingManager
 		{
-			get { return go; }
+			get { return enableBindingManager; }
 			set
 			{
-				go = value;
+				enableBindingManager = value;
 			}
 		}
 

@@ -301,12 +301,12 @@ namespace Alrato.Ff.Core.Services
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private VatGroup AddVatGroup(Country country, VatZone defaultVatZone, VatCode freeeCode, VatZone freeVatZone, string groupGuid, string groupName, string codeName, decimal rate, string codeGuid, string label)
+        private VatGroup AddVatGroup(Country country, VatZone defaultVatZone, VatCode freeVatCode, VatZone freeVatZone, string groupGuid, string groupName, string codeName, decimal rate, string codeGuid, string label)
         {
             VatGroup group = EnsureVatGroupExists(country, new Guid(groupGuid), groupName);
             VatCode code = EnsureVatCodeExists(country, codeName, rate, new Guid(codeGuid), label);
             EnsureVatCodeReferenceExists(defaultVatZone, group, code);
-            EnsureVatCodeReferenceExists(freeVatZone, group, freeeCode);
+            EnsureVatCodeReferenceExists(freeVatZone, group, freeVatCode);
             return group;
         }
 

@@ -342,14 +342,14 @@ namespace Alrato.Ff.Core.Services
     /// Creates or fetches a group and its code, links them in the normal zone, and links the group
     /// to the 0% code in the exempt zone.
     /// </summary>
-    VatGroup AddVatGroup(Country country, VatZone defaultVatZone, VatCode freeeCode, VatZone freeVatZone,
+    VatGroup AddVatGroup(Country country, VatZone defaultVatZone, VatCode freeVatCode, VatZone freeVatZone,
       String groupGuid, String groupName, String codeName, decimal rate, String codeGuid, String label) {
       var group =
         EnsureVatGroupExists(country, new Guid(groupGuid), groupName);
       var code =
         EnsureVatCodeExists(country, codeName, rate, new Guid(codeGuid), label);
       EnsureVatCodeReferenceExists(defaultVatZone, group, code);
-      EnsureVatCodeReferenceExists(freeVatZone, group, freeeCode);
+      EnsureVatCodeReferenceExists(freeVatZone, group, freeVatCode);
       return group;
     }
 

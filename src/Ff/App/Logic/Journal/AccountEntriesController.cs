@@ -213,11 +213,11 @@ namespace Alrato.Ff.App.Logic.Journal
                 case "CloseSelectedItems": this.CloseSelectedItems(); break;
                 case "RegisterPayment": this.RegisterPayment(); break;
                 case "CreateReminders": this.CreateReminders(); break;
-                case "ReopenSelectedItem": this.ReopenSelectdEntry(); break;
+                case "ReopenSelectedItem": this.ReopenSelectedEntry(); break;
             }
         }
 
-        private void ReopenSelectdEntry()
+        private void ReopenSelectedEntry()
         {
             TrackerbirdHelper.FeatureTrack("AccountEntries", "ReopenSelectedEntry");
             AccountService service = this.Session.GetService<AccountService>();

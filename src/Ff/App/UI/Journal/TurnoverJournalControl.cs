@@ -183,18 +183,18 @@ namespace Alrato.Ff.App.UI.Journal {
             QueryResult selected = grid.SelectedObjects;
             // Delete is enabled only when at least one document is selected and every selected
             // voucher allows deletion. An empty selection disables it.
-            bool visible = selected.Count > 0;
-            utm.Tools["Actions"].SharedProps.Enabled = visible;
-            utm.Tools["Print"].SharedProps.Enabled = visible;
-            utm.Tools["PrintPreview"].SharedProps.Enabled = visible;
-            utm.Tools["PrintJournal"].SharedProps.Enabled = visible;
-            utm.Tools["PrintPreviewJournal"].SharedProps.Enabled = visible;
-            utm.Tools["ExportToExcel"].SharedProps.Enabled = visible;
+            bool enabled = selected.Count > 0;
+            utm.Tools["Actions"].SharedProps.Enabled = enabled;
+            utm.Tools["Print"].SharedProps.Enabled = enabled;
+            utm.Tools["PrintPreview"].SharedProps.Enabled = enabled;
+            utm.Tools["PrintJournal"].SharedProps.Enabled = enabled;
+            utm.Tools["PrintPreviewJournal"].SharedProps.Enabled = enabled;
+            utm.Tools["ExportToExcel"].SharedProps.Enabled = enabled;
 
             foreach (Voucher v in selected) {
-                visible &= v.AllowDelete;
+                enabled &= v.AllowDelete;
             }
-            utm.Tools["Delete"].SharedProps.Enabled = visible;
+            utm.Tools["Delete"].SharedProps.Enabled = enabled;
             #endregion
 
             //SendProvider buttons
@@ -203,14 +203,14 @@ namespace Alrato.Ff.App.UI.Journal {
                 // The flag is recomputed for each send provider. All send buttons are disabled
                 // while the Cancelled status filter is active.
                 if (Controller.DocumentStatus == DocumentStatus.Cancelled) {
-                    visible = false;
+                    enabled = false;
                 } else {
-                    visible = Controller.IsSendProviderEnabledInJournal(sendProvider, selected, null);
+                    enabled = Controller.IsSendProviderEnabledInJournal(sendProvider, selected, null);
                 }
                 // A provider may have no matching "SendProvider_" tool. The error is logged and
                 // the remaining providers are still processed.
                 try {
-                    utm.Tools["SendProvider_" + sendProvider.Key].SharedProps.Enabled = visible;
+                    utm.Tools["SendProvider_" + sendProvider.Key].SharedProps.Enabled = enabled;
                 } catch (ArgumentException x) {
                     BootStrapper.LogError(x, true);
                 }
