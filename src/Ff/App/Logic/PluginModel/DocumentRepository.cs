@@ -1,81 +1,99 @@
-using System.Collections;
-using System.Collections.Generic;
-
-using DataObjects.NET;
-
-using Alrato.Ff.App.Api;
 using Alrato.Ff.Core.Entities;
+using Alrato.Ff.App.Api;
+using System.Collections.Generic;
+using DataObjects;
+using DataObjects.NET;
+using DataObjects.NET.ObjectModel;
+using Alrato.Ff.App.Logic.PluginModel;
+using System.Collections;
 
-namespace Alrato.Ff.App.Logic.PluginModel {
-    /// <summary>
-    /// Generic plugin repository: TVoucher is the API interface, TSource the persisted entity type
-    /// it wraps.
-    /// </summary>
-    public class DocumentRepository<TVoucher, TSource> : IVoucherRepository<TVoucher>, IEnumerable<TVoucher>
-        where TVoucher : class, IVoucher
-        where TSource : Voucher {
-        private readonly PluginBridge bridge;
-
-        public DocumentRepository(PluginBridge bridge) {
+namespace Alrato.Ff.App.Logic.PluginModel
+{
+    public class DocumentRepository : IDocumentRepository
+    {
+        public DocumentRepository(PluginBridge bridge)
+        {
             this.bridge = bridge;
         }
 
-        public TVoucher Create() {
-            // The new entity belongs to the company profile that is current in the controller
-            // context.
-            Session session = DataContext.Session;
-            TSource source = session.CreateObject<TSource>(bridge.BootStrapper.Shell.Controller.Context.CompanyProfile);
-            // Each created document gets a fresh wrapper context, so it shares no wrappers with
-            // earlier lookups.
-            return Wrap(source);
-        }
+        private readonly PluginBridge bridge;
 
-        public TVoucher this[int number] {
-            get {
-                // Minimum and maximum set to the same number restricts the lookup to that exact
-                // number.
-                VoucherLookupCriterias criterias = new VoucherLookupCriterias();
-                criterias.MinimumNumber = number;
-                criterias.MaximumNumber = number;
-
-                // Returns the first match, or null when no document has this number.
-                foreach (TVoucher source in Lookup(criterias)) {
-                    return source;
-                }
-
-                return null;
-            }
-        }
-
-        private static TVoucher Wrap(TSource entity) {
-            EntityWrapperContext context = new EntityWrapperContext();
-            return context.Get<TVoucher>(entity);
-        }
-
-        public IEnumerable<TVoucher> Lookup(VoucherLookupCriterias criterias) {
-            CompanyProfile companyProfile = bridge.BootStrapper.Shell.Controller.Context.CompanyProfile;
-            // The database name of TSource narrows the non-generic lookup to this document type.
-            string dbName = companyProfile.Domain.Types[typeof (TSource)].DbName;
-            foreach (TVoucher voucher in DocumentRepository.Lookup(companyProfile, criterias, dbName)) {
-                yield return voucher;
+        public IEnumerable<IDocument> Lookup(VoucherLookupCriterias criterias)
+        {
+            // The type name for the query comes from the mapped db name of Document in the current
+            // company's domain, so every voucher stored as a document matches.
+            foreach (var v in Lookup(bridge.BootStrapper.Shell.Controller.Context.CompanyProfile, criterias, ((Node)bridge.BootStrapper.Shell.Controller.Context.CompanyProfile.Domain.Types[typeof(Document)]).DbName))
+            {
+                yield return (IDocument)v;
             }
         }
 
         /// <summary>
-        /// Enumerating with empty criteria lists every document of this type for the current
-        /// company.
+        /// Lazy iterator: nothing is queried until enumeration starts, and each run gets a fresh
+        /// wrapper context.
         /// </summary>
-        public IEnumerator<TVoucher> GetEnumerator() {
-            return Lookup(new VoucherLookupCriterias()).GetEnumerator();
+        internal static IEnumerable Lookup(CompanyProfile companyProfile, VoucherLookupCriterias criterias, string dbName)
+        {
+            if (criterias == null)
+            {
+                // Null criteria mean no filter, so every voucher of the given type is returned.
+                criterias = new VoucherLookupCriterias();
+            }
+
+            var w = new EntityWrapperContext();
+            var q = companyProfile.Vouchers.CreateQuery();
+            // "WHERE 1 = 1" lets each optional filter below simply append " and ...".
+            string text = "Select " + dbName + " WHERE 1 = 1";
+            if (criterias.MinimumDate != null)
+            {
+                text += " and {Date} >= @minDate";
+                // Values go in as parameters; only dbName is concatenated into the query text.
+                q.Parameters.Add("@minDate", criterias.MinimumDate);
+            }
+            if (criterias.MaximumDate != null)
+            {
+                text += " and {Date} <= @maxDate";
+                q.Parameters.Add("@maxDate", criterias.MaximumDate);
+            }
+            if (criterias.MinimumNumber != null)
+            {
+                text += " and {Number} >= @minNumber";
+                q.Parameters.Add("@minNumber", criterias.MinimumNumber.Value);
+            }
+            if (criterias.MaximumNumber != null)
+            {
+                text += " and {Number} <= @maxNumber";
+                q.Parameters.Add("@maxNumber", criterias.MaximumNumber.Value);
+            }
+            // Results come back in ascending number order; bounds are inclusive.
+            text += " Order By {Number}";
+            q.Text = text;
+            foreach (var v in q.Execute())
+            {
+                var voucher = (Voucher)v;
+                // Results are wrapped lazily, and Get throws if a voucher type has no wrapper that
+                // implements IVoucher.
+                yield return w.Get<IVoucher>(voucher);
+            }
         }
 
-        IEnumerator IEnumerable.GetEnumerator() {
-            return GetEnumerator();
+        public System.Collections.Generic.IEnumerator<IDocument> GetEnumerator()
+        {
+            return this.Lookup(new VoucherLookupCriterias()).GetEnumerator();
         }
-    }
 
-    public class CreditNoteRepository : DocumentRepository<ICreditNote, CreditNote>, ICreditNoteRepository {
-        public CreditNoteRepository(PluginBridge bridge) : base(bridge) {
+        System.Collections.IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
+        }
+
+        public void Goto(IDocument document)
+        {
+            EntityWrapperContext c = new EntityWrapperContext();
+            // Only wrappers resolve; a null document returns here without doing anything.
+            Document doc = c.Resolve<Document>(document);
+            if (doc == null) return;
+            bridge.BootStrapper.Shell.Controller.OpenVoucher(doc);
         }
     }
 }
