@@ -51,10 +51,10 @@ namespace Alrato.Ff.Core.Services {
 
 		public decimal DiscountPercent {
 			get {
-				return this.Discount * (decimal) 100; 
+				return this.Discount * 100m; 
 			}
 			set {
-				this.Discount = value / (decimal) 100;
+				this.Discount = value / 100m;
 			}
 		}
 

@@ -78,8 +78,8 @@ namespace Alrato.Ff.App.Logic.Documents
             // Refreshed on every reload so items added or removed since then are tracked for
             // change events.
             itemIds = SelectedObject.Items.GetIDs();
-            var cost = new decimal(0);
-            var net = new decimal(0);
+            var cost = 0m;
+            var net = 0m;
             var costknown = 0;
             foreach (SalesItem item in document.Items)
             {
@@ -99,7 +99,7 @@ namespace Alrato.Ff.App.Logic.Documents
             View.MarkupAmount = net - cost;
             // No percentage when cost is zero, to avoid dividing by zero. Cost 80, net 100 gives
             // 25.
-            View.MarkupPercent = cost != new decimal(0) ? (net - cost)/cost*100 : (decimal?)null;
+            View.MarkupPercent = cost != 0m ? (net - cost)/cost*100 : (decimal?)null;
             View.SalesPrice = net;
             View.SetCurrencyFormat(document.Currency.FormatString, document.Currency.EditMask);
         }

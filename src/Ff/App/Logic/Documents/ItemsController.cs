@@ -110,11 +110,11 @@ namespace Alrato.Ff.App.Logic.Documents
             }
             else if (e.KeyData == (Keys.Shift | Keys.Control | Keys.Left))
             {
-                View.AddProductQuantity = View.AddProductQuantity + (decimal) 0.1;
+                View.AddProductQuantity = View.AddProductQuantity + 0.1m;
             }
             else if (e.KeyData == (Keys.Shift | Keys.Control | Keys.Down))
             {
-                View.AddProductQuantity = View.AddProductQuantity - (decimal) 0.1;
+                View.AddProductQuantity = View.AddProductQuantity - 0.1m;
             }
         }
 
@@ -357,7 +357,7 @@ namespace Alrato.Ff.App.Logic.Documents
             Item item = AddItem();
             item.Product = product;
             // The quantity defaults to 1 when the quantity field is empty.
-            item.Quantity = View.AddProductQuantity ?? (decimal) 1;
+            item.Quantity = View.AddProductQuantity ?? 1m;
 
             View.SelectedItem = item;
         }

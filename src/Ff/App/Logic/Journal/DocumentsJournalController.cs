@@ -447,7 +447,7 @@ namespace Alrato.Ff.App.Logic.Journal
 
                             // Rates are stored as fractions, so 0.25 is shown as "25.00%" (scale
                             // taken from the decimal).
-                            row.Cells[cellIndex++].Value = (vatRateTotal.Key * (decimal)100) + "%";
+                            row.Cells[cellIndex++].Value = (vatRateTotal.Key * 100m) + "%";
                             row.Cells[cellIndex].CellFormat.FormatString = currencyFormat;
                             row.Cells[cellIndex++].Value = entryTotal.Net;
                             row.Cells[cellIndex].CellFormat.FormatString = currencyFormat;
