@@ -233,7 +233,7 @@ namespace Alrato.Data.Entities
 			// Query is then null.
 			QueryService service = this.Query.Session.GetService <QueryService>();
 			SessionBoundCollectionBase result = 
-					service.ExecuteSearch(this.Query, "ID = " + o.ID, (Alrato.Data.Query.IQueryCondition)this);
+					service.ExecuteSearch(this.Query, "ID = " + o.ID, this);
 			// The search is filtered by a single ID, so one hit means the object passes and zero
 			// means it fails.
 			return result.Count == 1;

@@ -65,7 +65,7 @@ namespace Alrato.Ff.App.Logic
 		public IControlView View
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return (IControlView)base.View; }
+			get { return base.View; }
 		}
 
 		public FormControllerBase FormController

@@ -299,7 +299,7 @@ namespace Alrato.Ff.App.Logic {
             RegisterCompanyProfileController controller;
             IControlFormView wizardWindow = bootStrapper.CreateWizardWindow<RegisterCompanyProfileController>(out view, out controller);
             wizardWindow.Text = Alrato.Ff.Localization.Strings.RegisterNewCompany;
-            ((IFormView)wizardWindow).ShowDialog(View);
+            wizardWindow.ShowDialog(View);
             PopulateCompanyProfiles();
         }
 
@@ -314,7 +314,7 @@ namespace Alrato.Ff.App.Logic {
             RegisterNewLicenseController controller;
             IControlFormView wizardWindow = bootStrapper.CreateWizardWindow<RegisterNewLicenseController>(out view, out controller);
             wizardWindow.Text = Alrato.Ff.Localization.Strings.RegisterNewLicense;
-            ((IFormView)wizardWindow).ShowDialog(View);
+            wizardWindow.ShowDialog(View);
         }
 
         public void ShowSettings() {
@@ -370,7 +370,7 @@ namespace Alrato.Ff.App.Logic {
             IControlFormView window = this.BootStrapper.CreateViewInWindow<IPrintPreviewView>(out view);
             window.FixedSize = false;
             view.Controller.ShowDocument(documentHandler, documentName);
-            ((IFormView)window).Show(View);
+            window.Show(View);
             return view.Controller;
         }
 

@@ -198,7 +198,7 @@ namespace Alrato.Ff.Core.Entities
             ProductPrice productprice;
             foreach (ProductPrice pp in result)
             {
-                productprice = (ProductPrice)pp;
+                productprice = pp;
                 fastloadedProductPrices.Add(productprice.Product.ID, productprice);
             }
             return fastloadedProductPrices;

@@ -120,7 +120,7 @@ namespace Alrato.Ff.Core.Services {
 			Query query = this.Session.CreateQuery("Select Product Where {CompanyProfile} = @cp and {Code} = @code");
 			// The profile is matched by its ID, so the query works on the whole session rather
 			// than a profile collection.
-			query.Parameters.Add("@cp", ((CompanyProfile)cp).ID);
+			query.Parameters.Add("@cp", cp.ID);
 			query.Parameters.Add("@code", code);
 			QueryResult result = query.Execute(1);
 			return ((Product)((result.Count != 0) ? result[0] : null));
@@ -133,7 +133,7 @@ namespace Alrato.Ff.Core.Services {
 			}
 			// Returns null when no customer has this number in the profile; nothing is created.
 			Query query = this.Session.CreateQuery("Select Customer Where {CompanyProfile} = @cp and {Number} = @customerNumber");
-			query.Parameters.Add("@cp", ((CompanyProfile)cp).ID);
+			query.Parameters.Add("@cp", cp.ID);
 			query.Parameters.Add("@customerNumber", customerNumber);
 			QueryResult result = query.Execute(1);
 			return ((Customer)((result.Count != 0) ? result[0] : null));
@@ -425,7 +425,7 @@ namespace Alrato.Ff.Core.Services {
  			// The full result is returned unfiltered beyond the profile, so callers receive every
  			// customer of it.
  			Query query = Session.CreateQuery("Select Customer Where {CompanyProfile} = @cp");
- 			query.Parameters.Add("@cp", ((CompanyProfile)cp).ID);
+ 			query.Parameters.Add("@cp", cp.ID);
  			QueryResult result = query.Execute();
  			return result;
  		}
@@ -442,7 +442,7 @@ namespace Alrato.Ff.Core.Services {
 			}
 			
 			Query query = Session.CreateQuery("Select CancellationNote Where {CompanyProfile} = @cp");
-			query.Parameters.Add("@cp", ((CompanyProfile)cp).ID);
+			query.Parameters.Add("@cp", cp.ID);
 			
 			QueryResult result = query.Execute();
 			
@@ -460,7 +460,7 @@ namespace Alrato.Ff.Core.Services {
 			}
 
 			Query query = Session.CreateQuery("Select Payment Where {CompanyProfile} = @cp");
-			query.Parameters.Add("@cp", ((CompanyProfile)cp).ID);
+			query.Parameters.Add("@cp", cp.ID);
 
 			QueryResult result = query.Execute();
 

@@ -110,14 +110,14 @@ namespace Alrato.Ff.App.Logic.Documents
                         if (e.Data.Count == 0)
                         {
                             window.Close();
-                            MessageBox.Show((IWin32Window)this.View,
+                            MessageBox.Show(this.View,
                             Strings.AppendItems_NoDocumentsAvailable,
                             Strings.AppendItems_NoDocumentsAvailableHeader,
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     };
 
-                    ((IFormView)window).ShowDialog((IWin32Window)this.View);
+                    window.ShowDialog(this.View);
 
                     break;
             }
@@ -137,7 +137,7 @@ namespace Alrato.Ff.App.Logic.Documents
                 // Lines from the chosen draft are added to the open document, and then the chosen
                 // draft is opened.
                 this.SelectedDocument.AppendItemsToDocument((ItemsDocument)e.Data, false);                        
-                this.ShellController.OpenVoucher((Document)e.Data); 
+                this.ShellController.OpenVoucher(e.Data); 
             }
                 
         }

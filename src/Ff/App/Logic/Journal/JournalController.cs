@@ -1040,7 +1040,7 @@ namespace Alrato.Ff.App.Logic.Journal
                             if (payment != null)
                             {
                                 // A payment prints its receipt document, not the payment itself.
-                                documents.Add(service.RenderDocument((Document)payment.PaymentReceipt, target));
+                                documents.Add(service.RenderDocument(payment.PaymentReceipt, target));
                             }
                             else
                             {

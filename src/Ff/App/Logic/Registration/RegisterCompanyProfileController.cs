@@ -211,7 +211,7 @@ namespace Alrato.Ff.App.Logic.Registration {
             // password stage, so an existing user signs in with the password that arrives by mail.
             if (!UserAccountLoginView.Step2) {
                 if (String.IsNullOrEmpty(UserAccountLoginView.Email)) {
-                    MessageBox.Show((IWin32Window)View, Strings.UserAccountLogin_MissingData, ShellController.View.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(View, Strings.UserAccountLogin_MissingData, ShellController.View.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 
@@ -236,7 +236,7 @@ namespace Alrato.Ff.App.Logic.Registration {
                 
             } else {
                 if (String.IsNullOrEmpty(UserAccountLoginView.Password)) {
-                    MessageBox.Show((IWin32Window)View, Strings.UserAccountLogin_PasswordMissing, ShellController.View.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(View, Strings.UserAccountLogin_PasswordMissing, ShellController.View.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -293,21 +293,21 @@ namespace Alrato.Ff.App.Logic.Registration {
                 if (String.IsNullOrEmpty(companyInfoView.CompanyName) ||
                     String.IsNullOrEmpty(companyInfoView.Address1) ||
                     String.IsNullOrEmpty(companyInfoView.PostalCode) || String.IsNullOrEmpty(companyInfoView.City)) {
-                    MessageBox.Show((IWin32Window)View, Strings.FillOutCompanyNameAndAddress, ShellController.View.Text,
+                    MessageBox.Show(View, Strings.FillOutCompanyNameAndAddress, ShellController.View.Text,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
                     return;
                 }
 
                 if (companyInfoView.Country == null) {
-                    MessageBox.Show((IWin32Window)View, Strings.SelectCountry, ShellController.View.Text, MessageBoxButtons.OK,
+                    MessageBox.Show(View, Strings.SelectCountry, ShellController.View.Text, MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
                     return;
                 }
 
                 // Email is optional; when one is given, it must be valid.
                 if (!String.IsNullOrEmpty(companyInfoView.Email) && !EmailAddress.IsValid(companyInfoView.Email)) {
-                    MessageBox.Show((IWin32Window)View, String.Format(Strings.InvalidEmailAddress, companyInfoView.Email), ShellController.View.Text,
+                    MessageBox.Show(View, String.Format(Strings.InvalidEmailAddress, companyInfoView.Email), ShellController.View.Text,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
                     return;
@@ -315,7 +315,7 @@ namespace Alrato.Ff.App.Logic.Registration {
 
                 // Cancel keeps the user on the info form so the country can still be changed
                 // before the profile is registered.
-                var messageBoxResult = MessageBox.Show((IWin32Window)View, Strings.CountrySelected, ShellController.View.Text,
+                var messageBoxResult = MessageBox.Show(View, Strings.CountrySelected, ShellController.View.Text,
                     MessageBoxButtons.OKCancel,
                     MessageBoxIcon.Information);
 
@@ -444,7 +444,7 @@ namespace Alrato.Ff.App.Logic.Registration {
             // A null result means the key was rejected. The wizard stays open so it can be
             // corrected.
             if (license == null) {
-                MessageBox.Show((IWin32Window)View, new InvalidLicenseKeyException().Message, FormController.View.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(View, new InvalidLicenseKeyException().Message, FormController.View.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } else {
                 companyProfile = license.CompanyProfile;
 

@@ -225,7 +225,7 @@ body {{
                     email.Attachments = new EmailAttachment[] {
                         new EmailAttachment {
                             Data = File.ReadAllBytes(temppdf),
-                            FileName = VoucherHelper.SuggestedFilename((Voucher)document, View.DocumentIsCopy) + ".pdf",
+                            FileName = VoucherHelper.SuggestedFilename(document, View.DocumentIsCopy) + ".pdf",
                             ContentType = "application/pdf"
                         }
                     };
@@ -242,7 +242,7 @@ body {{
                     email.Attachments[0] = new EmailAttachment
                                           {
                                               Data = ReportingUtils.GetPdf(rp),
-                                              FileName = VoucherHelper.SuggestedFilename((Voucher) document, View.DocumentIsCopy) + ".pdf",
+                                              FileName = VoucherHelper.SuggestedFilename(document, View.DocumentIsCopy) + ".pdf",
                                               ContentType = "application/pdf"
                                           };
                     int i = 1;
@@ -395,7 +395,7 @@ body {{
 
             //email factuur als pdf
             string fileTemp = Path.Combine(
-                   Path.GetTempPath(), VoucherHelper.SuggestedFilename((Voucher) document, isCopy) + ".pdf");
+                   Path.GetTempPath(), VoucherHelper.SuggestedFilename(document, isCopy) + ".pdf");
 
             ReportProperties settings = new ReportProperties(RenderTarget.Pdf, null, isCopy, false);
             PerpetuumSoft.Reporting.DOM.Document doc = PrintRelatedCancellationNotes(context, document, printCancellationNotes, settings);
@@ -453,7 +453,7 @@ body {{
                             // Store PDF locally:
                             if (UserSettings.Default.SavePDFs)
                             {
-                                string path = PdfArchivingHelper.GetActualPdfBackupFilePath(VoucherHelper.SuggestedFilename((Voucher) document) + ".pdf");
+                                string path = PdfArchivingHelper.GetActualPdfBackupFilePath(VoucherHelper.SuggestedFilename(document) + ".pdf");
                                 if (!Directory.Exists(Directory.GetParent(path).FullName))
                                 {
                                     Directory.CreateDirectory(Directory.GetParent(path).FullName);

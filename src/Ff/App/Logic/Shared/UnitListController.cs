@@ -120,7 +120,7 @@ namespace Alrato.Ff.App.Logic.Shared
         public Unit CreateNew()
         {
             // The new unit is created with an empty title.
-            return (Unit) Create.Unit(Context.CompanyProfile.Units, string.Empty);
+            return Create.Unit(Context.CompanyProfile.Units, string.Empty);
         }
         #endregion
 

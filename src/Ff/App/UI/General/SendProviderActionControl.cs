@@ -143,7 +143,7 @@ namespace Alrato.Ff.App.UI.General
         {
             IApplicationMessageView appMessageView;
             var  form = Controller.ShellController.BootStrapper.CreateViewInWindow<IApplicationMessageView>(out appMessageView);
-            var controller = (ApplicationMessageController)appMessageView.Controller;
+            var controller = appMessageView.Controller;
             controller.LoadMessage(sendProvider.ProviderInformation);
 
             form.Text = sendProvider.ProviderInformation.Subject;
