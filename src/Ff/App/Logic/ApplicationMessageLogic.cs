@@ -85,12 +85,8 @@ namespace Alrato.Ff.App.Logic {
           // Warnings are rebuilt on the UI thread via the view's Invoke.
           view.Invoke(new VoidDelegate(UpdateWarnings));
         }
-        catch (InvalidOperationException e) {
-          // A failed Invoke, for example when the view's handle is gone, is swallowed, also when
-          // its message starts with "Invoke or BeginInvoke" and AllowQuit is
-          // true.
-          if (e.Message.StartsWith("Invoke or BeginInvoke") && Application.AllowQuit)
-            return;
+        catch (InvalidOperationException) {
+          // A failed Invoke, for example when the view's handle is gone, is swallowed.
         }
       });
     }
