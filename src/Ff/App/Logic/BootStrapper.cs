@@ -691,12 +691,12 @@ namespace Alrato.Ff.App.Logic
         /// </summary>
         private static Assembly OnResolvePlugins(object sender, ResolveEventArgs args)
         {
-            var assRef = new AssemblyNameInfo(args.Name);
-            foreach (var ass in AppDomain.CurrentDomain.GetAssemblies())
+            var requestedName = new AssemblyNameInfo(args.Name);
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                var assName = new AssemblyNameInfo(ass.FullName);
-                if (assName.Name == assRef.Name)
-                    return ass;
+                var assemblyName = new AssemblyNameInfo(assembly.FullName);
+                if (assemblyName.Name == requestedName.Name)
+                    return assembly;
             }
             return null;
         }
