@@ -195,11 +195,9 @@ namespace Alrato.Ff.Core.Entities
             fastloadedProductPrices = new Dictionary<long, ProductPrice>();
             QueryResult result = Prices.CreateQuery("Select ProductPrice").Execute(QueryOptions.FetchCollectionsAndRefsImmediatly);
 
-            ProductPrice productprice;
             foreach (ProductPrice pp in result)
             {
-                productprice = pp;
-                fastloadedProductPrices.Add(productprice.Product.ID, productprice);
+                fastloadedProductPrices.Add(pp.Product.ID, pp);
             }
             return fastloadedProductPrices;
         }

@@ -71,13 +71,16 @@ namespace Alrato.Ff.Core.Reporting
 				{ParameterType = typeof (ReportDocument).FullName, Name = "StyleDocument", Value = _styleTemplate});
 
 
+			if (styleParametersSource == null)
+				return;
+
 			Parameter clone;
 			// Any parameter that also exists in the style document takes the style document's
 			// value, overriding what the report supplied; parameters unknown to the style document
 			// keep their value.
 			foreach (Parameter parameter in args.Parameters)
 			{
-				clone = styleParametersSource != null ? styleParametersSource[parameter.Name] : null;
+				clone = styleParametersSource[parameter.Name];
 				if (clone != null)
 					parameter.Value = clone.GetValue();
 			}

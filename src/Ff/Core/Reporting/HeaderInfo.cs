@@ -75,7 +75,6 @@ namespace Alrato.Ff.Core.Reporting
             _compatibleTemplates = new List<string>();
             // Elements are matched by name at any depth. A repeated HeaderName or BasedOn keeps
             // the last value, and each CompatibleTemplates element adds one entry.
-            reader.Read();
             while (!reader.EOF)
             {
                 if(reader.Name == "HeaderName")
