@@ -287,6 +287,8 @@ namespace Alrato.Ff.App.Logic
                                             SendProviderHelper.LogSendProviderAction(Create, can as CancellationNote, sendProvider);
                                         foreach (var cn in cns)
                                             SendProviderHelper.LogSendProviderAction(Create, cn as CreditNote, sendProvider);
+                                        foreach (var reminder in reminders)
+                                            SendProviderHelper.LogSendProviderAction(Create, reminder as Reminder, sendProvider);
                                     }
                                     else
                                     {
@@ -361,7 +363,7 @@ namespace Alrato.Ff.App.Logic
             {
                 // When the checked lists are all null or empty, no call is made and the result is
                 // true.
-                if (((invoiceInfos != null && invoiceInfos.Any()) || (creditNoteInfos != null && creditNoteInfos.Any()) || (reminderWithHistoryInfos != null && reminderWithHistoryInfos.Any()) || (reminders != null && reminders.Any())))
+                if (((invoiceInfos != null && invoiceInfos.Any()) || (creditNoteInfos != null && creditNoteInfos.Any()) || (cancellationNoteInfos != null && cancellationNoteInfos.Any()) || (reminderWithHistoryInfos != null && reminderWithHistoryInfos.Any()) || (reminders != null && reminders.Any())))
                     result = Session.GetService<OnlineService>().SendBatch(companyProfile, sendProvider.Key, invoiceInfos, creditNoteInfos, cancellationNoteInfos, reminderWithHistoryInfos, reminders);
                 else
                     result = true;
