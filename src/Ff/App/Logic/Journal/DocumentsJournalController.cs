@@ -500,7 +500,7 @@ namespace Alrato.Ff.App.Logic.Journal
             // Send-provider methods are marked by an "SP:" prefix; Substring(3) strips it, so
             // "SP:abc" gives the provider key "abc".
             var spLists = selectedVouchers.Where(voucher => voucher.Customer.DocumentOptions.PreferredSendMethodResolved.StartsWith("SP:"))
-                .GroupBy(v => v.Customer.DocumentOptions.PreferredSendMethod, v => v, (sendMethod, vouchers) => new
+                .GroupBy(v => v.Customer.DocumentOptions.PreferredSendMethodResolved, v => v, (sendMethod, vouchers) => new
                 {
                     SendProvider = sendMethod.Substring(3),
                     Entries = vouchers.ToList()
@@ -760,7 +760,7 @@ namespace Alrato.Ff.App.Logic.Journal
 
                                 foreach (var entry in cancellationNotes)
                                 {
-                                    SetStatusToSent(entry as CreditNote);
+                                    SetStatusToSent(entry as CancellationNote);
                                     SendProviderHelper.LogSendProviderAction(Create, entry as CancellationNote, sendProvider);
                                 }
 
