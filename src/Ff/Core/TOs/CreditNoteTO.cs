@@ -11,9 +11,10 @@ namespace Alrato.Ff.Core.TOs
     {
         /// <summary>
         /// Fills the shared sales-document fields, then turns a negative credit-note total positive
-        /// and records which invoice was credited.
+        /// and records which invoice was credited. A reminder's history sends a cancellation note
+        /// through here too.
         /// </summary>
-        public static  CreditNoteInfo MapToDTO(CreditNote creditNote)
+        public static  CreditNoteInfo MapToDTO(SalesDocument creditNote)
         {
             CreditNoteInfo dto = new CreditNoteInfo();
             SalesDocumentInfo dtoSalesDocument = dto;

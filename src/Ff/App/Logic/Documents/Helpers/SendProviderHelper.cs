@@ -169,7 +169,7 @@ namespace Alrato.Ff.App.Logic.Documents.Helpers
                 }
                 else if (accountEntry is CancellationNote)
                 {
-                    CreditNoteInfo creditNoteInfo = CreditNoteTO.MapToDTO(accountEntry as CreditNote);
+                    CreditNoteInfo creditNoteInfo = CreditNoteTO.MapToDTO(accountEntry as CancellationNote);
                     creditNoteInfo.PrintedDocument = GetPdf(context.Session, accountEntry as Document);
 
                     creditNoteInfos.Add(creditNoteInfo);
