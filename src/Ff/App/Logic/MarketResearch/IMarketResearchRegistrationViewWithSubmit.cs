@@ -3,9 +3,9 @@ using Alrato.Ff.App.Logic.Settings;
 namespace Alrato.Ff.App.Logic.MarketResearch
 {
   /// <summary>
-  /// Same members as IMarketResearchRegistrationView, kept as a separate type.
+  /// Extends IMarketResearchRegistrationView and repeats its members, kept as a separate type.
   /// </summary>
-  public interface IMarketResearchRegistrationViewWithSubmit : IView, IControlView
+  public interface IMarketResearchRegistrationViewWithSubmit : IMarketResearchRegistrationView
   {
     MarketResearchQuestionsController MarketResearchQuestions { get; }
     GdprConsentController GdprConsent { get; }
