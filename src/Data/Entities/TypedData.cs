@@ -99,7 +99,8 @@ namespace Alrato.Data.Entities
 						break;
 
 					case TypedDataType.DataObject:
-						typedData.DataObject=(DataObject)value;
+						// An offline object is stored as the online object with its ID.
+						typedData.DataObject=value as DataObject ?? dataObject.Session[((DataObjects.NET.Offline.DataObject)value).ID];
 						break;
 
 					case TypedDataType.Object:
