@@ -12,17 +12,14 @@ namespace Alrato.Data {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetPropertyAlias(Type type, string property) {
-      // Double-checked so the lock is only taken the first time a type is seen. Later reads of the
-      // dictionary are done without a lock.
-      if (!propertyAliases.ContainsKey(type)) {
-        lock (propertyAliases) {
-          if (!propertyAliases.ContainsKey(type))
-            propertyAliases.Add(type, new Dictionary<string, string>());
-        }
-      }
+      // Reads take the lock too, as a Dictionary cannot be read while another thread adds to it.
+      lock (propertyAliases) {
+        if (!propertyAliases.ContainsKey(type))
+          propertyAliases.Add(type, new Dictionary<string, string>());
 
-      if (propertyAliases[type].ContainsKey(property))
-        return propertyAliases[type][property];
+        if (propertyAliases[type].ContainsKey(property))
+          return propertyAliases[type][property];
+      }
 
       // Example: an alias set on a base class is found for a derived type that has none of its
       // own. With no alias anywhere, the raw property name comes back.
@@ -51,10 +48,12 @@ namespace Alrato.Data {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetEnumAlias(Enum value) {
       // Values with no alias fall back to ToString, which gives the member name.
-      if (!enumAliases.ContainsKey(value))
-        return value.ToString();
+      lock (enumAliases) {
+        if (!enumAliases.ContainsKey(value))
+          return value.ToString();
 
-      return enumAliases[value];
+        return enumAliases[value];
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
