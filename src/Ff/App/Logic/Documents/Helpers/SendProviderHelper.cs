@@ -170,6 +170,7 @@ namespace Alrato.Ff.App.Logic.Documents.Helpers
                 else if (accountEntry is CancellationNote)
                 {
                     CreditNoteInfo creditNoteInfo = CreditNoteTO.MapToDTO(accountEntry as CancellationNote);
+                    creditNoteInfo.CreditedInvoiceNumber = (accountEntry as CancellationNote).OriginalInvoiceNumber.ToString();
                     creditNoteInfo.PrintedDocument = GetPdf(context.Session, accountEntry as Document);
 
                     creditNoteInfos.Add(creditNoteInfo);
