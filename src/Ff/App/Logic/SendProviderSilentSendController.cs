@@ -63,9 +63,9 @@ namespace Alrato.Ff.App.Logic
         public override List<Document> GetDocumentsToProcess(CompanyProfile companyProfile)
         {
             DataObjectCollection<Document> scheduledDocuments = companyProfile.ScheduledDocuments;
-            // Only invoices, credit notes and reminders with an Open or Closed account status
-            // pass; the cast to IAccountEntry relies on the type filter running first.
-            return ((IEnumerable<Document>)scheduledDocuments).Where((Document d) => d is Invoice || d is CreditNote || d is Reminder)
+            // Only invoices, credit notes, cancellation notes and reminders with an Open or Closed
+            // account status pass; the cast to IAccountEntry relies on the type filter running first.
+            return ((IEnumerable<Document>)scheduledDocuments).Where((Document d) => d is Invoice || d is CreditNote || d is CancellationNote || d is Reminder)
                 .Cast<IAccountEntry>()
                 .Where(v => v.AccountStatus == AccountEntryStatus.Open || v.AccountStatus == AccountEntryStatus.Closed)
                 .Cast<Document>()

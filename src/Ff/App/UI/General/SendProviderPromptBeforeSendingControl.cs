@@ -87,10 +87,10 @@ namespace Alrato.Ff.App.UI.General {
 
 		public IEnumerable<Document> SelectedDocuments {
 			get {
-				// Checked items outside invoice, credit note and reminder, or whose account status
-				// is neither open nor closed, are silently left out of the send.
+				// Checked items outside invoice, credit note, cancellation note and reminder, or whose
+				// account status is neither open nor closed, are silently left out of the send.
 				foreach (var item in chklstDocuments.CheckedItems.OfType<Document>()) {
-					if (item is Invoice || item is CreditNote || item is Reminder) {
+					if (item is Invoice || item is CreditNote || item is CancellationNote || item is Reminder) {
 						var account = item as Alrato.Ff.Core.Entities.IAccountEntry;
 						if (account.AccountStatus == AccountEntryStatus.Open || account.AccountStatus == AccountEntryStatus.Closed) {
 							yield return item;
