@@ -120,9 +120,11 @@ namespace Alrato.Ff.App.Logic
                                         {
                                             foreach (IAccountEntry accountEntry in flattenReminderInfoList)
                                             {
-                                                // Every flattened account entry is logged as sent,
-                                                // not only the reminder that grouped it.
-                                                SendProviderHelper.LogSendProviderAction(Create, (Document)accountEntry, sendProvider);
+                                                // Every flattened document is logged as sent, not
+                                                // only the reminder that grouped it; payments are
+                                                // no documents and have no log.
+                                                if (accountEntry is Document)
+                                                    SendProviderHelper.LogSendProviderAction(Create, (Document)accountEntry, sendProvider);
                                             }
                                         }
                                     }

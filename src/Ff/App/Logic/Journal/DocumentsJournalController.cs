@@ -635,17 +635,20 @@ namespace Alrato.Ff.App.Logic.Journal
                             }
 
                             // Status is set to sent and the action logged before the batch is
-                            // sent, all within the same transaction.
+                            // sent, all within the same transaction, which a failed send rolls
+                            // back.
                             foreach (var list in reminderInfoLists.Values)
                             {
                                 foreach (var item in list)
                                 {
                                     SetStatusToSent(item as Document);
-                                    SendProviderHelper.LogSendProviderAction(Create, (Document)item, sendProvider);
+                                    if (item is Document)
+                                        SendProviderHelper.LogSendProviderAction(Create, (Document)item, sendProvider);
                                 }
                             }
 
-                            this.SendBatchWithRetry(sendProvider, reminderWithHistoryInfos);
+                            if (!this.SendBatchWithRetry(sendProvider, reminderWithHistoryInfos))
+                                Session.Transaction.Rollback();
                         }
                         else
                         {
@@ -749,7 +752,7 @@ namespace Alrato.Ff.App.Logic.Journal
                             }
 
                             // Statuses are changed and the batch sent only if the user never
-                            // cancelled during preparation.
+                            // cancelled during preparation; a failed send rolls the changes back.
                             if (!progressView.IsCancelled)
                             {
                                 foreach (var entry in invoices)
@@ -776,7 +779,8 @@ namespace Alrato.Ff.App.Logic.Journal
                                     SendProviderHelper.LogSendProviderAction(Create, entry as Reminder, sendProvider);
                                 }
 
-                                this.SendBatchWithRetry(sendProvider, creditNoteInfos, invoiceInfos, cancellationNoteInfos, reminderInfos);
+                                if (!this.SendBatchWithRetry(sendProvider, creditNoteInfos, invoiceInfos, cancellationNoteInfos, reminderInfos))
+                                    Session.Transaction.Rollback();
                             }
                         }
                     });

@@ -526,7 +526,8 @@ namespace Alrato.Ff.App.Logic.Journal
                                                     {
                                                         SetStatusToSent(accountEntry as Document);
                                                         PdfArchivingHelper.ArchivePdfsForReminderWithHistoryLists(reminderWithHistoryInfos, accountEntry);
-                                                        SendProviderHelper.LogSendProviderAction(Create, (Document)accountEntry, sendProvider);
+                                                        if (accountEntry is Document)
+                                                            SendProviderHelper.LogSendProviderAction(Create, (Document)accountEntry, sendProvider);
                                                         TrackerbirdHelper.FeatureTrack("SendProvider", "ReminderWithHistory");
                                                     }
                                                 }
@@ -663,8 +664,7 @@ namespace Alrato.Ff.App.Logic.Journal
                                             }
 
                                             // Actions are logged before the send, and only when
-                                            // nothing was cancelled. Reminders in this path are
-                                            // not logged.
+                                            // nothing was cancelled; a failed send rolls them back.
                                             if (!progressView.IsCancelled)
                                             {
                                                 foreach (var x in invoices)
@@ -682,6 +682,11 @@ namespace Alrato.Ff.App.Logic.Journal
                                                     SendProviderHelper.LogSendProviderAction(Create, z as CreditNote, sendProvider);
                                                 }
 
+                                                foreach (var r in reminders)
+                                                {
+                                                    SendProviderHelper.LogSendProviderAction(Create, r as Reminder, sendProvider);
+                                                }
+
                                                 if (SendBatchWithRetry(sendProvider, creditNoteList, invoiceList, cancellationNoteList, reminderList))
                                                 {
                                                     progressView.Increment(5);
@@ -689,6 +694,7 @@ namespace Alrato.Ff.App.Logic.Journal
                                                 }
                                                 else
                                                 {
+                                                    Session.Transaction.Rollback();
                                                     progressView.Controller.CloseForm();
                                                 }
                                             }
