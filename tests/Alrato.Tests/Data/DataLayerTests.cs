@@ -63,6 +63,19 @@ namespace Alrato.Tests.Data
 			Assert.Equal(new[] { i2.ID, i1.ID }, query.Execute().GetIDs());
 		}
 
+		private class OfflineInvoice : DataObjects.NET.Offline.DataObject
+		{
+		}
+
+		[Fact]
+		public void ConditionValueOfAnOfflineObjectIsTheOnlineObject()
+		{
+			Fill();
+			var stored = Session.CreateObject<Alrato.Data.Entities.Query>(typeof(TestInvoice));
+			var condition = Session.CreateObject<Alrato.Data.Entities.QueryFieldCondition>(stored, "Amount", Operator.Equal, new OfflineInvoice { ID = i2.ID });
+			Assert.Same(i2, condition.Value);
+		}
+
 		[Fact]
 		public void NavigatorOnEmptyAndSingleRowResults()
 		{
