@@ -5,6 +5,7 @@ using DataObjects.NET;
 using Alrato.Common.CommonService;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Customers;
+using Alrato.Ff.App.Logic.MarketResearch;
 using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.App.Logic.Shared;
 using Alrato.Ff.App.UI.General;
@@ -164,6 +165,19 @@ namespace Alrato.Tests.App
 			var offer = new LicenseTemplateData { Name = "Jaarlicentie" };
 			view.LoadTemplates(new[] { offer, new LicenseTemplateData { Name = "Maandlicentie" } });
 			Assert.Same(offer, view.SelectedLicenseTemplate);
+		}
+
+		[Fact]
+		public void The_market_research_control_with_a_submit_button_is_the_view_its_controller_reads()
+		{
+			var view = app.BootStrapper.CreateView<IMarketResearchRegistrationViewWithSubmit>();
+			using (AppDataContextFixture.Show((Control) view))
+			{
+				var controller = (MarketResearchRegistrationController) view.Controller;
+
+				Assert.Same(view.MarketResearchQuestions, controller.View.MarketResearchQuestions);
+				Assert.Same(view.GdprConsent, controller.View.GdprConsent);
+			}
 		}
 	}
 }
