@@ -44,16 +44,24 @@ namespace Alrato.Tests.App
 			}
 		}
 
-		[Fact]
-		public void An_online_attachment_is_fetched_before_the_attachments_folder_exists()
+		/// <summary>A new online account with a company profile registered at the stand-in.</summary>
+		private static CompanyProfile RegisterCompanyProfile(string mailName, string companyName)
 		{
 			Session session = DataContext.Session;
 			OnlineService online = session.GetService<OnlineService>();
 			CompanyProfile profile = null;
 			session.ExecTransactionally(TransactionMode.Default, delegate {
-				FsAccount account = online.CreateEmailAccount("bijlage" + Guid.NewGuid().ToString("N").Substring(0, 12) + "@example.org");
-				profile = online.RegisterCompanyProfile(account, session.GetService<LocalizationService>().Netherlands, "Bijlage BV", "Dorpsstraat 1", null, "1234 AB", "Utrecht", "030-1234567", "info@example.org", null, null);
+				FsAccount account = online.CreateEmailAccount(mailName + Guid.NewGuid().ToString("N").Substring(0, 12) + "@example.org");
+				profile = online.RegisterCompanyProfile(account, session.GetService<LocalizationService>().Netherlands, companyName, "Dorpsstraat 1", null, "1234 AB", "Utrecht", "030-1234567", "info@example.org", null, null);
 			});
+			return profile;
+		}
+
+		[Fact]
+		public void An_online_attachment_is_fetched_before_the_attachments_folder_exists()
+		{
+			OnlineService online = DataContext.Session.GetService<OnlineService>();
+			CompanyProfile profile = RegisterCompanyProfile("bijlage", "Bijlage BV");
 			string guid = Guid.NewGuid().ToString();
 			online.SaveAttachment(profile.FsAccount.GetCredentials(), profile.Number,
 				new Alrato.Common.CommonService.FileInfo { Name = "voorwaarden.pdf", Data = new byte[] { 37, 80, 68, 70 } }, guid);
@@ -79,12 +87,9 @@ namespace Alrato.Tests.App
 		public void A_batch_of_only_a_cancellation_note_is_sent_to_the_provider()
 		{
 			Session session = DataContext.Session;
-			OnlineService online = session.GetService<OnlineService>();
-			CompanyProfile profile = null;
+			CompanyProfile profile = RegisterCompanyProfile("batch", "Batch BV");
 			SendProvider provider = null;
 			session.ExecTransactionally(TransactionMode.Default, delegate {
-				FsAccount account = online.CreateEmailAccount("batch" + Guid.NewGuid().ToString("N").Substring(0, 12) + "@example.org");
-				profile = online.RegisterCompanyProfile(account, session.GetService<LocalizationService>().Netherlands, "Batch BV", "Dorpsstraat 1", null, "1234 AB", "Utrecht", "030-1234567", "info@example.org", null, null);
 				provider = session.GetService<CreationService>().SendProviderData(profile, new SendProviderInfo {
 					Key = "e-factuur", ActionName = "E-factuur versturen", DocumentTypeNames = new[] { "CancellationNote" }, SendMode = SendMode.Silent });
 			});
