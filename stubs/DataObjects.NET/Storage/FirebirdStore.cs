@@ -352,17 +352,21 @@ namespace DataObjects.NET.Storage
         /// <summary>The embedded Firebird 3 engine unloads itself a minute after the last detach, and an attach at
         /// that moment fails with "connection shutdown", as does every later one in the process (the program's
         /// background work attaches about once a minute). An attachment to a small database of the process's own
-        /// keeps the engine loaded while the company's database stays free between uses.</summary>
+        /// keeps the engine loaded while the company's database stays free between uses. Its file is deleted only
+        /// after that attachment is closed, when the process exits or the AppDomain (a test runner's) unloads: the
+        /// engine's own shutdown at exit can spin for good on an attachment whose file is gone.</summary>
         private void HoldEngine()
         {
             if (engineHold != null) return;
             var b = new FbConnectionStringBuilder(info.ConnectionString);
             if (b.ServerType != FbServerType.Embedded) return;
-            b.Database = Path.Combine(Path.GetTempPath(), "alrato-engine-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".fdb");
+            string file = b.Database = Path.Combine(Path.GetTempPath(), "alrato-engine-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".fdb");
             FbConnection.CreateDatabase(b.ConnectionString, overwrite: true);
             engineHold = new FbConnection(b.ConnectionString);
             engineHold.Open();
-            File.Delete(b.Database);
+            EventHandler release = delegate { lock (Gate) engineHold.Close(); File.Delete(file); };
+            AppDomain.CurrentDomain.ProcessExit += release;
+            AppDomain.CurrentDomain.DomainUnload += release;
         }
 
         private static FbConnection engineHold;
